@@ -1,0 +1,351 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Serialization;
+using ZenviTo.DockWindow;
+using ZenviTo.SystemPara;
+
+namespace ZenviTo.Controls
+{
+    /// <summary>
+    /// Shared base for placeable elements. A subclass must set pControl to its on-screen control,
+    /// because scaling, clamping and dragging all act through it.
+    /// </summary>
+    public class ControlBase : Component
+    {
+        #region Fields
+        private Container components = null;
+
+        /// <summary>
+        ///文件在XML文件中保存正常名称
+        /// </summary>
+        public String _Name;
+
+        public PageWindow OwverPage;
+        /// <summary>
+        ///控件必需属性,全页唯一代码
+        /// </summary>
+        public byte _ID;
+
+        public Boolean _Enabled = true;
+
+        /// <summary>
+        ///控件必需属性,控件类型代码
+        /// </summary>
+        public byte _Class;
+
+        public short _Value;
+        public Boolean _Visible = true;
+
+        public List<EventBase> eventList = new List<EventBase>();
+
+        public int iOperFX;
+
+        /// <summary>
+        ///     保存控件是否选种
+        /// </summary>
+        public bool bSelected;
+
+        public bool bLocked;
+        public bool bShowID;
+        public bool bShowValue;
+
+        public Control pControl;
+        public int bX;
+        public int bY;
+        public int bL;
+        public int bT;
+
+        #endregion Fields
+
+        #region Constructors
+
+        public ControlBase()
+        {
+            InitializeComponent();
+        }
+
+        public void SetCursor()
+        {
+            if (StaticVar.setKey != 0)
+            {
+                this.pControl.Cursor = Cursors.Cross;
+            }
+        }
+
+        /// <summary>
+        /// Numbering mode: while StaticVar.setKey is nonzero, each call gives this element the
+        /// current number and advances it. The number stops advancing at 255. For example, setKey
+        /// 254 gives value 254 and then setKey 255, and every later call also gives 255.
+        /// </summary>
+        public void SetValue()
+        {
+            if (StaticVar.setKey != 0)
+            {
+                this.值 = StaticVar.setKey;
+                if (StaticVar.setKey < 255)
+                {
+                    StaticVar.setKey = (short)(StaticVar.setKey + 1);
+                }
+            }
+        }
+
+        #endregion Constructors
+
+        #region Methods
+
+        /// <summary>
+        /// 等比放大指定控件,只对单个进行处理
+        /// </summary>
+        /// <param name="percentWidth"></param>
+        public void Magnify(float percentWidth)
+        {
+            // Size and position are scaled by the same factor, so layout proportions hold. The int
+            // cast truncates, so Magnify then Reduce may not round-trip: width 55 × 1.5 = 82.5
+            // becomes 82, and 82 / 1.5 = 54.67 becomes 54.
+            this.pControl.Width = (int)(this.pControl.Width * percentWidth);
+            this.pControl.Height = (int)(this.pControl.Height * percentWidth);
+            this.pControl.Left = (int)(this.pControl.Left * percentWidth);
+            this.pControl.Top = (int)(this.pControl.Top * percentWidth);
+            Font nfont = null;
+
+            // The class code must match the concrete type, because the as-cast result is used
+            // without a check. Code 12 and any unlisted code keep their font unchanged.
+            switch (this._Class)
+            {
+                case 10:
+                    {
+                        ECGButton ppControl1 = this as ECGButton;
+                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
+                        ppControl1.字体 = nfont;
+                        break;
+                    }
+                case 11:
+                    {
+                        ECGSwitch ppControl1 = this as ECGSwitch;
+                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
+                        ppControl1.字体 = nfont;
+                        break;
+                    }
+                case 12:
+                    break;
+                case 13:
+                    {
+                        ECLabel ppControl1 = this as ECLabel;
+                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
+                        ppControl1.字体 = nfont;
+                        break;
+                    }
+            }
+        }
+
+        /// <summary>
+        /// 等比缩小指定控件,只对单个进行处理
+        /// </summary>
+        /// <param name="percentWidth"></param>
+        public void Reduce(float percentWidth)
+        {
+            // Inverse of Magnify: every value is divided by percentWidth, with the same
+            // truncation.
+            this.pControl.Width = (int)(this.pControl.Width / percentWidth);
+            this.pControl.Height = (int)(this.pControl.Height / percentWidth);
+            this.pControl.Left = (int)(this.pControl.Left / percentWidth);
+            this.pControl.Top = (int)(this.pControl.Top / percentWidth);
+            Font nfont = null;
+
+            switch (this._Class)
+            {
+                case 10:
+                    {
+                        ECGButton ppControl1 = this as ECGButton;
+                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
+                        ppControl1.字体 = nfont;
+                        break;
+                    }
+                case 11:
+                    {
+                        ECGSwitch ppControl1 = this as ECGSwitch;
+                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
+                        ppControl1.字体 = nfont;
+                        break;
+                    }
+                case 12:
+                    break;
+                case 13:
+                    {
+                        ECLabel ppControl1 = this as ECLabel;
+                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
+                        ppControl1.字体 = nfont;
+                        break;
+                    }
+            }
+        }
+
+        /// <summary>
+        /// Returns null unless a subclass overrides it.
+        /// </summary>
+        public virtual XmlElement CreateXComponent(XmlDocument xmlDoc, string imagePath)
+        {
+            return null;
+        }
+
+        public virtual void FromGroupImage(XmlDocument xmlDoc, XmlElement XRoot)
+        {
+        }
+
+        public virtual void InitContorlAttr(PageWindow page, byte iID, String sName, byte byClass, int pLeft, int pTop)
+        {
+        }
+
+        public virtual void Clone(PageWindow page, ControlBase soucControl)
+        {
+        }
+
+        public virtual void SaveXComponent(XmlDocument xmlDoc, XmlElement XRoot, String imagePath)
+        {
+        }
+
+        /// <summary>
+        /// Must right dispos unmanaged resource
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+        }
+
+        /// <summary>
+        /// The element is registered with the container before its own components are built.
+        /// </summary>
+        public ControlBase(IContainer container)
+        {
+            container.Add(this);
+
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 设置控件边界控制
+        /// </summary>
+        /// <param name="control"></param>
+        /// <param name="parent"></param>
+        public void MaxBorder(Control control, Control parent)
+        {
+            // A parent of zero width or height has no usable area, so the position is left
+            // unchanged.
+            if (parent.Height == 0 || parent.Width == 0)
+            {
+            }
+            else
+            {
+                int xMaxY = parent.Height - control.Height;
+                int xMaxX = parent.Width - control.Width;
+                if (control.Left < 0)
+                    control.Left = 0;
+                if (control.Top < 0)
+                    control.Top = 0;
+                // The far-edge checks run after the zero checks, so they take priority. If the
+                // control is larger than the parent, the result is negative: a 120-wide control in
+                // a 100-wide parent ends at Left = -20.
+                if (control.Top > xMaxY)
+                    control.Top = xMaxY;
+                if (control.Left > xMaxX)
+                    control.Left = xMaxX;
+            }
+        }
+
+        /// <summary>
+        /// Appends one EventBase per ActionList child of this class in Components.xml. The list is
+        /// not cleared first, so a second call duplicates every entry. If no Component matches,
+        /// nothing is added.
+        /// </summary>
+        public void InitEvent(byte byClass)
+        {
+            XmlDocument xmldoc = new XmlDocument();
+            xmldoc.Load(StaticVar.XmlFolder + "Components.xml");
+            XmlNodeList xmln = xmldoc.SelectNodes("ComponentList/Component[@ClassID=\"" + byClass.ToString() + "\"]/ActionList/*");
+            foreach (XmlNode xmlnSub in xmln)
+            {
+                EventBase eb = new EventBase();
+                // ActionID must parse as a byte (0–255), or Convert.ToByte throws.
+                eb.ID = Convert.ToByte(xmlnSub.Attributes.GetNamedItem("ActionID").InnerText);
+                eb.eventName = xmlnSub.Attributes.GetNamedItem("Name").InnerText;
+                // An event has no data until the user assigns it.
+                eb.eventData = null;
+                eventList.Add(eb);
+            }
+        }
+
+        #endregion Methods
+
+        #region Properties
+
+        [Category("控件"), Browsable(true), Description("控件名称，使用唯一名称！")]
+        public String 名称
+        {
+            get
+            {
+                return _Name;
+            }
+            set
+            {
+                // Needs OwverPage to be set. A name already in use keeps the old name and only
+                // shows a message.
+                if (this.OwverPage.CheckVaildControlName(value))
+                {
+                    _Name = value;
+                }
+                else
+                {
+                    MessageBox.Show("控件名称重复，请重新输入。");
+                }
+            }
+        }
+
+        [Category("控件"), Browsable(true), Description("控件类别")]
+        public String 类别
+        {
+            get
+            {
+                return _Class.ToString();
+            }
+        }
+
+        [Category("控件"), Browsable(true), Description("控件在页或容器中的唯一的标识")]
+        public byte ID
+        {
+            get
+            {
+                return _ID;
+            }
+        }
+
+        [Category("控件"), Browsable(true), Description("可由用户使用值")]
+        public short 值
+        {
+            get
+            {
+                return _Value;
+            }
+            set
+            {
+                _Value = value;
+            }
+        }
+
+        #endregion Properties
+    }
+}

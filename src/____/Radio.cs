@@ -1,0 +1,34 @@
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace ZenviTo.页面快照
+{
+    class Radio : Label
+    {
+        public Radio(Size size, Point point, string text,bool check,Font font,int foreColor)
+        {
+            // -1 keeps the inherited text colour; any other value is taken as a packed ARGB
+            // integer.
+            if (foreColor!=-1)
+            {
+                this.ForeColor = Color.FromArgb(foreColor);
+            }
+            this.Font = font;
+            this.Text = text;
+            this.Size = size;
+            this.Location = point;
+            this.TextAlign =  ContentAlignment.MiddleRight;
+            // Image sits left and text right so both fit in one label; each state image is scaled
+            // to 32x30.
+            this.ImageAlign = ContentAlignment.MiddleLeft;
+            if (check)
+            {
+                this.Image = new Bitmap(Image.FromFile(Application.StartupPath + "/RES/Android_Image/radio1.jpg"), new Size(32, 30));
+            }
+            else
+            {
+                this.Image = new Bitmap(Image.FromFile(Application.StartupPath + "/RES/Android_Image/radio2.jpg"), new Size(32, 30));
+            }
+        }
+    }
+}
