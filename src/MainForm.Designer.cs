@@ -485,7 +485,7 @@ namespace ZenviTo
 			this.mainMenu.SuspendLayout();
 			this.statusBar.SuspendLayout();
 			base.SuspendLayout();
-			this.imageList.ImageStream = (ImageListStreamer)resources.GetObject("imageList.ImageStream");
+			this.imageList.Images.AddStrip((Image)resources.GetObject("imageList.ImageStream"));
 			this.imageList.TransparentColor = Color.Transparent;
 			this.imageList.Images.SetKeyName(0, "");
 			this.imageList.Images.SetKeyName(1, "");
@@ -553,7 +553,7 @@ namespace ZenviTo
 			dockPaneStripToolWindowGradient.InactiveTabGradient = tabGradient15;
 			dockPaneStripSkin.ToolWindowGradient = dockPaneStripToolWindowGradient;
 			dockPanelSkin.DockPaneStripSkin = dockPaneStripSkin;
-			this.dockPanel.Skin = dockPanelSkin;
+			this.dockPanel.Theme = new ZenviTo.Docking.PlainTheme(dockPanelSkin);
 			this.dockPanel.TabIndex = 8;
 			this.toolBar.ImageList = this.imageList;
 			this.toolBar.Items.AddRange(new ToolStripItem[]
@@ -1447,6 +1447,8 @@ namespace ZenviTo
 			this.InitLastOpen();
 			this.timer1.Enabled = true;
 			StaticVar.mianForm = this;
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT && File.Exists(Application.StartupPath + "/thirdparty/SciLexer.dll"))
+			{
 			if (!File.Exists("C:/WINDOWS/system32/SciLexer.dll"))
 			{
 				File.Copy(Application.StartupPath + "/thirdparty/SciLexer.dll", "C:/WINDOWS/system32/SciLexer.dll", true);
@@ -1454,6 +1456,7 @@ namespace ZenviTo
 			if (!File.Exists("C:/WINDOWS/system32/ScintillaNet.dll"))
 			{
 				File.Copy(Application.StartupPath + "/thirdparty/SciLexer.dll", "C:/WINDOWS/system32/ScintillaNet.dll", true);
+			}
 			}
 		}
 		private void 新建项目_Click(object sender, EventArgs e)

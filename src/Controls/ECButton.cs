@@ -8,7 +8,6 @@ using System.Drawing.Design;
 using System.Xml;
 using ZenviTo.全局和基类.NewFolder1;
 using ZenviTo.DockWindow;
-using ZenviTo.Event;
 using ZenviTo.SystemPara;
 
 namespace ZenviTo.Controls
@@ -118,7 +117,7 @@ namespace ZenviTo.Controls
             // The value starts out equal to the ID.
             _Name = sName;
             _ID = (byte)iID;
-            _Value = (long)this.ID;
+            _Value = (short)this.ID;
             _Class = byClass;
             this.ppControl.Top = (int)pTop;
             this.ppControl.Left = (int)pLeft;
@@ -320,7 +319,7 @@ namespace ZenviTo.Controls
             XmlElement actionNode = xmlDoc.CreateElement("ActionList");
             // Each action is saved as an Item with its ActionID. An empty action list gives an
             // empty ActionList element.
-            foreach (Event.EventBase vEvent in this.eventList)
+            foreach (EventBase vEvent in this.eventList)
             {
                 pNode = xmlDoc.CreateElement("Item");
                 pNode.SetAttribute("Name", vEvent.eventName);

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using ZenviTo.Metadata;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
-using ZenviTo.Logic;
 
 namespace ZenviTo.Controls
 {

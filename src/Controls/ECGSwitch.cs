@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Xml;
 using System.Windows.Forms;
 using ZenviTo.DockWindow;
-using ZenviTo.ControlDataBound;
 using System.Drawing.Design;
 using System.IO;
 using ZenviTo.SystemPara;

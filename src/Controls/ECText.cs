@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using ZenviTo.DockWindow;
-using ZenviTo.Entity;
 using ZenviTo.SystemPara;
 using ZenviTo;
 using ZenviTo.控件;

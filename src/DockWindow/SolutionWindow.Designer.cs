@@ -68,7 +68,7 @@ namespace ZenviTo.DockWindow
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.AddStrip((System.Drawing.Image)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "Program.ico");
             this.imageList1.Images.SetKeyName(1, "Applications NetProbe.ico");

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using ZenviTo.Controls;
 using ZenviTo.页面快照;
-using ZenviTo.标点选择框;
 using ZenviTo.控件;
 
 namespace ZenviTo.页面快照
