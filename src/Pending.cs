@@ -9,6 +9,26 @@ using WeifenLuo.WinFormsUI.Docking;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
 
+// ---- projects (issue 3) ----
+
+namespace ZenviTo.Dialog
+{
+    public class NewProject : Form { }
+    public class OpenProject : Form { }
+    public class About : Form { }
+}
+
+namespace ZenviTo.SystemPara.HTMLConvert
+{
+    public class HtmlFactory
+    {
+        public HtmlResult GetHtmlCode(HtmlElementStru element) { throw new NotImplementedException(); }
+        public void GetFeedBackCode(List<HtmlFeedbackStru> feedbacks) { throw new NotImplementedException(); }
+    }
+}
+
+// ---- page editing (issue 4) ----
+
 namespace ZenviTo.DockWindow
 {
     public class ControlWindow : DockContent
@@ -40,73 +60,9 @@ namespace ZenviTo.SystemPara
         public void RedoOperate() { throw new NotImplementedException(); }
         public void reInit() { }
     }
-
-    public static class XmlOperate
-    {
-        public static List<ResProperty> getFeedBackFunct(XmlDocument doc) { throw new NotImplementedException(); }
-        public static List<ControlProp> getEvenetCode(string prjFile) { throw new NotImplementedException(); }
-        public static List<ResProperty> getCommandsList(XmlDocument doc) { throw new NotImplementedException(); }
-        public static List<ResProperty> getCommandsByID(XmlDocument doc, string pid) { throw new NotImplementedException(); }
-        public static List<ResProperty> getCommandsOrGroupByID(XmlDocument doc, string pid, string eid) { throw new NotImplementedException(); }
-        public static string trimSign(string text, string pid, string cid, string id) { throw new NotImplementedException(); }
-        public static string valueOf(string exp) { throw new NotImplementedException(); }
-        public static string getFunctionPara(string line) { throw new NotImplementedException(); }
-        public static int getMaxPid(XmlDocument doc) { throw new NotImplementedException(); }
-        public static void addCreatorFeedBack(XmlDocument doc) { throw new NotImplementedException(); }
-        public static void copyFile(string srcDir, string dstDir) { throw new NotImplementedException(); }
-        public static string getDataRowText(string s) { throw new NotImplementedException(); }
-        public static void Zip(string srcDir, string zipFile, string password) { throw new NotImplementedException(); }
-    }
 }
 
-namespace ZenviTo.SystemPara.HTMLConvert
-{
-    public class HtmlFactory
-    {
-        public HtmlResult GetHtmlCode(HtmlElementStru element) { throw new NotImplementedException(); }
-        public void GetFeedBackCode(List<HtmlFeedbackStru> feedbacks) { throw new NotImplementedException(); }
-    }
-}
-
-namespace ExpCheck
-{
-    public class CPolanCode
-    {
-        public CCodeStack codeStack = new CCodeStack();
-        public bool codeExp(string exp) { throw new NotImplementedException(); }
-    }
-
-    public class CCodeStack
-    {
-        public string GetOutputResult() { throw new NotImplementedException(); }
-    }
-}
-
-namespace ZenviTo.Dialog
-{
-    public class NewProject : Form { }
-    public class OpenProject : Form { }
-    public class About : Form { }
-    public class ImageTools : Form { }
-    public class StringTools : Form { }
-    public class CommandTools : Form { }
-    public class DeviceManager : Form { }
-    public class SetHomePage : Form { }
-    public class SetCreator : Form { }
-    public class SetKeyFrm : Form { }
-    public class SavePages : Form { }
-    public class ImportPages : Form { }
-    public class UploadPrj : Form { }
-    public class ActionEditor : Form
-    {
-        public static string SubString(string s, int start, int end) { throw new NotImplementedException(); }
-    }
-    public class AddEventFrm : Form
-    {
-        public FeedbackEventFrm editFrm1;
-        public int rowIndex;
-    }
-}
+// ---- page elements (issue 5) ----
 
 namespace ZenviTo.对话窗体
 {
@@ -187,6 +143,71 @@ namespace ZenviTo.Controls
     }
 }
 
+// ---- compile (issue 6) ----
+
+namespace ExpCheck
+{
+    public class CPolanCode
+    {
+        public CCodeStack codeStack = new CCodeStack();
+        public bool codeExp(string exp) { throw new NotImplementedException(); }
+    }
+
+    public class CCodeStack
+    {
+        public string GetOutputResult() { throw new NotImplementedException(); }
+    }
+}
+
+namespace ZenviTo.Dialog
+{
+    public class ActionEditor : Form
+    {
+        public static string SubString(string s, int start, int end) { throw new NotImplementedException(); }
+    }
+}
+
+namespace ZenviTo.SystemPara
+{
+    public static class XmlOperate
+    {
+        public static List<ResProperty> getFeedBackFunct(XmlDocument doc) { throw new NotImplementedException(); }
+        public static List<ControlProp> getEvenetCode(string prjFile) { throw new NotImplementedException(); }
+        public static List<ResProperty> getCommandsList(XmlDocument doc) { throw new NotImplementedException(); }
+        public static List<ResProperty> getCommandsByID(XmlDocument doc, string pid) { throw new NotImplementedException(); }
+        public static List<ResProperty> getCommandsOrGroupByID(XmlDocument doc, string pid, string eid) { throw new NotImplementedException(); }
+        public static string trimSign(string text, string pid, string cid, string id) { throw new NotImplementedException(); }
+        public static string valueOf(string exp) { throw new NotImplementedException(); }
+        public static string getFunctionPara(string line) { throw new NotImplementedException(); }
+        public static int getMaxPid(XmlDocument doc) { throw new NotImplementedException(); }
+        public static void addCreatorFeedBack(XmlDocument doc) { throw new NotImplementedException(); }
+        public static void copyFile(string srcDir, string dstDir) { throw new NotImplementedException(); }
+        public static string getDataRowText(string s) { throw new NotImplementedException(); }
+        public static void Zip(string srcDir, string zipFile, string password) { throw new NotImplementedException(); }
+    }
+}
+
+// ---- tool and setting dialogs (issue 7) ----
+
+namespace ZenviTo.Dialog
+{
+    public class ImageTools : Form { }
+    public class StringTools : Form { }
+    public class CommandTools : Form { }
+    public class DeviceManager : Form { }
+    public class SetHomePage : Form { }
+    public class SetCreator : Form { }
+    public class SetKeyFrm : Form { }
+}
+
+// ---- export, import, snapshot (issue 8) ----
+
+namespace ZenviTo.Dialog
+{
+    public class SavePages : Form { }
+    public class ImportPages : Form { }
+}
+
 namespace ZenviTo.页面快照
 {
     public class PageSnapshotFrm : Form
@@ -227,5 +248,17 @@ namespace ZenviTo.页面快照
     public class Media : Label
     {
         public Media(Size size, Point location) { }
+    }
+}
+
+// ---- upload, feedback table (issue 9) ----
+
+namespace ZenviTo.Dialog
+{
+    public class UploadPrj : Form { }
+    public class AddEventFrm : Form
+    {
+        public FeedbackEventFrm editFrm1;
+        public int rowIndex;
     }
 }
