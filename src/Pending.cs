@@ -167,26 +167,6 @@ namespace ZenviTo.Dialog
     }
 }
 
-namespace ZenviTo.SystemPara
-{
-    public static class XmlOperate
-    {
-        public static List<ResProperty> getFeedBackFunct(XmlDocument doc) { throw new NotImplementedException(); }
-        public static List<ControlProp> getEvenetCode(string prjFile) { throw new NotImplementedException(); }
-        public static List<ResProperty> getCommandsList(XmlDocument doc) { throw new NotImplementedException(); }
-        public static List<ResProperty> getCommandsByID(XmlDocument doc, string pid) { throw new NotImplementedException(); }
-        public static List<ResProperty> getCommandsOrGroupByID(XmlDocument doc, string pid, string eid) { throw new NotImplementedException(); }
-        public static string trimSign(string text, string pid, string cid, string id) { throw new NotImplementedException(); }
-        public static string valueOf(string exp) { throw new NotImplementedException(); }
-        public static string getFunctionPara(string line) { throw new NotImplementedException(); }
-        public static int getMaxPid(XmlDocument doc) { throw new NotImplementedException(); }
-        public static void addCreatorFeedBack(XmlDocument doc) { throw new NotImplementedException(); }
-        public static void copyFile(string srcDir, string dstDir) { throw new NotImplementedException(); }
-        public static string getDataRowText(string s) { throw new NotImplementedException(); }
-        public static void Zip(string srcDir, string zipFile, string password) { throw new NotImplementedException(); }
-    }
-}
-
 // ---- tool and setting dialogs (issue 7) ----
 
 namespace ZenviTo.Dialog
