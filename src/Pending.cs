@@ -230,15 +230,3 @@ namespace ZenviTo.页面快照
         public Media(Size size, Point location) { }
     }
 }
-
-// ---- upload, feedback table (issue 9) ----
-
-namespace ZenviTo.Dialog
-{
-    public class UploadPrj : Form { }
-    public class AddEventFrm : Form
-    {
-        public FeedbackEventFrm editFrm1;
-        public int rowIndex;
-    }
-}
