@@ -9,24 +9,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
 
-// ---- projects (issue 3) ----
-
-namespace ZenviTo.Dialog
-{
-    public class NewProject : Form { }
-    public class OpenProject : Form { }
-    public class About : Form { }
-}
-
-namespace ZenviTo.SystemPara.HTMLConvert
-{
-    public class HtmlFactory
-    {
-        public HtmlResult GetHtmlCode(HtmlElementStru element) { throw new NotImplementedException(); }
-        public void GetFeedBackCode(List<HtmlFeedbackStru> feedbacks) { throw new NotImplementedException(); }
-    }
-}
-
 // ---- page editing (issue 4) ----
 
 namespace ZenviTo.DockWindow

@@ -157,7 +157,7 @@ namespace ZenviTo.DockWindow
                                 {
                                     HtmlActionStru hAction = new HtmlActionStru();
                                     hAction.ActionID = eb.ID;
-                                    String eventString = eb.eventData.Trim();
+                                    String eventString = (eb.eventData ?? "").Trim();
                                     // Lines are split on CRLF only. An empty piece still adds a
                                     // command with CommandID 255, so the command count follows the
                                     // line count.

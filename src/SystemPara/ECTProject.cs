@@ -219,8 +219,8 @@ namespace ZenviTo.SystemPara
 
 			// Reusing xmlDoc discards the project document, so everything that reads the project
 			// file has to run before this load. The number of LastestPrj children is fixed by
-			// syspara.xml and never changes here.
-			xmlDoc.Load(StaticVar.XmlFolder + "syspara.xml");
+			// SysPara.xml and never changes here.
+			xmlDoc.Load(StaticVar.XmlFolder + "SysPara.xml");
 			XmlNodeList nodelist1 = xmlDoc.SelectNodes("SystemPara/LastestPrj/*");
 			String old = "", tmp;
 			bool bAdd = false;
@@ -282,7 +282,7 @@ namespace ZenviTo.SystemPara
 				}
 
 			}
-			xmlDoc.Save(StaticVar.XmlFolder + "syspara.xml");
+			xmlDoc.Save(StaticVar.XmlFolder + "SysPara.xml");
 
             #endregion
 		}
