@@ -29,26 +29,6 @@ namespace ZenviTo.SystemPara.HTMLConvert
 
 // ---- page editing (issue 4) ----
 
-namespace ZenviTo.DockWindow
-{
-    public class ControlWindow : DockContent
-    {
-        public int siSelected = -1;
-        public static Button btn;
-        public void SetArrow() { siSelected = -1; }
-    }
-
-    public class PropertyWindow : DockContent
-    {
-        public PropertyGrid propertyGrid1 = new PropertyGrid();
-    }
-
-    public class OutputWindow : DockContent
-    {
-        public TabControl tabControl1 = new TabControl();
-    }
-}
-
 namespace ZenviTo.SystemPara
 {
     public class PageOperate
