@@ -29,19 +29,6 @@ namespace ZenviTo.SystemPara.HTMLConvert
 
 // ---- page editing (issue 4) ----
 
-namespace ZenviTo.SystemPara
-{
-    public class PageOperate
-    {
-        public Stack<PageWindow> UndoStack = new Stack<PageWindow>();
-        public Stack<PageWindow> RedoStack = new Stack<PageWindow>();
-        public void UndoAdd() { throw new NotImplementedException(); }
-        public void UndoOperate() { throw new NotImplementedException(); }
-        public void RedoOperate() { throw new NotImplementedException(); }
-        public void reInit() { }
-    }
-}
-
 // ---- page elements (issue 5) ----
 
 namespace ZenviTo.对话窗体

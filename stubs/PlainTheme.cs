@@ -50,6 +50,9 @@ namespace ZenviTo.Docking
 
             protected override void EnsureTabVisible(IDockContent content) { }
 
+            // A tab added or activated by a menu or a double-click is painted at once.
+            protected override void OnRefreshChanges() { Invalidate(); }
+
             List<Rectangle> TabRects()
             {
                 var rects = new List<Rectangle>();

@@ -14,7 +14,7 @@ namespace ZenviTo.Controls
         {
             this.webBrowser1 = new KeptUrlBrowser();
             this.webBrowser1.Dock = DockStyle.Fill;
-            this.webBrowser1.Enabled = false;
+            ((Control)this.webBrowser1).Enabled = false;
             this.webBrowser1.Name = "webBrowser1";
             this.Controls.Add(this.webBrowser1);
             this.Name = "ECkerlBrowser";
@@ -37,7 +37,9 @@ namespace ZenviTo.Controls
             set
             {
                 _Url = value;
-                base.Url = value;
+                // Mono's WebBrowser throws on a null address (a new or cloned element has none).
+                if (value != null)
+                    base.Url = value;
             }
         }
     }

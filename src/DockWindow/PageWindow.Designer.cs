@@ -36,6 +36,7 @@ namespace ZenviTo.DockWindow
             this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
             this.Deactivate += new System.EventHandler(this.PageWindow_Deactivate);
             this.Activated += new System.EventHandler(this.PageWindow_Activated);
+            this.VisibleChanged += new System.EventHandler(this.PageWindow_VisibleChanged);
             this.ResumeLayout(false);
 
         }

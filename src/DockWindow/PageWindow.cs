@@ -401,6 +401,13 @@ namespace ZenviTo.DockWindow
                 ControlWindow.btn.BackColor = Color.Transparent;
         }
 
+        private void PageWindow_VisibleChanged(object sender, EventArgs e)
+        {
+            // Mono raises no Activated for a docked page; the page brought to front becomes visible.
+            if (Visible)
+                PageWindow_Activated(sender, e);
+        }
+
         private void PageWindow_Activated(object sender, EventArgs e)
         {
             // Activating a page makes it the project's current page, which the Delete handling

@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ZenviTo;
+using ZenviTo.Controls;
+using ZenviTo.DockWindow;
+using ZenviTo.SystemPara;
+
+/// <summary>
+/// The main window with a new project in a temporary folder and the page "p1" (ID 1) shown, as 新建项目
+/// and 添加页面 leave them; the user's handlers are called as the menus, keys and mouse call them.
+/// </summary>
+public sealed class Editor : IDisposable
+{
+    public readonly MainForm Form = Ui.Start();
+    public readonly string Dir = Path.Combine(Path.GetTempPath(), "pageedit" + Guid.NewGuid().ToString("N"));
+    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+    public Editor()
+    {
+        P.InitProject("prj", Dir, "dev", "me", "1.0", 800, 480);
+        P.CreateNewProject();
+        StaticVar.solutionView.CreateProjectTree();
+        StaticVar.solutionView.Show(Form.dockPanel);
+        StaticVar.controlView.Show(Form.dockPanel);
+        StaticVar.propertyView.Show(Form.dockPanel);
+        P.CreateNewPage(1, "p1", 1, 800, 480);
+        P.currPage.Show(Form.dockPanel);
+        Application.DoEvents();
+    }
+
+    public static ECTProject P { get { return StaticVar.PProject; } }
+    public static PageWindow Page { get { return P.currPage; } }
+
+    /// <summary>Calls a handler (private ones too) with the given arguments.</summary>
+    public static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethod(name, Any, null, args.Select(a => a == null ? typeof(object) : a.GetType()).ToArray(), null).Invoke(target, args);
+    }
+
+    /// <summary>A menu or toolbar handler of the main window.</summary>
+    public void Menu(string handler)
+    {
+        typeof(MainForm).GetMethod(handler, Any).Invoke(Form, new object[] { null, EventArgs.Empty });
+    }
+
+    public T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, Any).GetValue(target);
+    }
+
+    /// <summary>Toolbox button of the class, then a click on the page at (x, y).</summary>
+    public static ControlBase Place(int code, int x, int y)
+    {
+        ToolButton(code).PerformClick();
+        Call(Page.OperArea, "OperPanel_MouseDown", Page.OperArea.OperPanel, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        Call(Page.OperArea, "OperPanel_Click", Page.OperArea.OperPanel, EventArgs.Empty);
+        return Page.ControlList.LastOrDefault();
+    }
+
+    public static Button ToolButton(int code)
+    {
+        return StaticVar.controlView.Controls[0].Controls.OfType<Button>().First(b => Convert.ToInt32(b.Tag) == code);
+    }
+
+    /// <summary>A key as the page window receives it (ToolWindow's and PageWindow's key handling).</summary>
+    public static void Key(Keys keys)
+    {
+        Message msg = new Message();
+        typeof(PageWindow).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance, null,
+            new[] { typeof(Message).MakeByRefType(), typeof(Keys) }, null).Invoke(Page, new object[] { msg, keys });
+    }
+
+    /// <summary>A left click on an element (mouse down, up, click), with Ctrl held when ctrl is set.</summary>
+    public static void Click(ControlBase c, bool ctrl = false)
+    {
+        c.OwverPage._Ctrl = ctrl;
+        Drag(c, 0, 0);
+        Call(c, "pControl_Click", c.pControl, EventArgs.Empty);
+        c.OwverPage._Ctrl = false;
+    }
+
+    /// <summary>A left-button drag on an element from (5, 5) by (dx, dy), as its mouse handlers get it.</summary>
+    public static void Drag(ControlBase c, int dx, int dy)
+    {
+        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
+        Call(c, "ppControl_MouseDown", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.Left, 0, 5 + dx, 5 + dy, 0));
+        Call(c, "ppControl_MouseUp", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, 5 + dx, 5 + dy, 0));
+    }
+
+    public void Dispose()
+    {
+        P.CloseProject();
+        Form.Close();
+        Form.Dispose();
+        try { Directory.Delete(Dir, true); } catch (IOException) { }
+    }
+}

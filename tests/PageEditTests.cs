@@ -1,0 +1,240 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZenviTo;
+using ZenviTo.Controls;
+using ZenviTo.DockWindow;
+using ZenviTo.SystemPara;
+using static Editor;
+
+/// <summary>The page-editing jobs, each run through the handlers the user reaches.</summary>
+public class PageEditTests
+{
+    [Theory]
+    [InlineData("页面", 1)]
+    [InlineData("子页", 2)]
+    [InlineData("弹出页", 3)]
+    public void AddPageFromEditMenu(string item, int cls)
+    {
+        using (Editor ed = new Editor())
+        {
+            ToolStripMenuItem menu = ed.Field<ToolStripMenuItem>(ed.Form, item);
+            Ui.Answer(() => menu.PerformClick(), new[] { DialogResult.OK }, f =>
+            {
+                f.Controls.Find("textPageName", true)[0].Text = "new";
+                ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            Assert.Equal("new", Page.OperArea.名称);
+            Assert.Equal(cls, Page.OperArea._Class);
+            Assert.Equal(2, Page.ID);
+            Assert.Same(ed.Form.dockPanel, Page.DockPanel);
+            Assert.Contains(P.pageList, p => p == Page);
+        }
+    }
+
+    [Fact]
+    public void SystemWindowAndTreeOpenTheirPage()
+    {
+        using (Editor ed = new Editor())
+        {
+            PageWindow page = Page;
+            ed.Menu("系统窗口_Click");
+            Assert.Equal(0, Page.ID);
+            Assert.True(Page.Visible);
+            // A double-click on the page's node in the tree brings it back as the current page.
+            TreeView tree = ed.Field<TreeView>(StaticVar.solutionView, "prjTree");
+            TreeNode node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).SelectMany(n => n.Nodes.Cast<TreeNode>())
+                .First(n => n.Text == "p1");
+            Call(StaticVar.solutionView, "prjTree_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
+            Assert.Same(page, Page);
+        }
+    }
+
+    [Fact]
+    public void DeletePageThenUndoAndRedo()
+    {
+        using (Editor ed = new Editor())
+        {
+            ControlBase button = Place(16, 40, 50);
+            ed.Menu("删除页面_Click");
+            Assert.DoesNotContain(P.pageList, p => p.ID == 1);
+            ed.Menu("撤销_Click");
+            PageWindow back = P.pageList.Single(p => p.ID == 1);
+            Assert.Same(back, Page);
+            Assert.Equal("p1", back.OperArea.名称);
+            Assert.Equal(new Point(40, 50), back.ControlList.Single().pControl.Location);
+            Assert.Same(ed.Form.dockPanel, back.DockPanel);
+            ed.Menu("重做_Click");
+            Assert.DoesNotContain(P.pageList, p => p.ID == 1);
+        }
+    }
+
+    /// <summary>Classes 4-32 go on pages only, 201-206 on the system page only; the toolbox returns to the pointer.</summary>
+    [Theory]
+    [InlineData(10, typeof(ECGButton), "图形按钮1", false)]
+    [InlineData(11, typeof(ECGSwitch), "开关按钮1", false)]
+    [InlineData(14, typeof(ECText), "输入框1", false)]
+    [InlineData(15, typeof(ECTrackbar), "滑动条1", false)]
+    [InlineData(16, typeof(ECButton), "普通按钮1", false)]
+    [InlineData(17, typeof(ECCheckBox), "选择开关1", false)]
+    [InlineData(18, typeof(ECListBox), "列表框1", false)]
+    [InlineData(20, typeof(ECRadio), "单选开关1", false)]
+    [InlineData(21, typeof(ECNText), "数字输入1", false)]
+    [InlineData(31, typeof(ECMedia), "媒体1", false)]
+    [InlineData(32, typeof(ECBrowser), "网页1", false)]
+    [InlineData(201, typeof(ECTimer), "定时1", true)]
+    [InlineData(202, typeof(ECImageList), "图集1", true)]
+    [InlineData(203, typeof(ECNumber), "数字1", true)]
+    [InlineData(204, typeof(ECString), "文本1", true)]
+    [InlineData(205, typeof(ECFunction), "事件1", true)]
+    public void PlaceFromToolboxOnTheRightPageKind(int code, Type type, string name, bool system)
+    {
+        using (Editor ed = new Editor())
+        {
+            if (system)
+            {
+                Assert.Null(Place(code, 30, 40));
+                ed.Menu("系统窗口_Click");
+            }
+            else
+            {
+                ed.Menu("系统窗口_Click");
+                Assert.Null(Place(code, 30, 40));
+                ed.Menu("系统窗口_Click");
+                Call(StaticVar.solutionView, "prjTree_NodeMouseDoubleClick", null,
+                    new TreeNodeMouseClickEventArgs(new TreeNode { Tag = (byte)1 }, MouseButtons.Left, 2, 0, 0));
+            }
+            ControlBase c = Place(code, 30, 40);
+            Assert.IsType(type, c);
+            Assert.Equal(name, c.名称);
+            Assert.Equal(new Point(30, 40), c.pControl.Location);
+            Assert.Same(Page.OperArea.OperPanel, c.pControl.Parent);
+            Assert.Equal(-1, StaticVar.controlView.siSelected);
+        }
+    }
+
+    [Fact]
+    public void SelectByClickCtrlClickBandAllAndEscape()
+    {
+        using (Editor ed = new Editor())
+        {
+            ControlBase a = Place(16, 10, 10), b = Place(16, 100, 10), c = Place(16, 200, 200);
+            Click(a);
+            Assert.Same(a, StaticVar.propertyView.propertyGrid1.SelectedObject);
+            Click(b, true);
+            Assert.Equal(new[] { a, b }, P.SelectList);
+            Assert.Equal(new object[] { a, b }, StaticVar.propertyView.propertyGrid1.SelectedObjects);
+            // The band selects what has its top-left corner inside it.
+            Call(Page.OperArea, "OperPanel_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 150, 150, 0));
+            Call(Page.OperArea, "OperPanel_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 300, 300, 0));
+            Assert.Equal(new[] { c }, P.SelectList);
+            Assert.False(a.bSelected);
+            Key(Keys.Control | Keys.A);
+            Assert.Equal(3, P.SelectList.Count);
+            Key(Keys.Escape);
+            Assert.Empty(P.SelectList);
+            Assert.False(c.bSelected);
+        }
+    }
+
+    [Fact]
+    public void MoveAndResizeWithMouseAndKeys()
+    {
+        using (Editor ed = new Editor())
+        {
+            ControlBase a = Place(16, 10, 10);
+            Size size = a.pControl.Size;
+            Click(a);
+            Drag(a, 20, 30);
+            Assert.Equal(new Point(30, 40), a.pControl.Location);
+            Key(Keys.Control | Keys.Right);
+            Key(Keys.Control | Keys.Up);
+            Assert.Equal(new Point(31, 39), a.pControl.Location);
+            Key(Keys.Shift | Keys.Right);
+            Key(Keys.Shift | Keys.Down);
+            Assert.Equal(size + new Size(1, 1), a.pControl.Size);
+        }
+    }
+
+    [Fact]
+    public void PropertyGridShowsAndEditsTheSelection()
+    {
+        using (Editor ed = new Editor())
+        {
+            ECButton a = (ECButton)Place(16, 10, 10);
+            Click(a);
+            PropertyGrid grid = StaticVar.propertyView.propertyGrid1;
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            GridItem width = root.GridItems.Cast<GridItem>().SelectMany(g => g.GridItems.Cast<GridItem>()).First(g => g.Label == "宽度");
+            width.PropertyDescriptor.SetValue(grid.SelectedObject, 123);
+            Assert.Equal(123, a.pControl.Width);
+            // Keys reach the grid's editors: the window is not a ToolWindow, which takes every key.
+            Assert.IsNotType<ZenviTo.浮动窗体.ToolWindow>(StaticVar.propertyView);
+        }
+    }
+
+    [Fact]
+    public void LockAndShowIdFlagTheSelection()
+    {
+        using (Editor ed = new Editor())
+        {
+            ECButton a = (ECButton)Place(16, 10, 10), b = (ECButton)Place(16, 100, 10);
+            Key(Keys.Control | Keys.A);
+            ed.Menu("锁定_Click");
+            ed.Menu("显示标号_Click");
+            Assert.True(a.bLocked && b.bLocked && a.bShowID && b.bShowID);
+            // A locked element keeps its place when the group is dragged.
+            Drag(a, 20, 20);
+            Assert.Equal(new Point(100, 10), b.pControl.Location);
+        }
+    }
+
+    [Fact]
+    public void CutCopyPasteAndDelete()
+    {
+        using (Editor ed = new Editor())
+        {
+            ControlBase a = Place(16, 10, 10);
+            Click(a);
+            Key(Keys.Control | Keys.C);
+            Key(Keys.Control | Keys.V);
+            Assert.Equal(2, Page.ControlList.Count);
+            Assert.Equal(2, Page.ControlList[1]._ID);
+            // Delete key, then Ctrl+D, then the menu: each removes the selection.
+            Key(Keys.Delete);
+            Assert.Single(Page.ControlList);
+            Click(a);
+            ed.Menu("剪切_Click");
+            Assert.Empty(Page.ControlList);
+            // Pasted on another page, the cut element leaves its own.
+            P.CreateNewPage(2, "p2", 1, 800, 480);
+            Page.Show(ed.Form.dockPanel);
+            ed.Menu("粘贴_Click");
+            Assert.Equal("普通按钮1", Page.ControlList.Single().名称);
+            Assert.True(a.pControl.IsDisposed);
+            Key(Keys.Control | Keys.D);
+            Assert.Empty(Page.ControlList);
+        }
+    }
+
+    [Fact]
+    public void OrderToFrontAndBack()
+    {
+        using (Editor ed = new Editor())
+        {
+            ControlBase a = Place(16, 10, 10), b = Place(16, 20, 20), c = Place(16, 30, 30);
+            Click(a);
+            ed.Menu("置于顶层_Click");
+            Assert.Equal(new[] { b, c, a }, Page.ControlList);
+            Assert.Equal(0, Page.OperArea.OperPanel.Controls.GetChildIndex(a.pControl));
+            Click(c);
+            ed.Menu("置于底层_Click");
+            Assert.Equal(new[] { c, b, a }, Page.ControlList);
+            ed.Menu("撤销_Click");
+            Assert.Equal(new[] { "普通按钮2", "普通按钮3", "普通按钮1" }, Page.ControlList.Select(x => x.名称));
+        }
+    }
+}
