@@ -2434,7 +2434,7 @@ namespace ZenviTo
 			StaticVar.lbxInfo.Items.Add("保存完毕");
 			Application.DoEvents();
 			ActEditVal.listMessage = new List<string>();
-			List<ControlProp> listprop = XmlOperate.getEvenetCode(Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName) + "\\Prjoect.ect");
+			List<ControlProp> listprop = XmlOperate.getEvenetCode(Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName) + "\\Prjoect.ECT");
 			StaticVar.lbxInfo.Items.Add("正在验证代码的可行性.....");
 			Application.DoEvents();
 			foreach (ControlProp prop in listprop)
@@ -2543,11 +2543,35 @@ namespace ZenviTo
             using (Bitmap image = new Bitmap(SelectionRectangle.Width, SelectionRectangle.Height))//初始化一个类型为Bitmap
             {
                 panel.DrawToBitmap(image, SelectionRectangle);//DrawToBitmap方法 按指定的大小绘制指定的控件
+                // Mono's DrawToBitmap leaves out child controls, so each element is drawn on its own.
+                using (Graphics g = Graphics.FromImage(image))
+                {
+                    DrawChildren(g, panel, Point.Empty);
+                }
 
                 image.MakeTransparent(Color.White);
 
                 image.Save(FilePath, System.Drawing.Imaging.ImageFormat.Png);
                 image.Dispose();
+            }
+        }
+        /// <summary>
+        /// Draws the children of parent at offset, the back of the z-order (the end of Controls) first,
+        /// each container before the controls it holds.
+        /// </summary>
+        private static void DrawChildren(Graphics g, Control parent, Point offset)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                Control c = parent.Controls[i];
+                if (c.Width <= 0 || c.Height <= 0) continue;
+                Point at = new Point(offset.X + c.Left, offset.Y + c.Top);
+                using (Bitmap bitmap = new Bitmap(c.Width, c.Height))
+                {
+                    c.DrawToBitmap(bitmap, new Rectangle(Point.Empty, c.Size));
+                    g.DrawImage(bitmap, new Rectangle(at, c.Size));
+                }
+                DrawChildren(g, c, at);
             }
         }
         public void GetMap(PageWindow pnl, string path)

@@ -145,28 +145,6 @@ namespace ZenviTo.Controls
 
 // ---- compile (issue 6) ----
 
-namespace ExpCheck
-{
-    public class CPolanCode
-    {
-        public CCodeStack codeStack = new CCodeStack();
-        public bool codeExp(string exp) { throw new NotImplementedException(); }
-    }
-
-    public class CCodeStack
-    {
-        public string GetOutputResult() { throw new NotImplementedException(); }
-    }
-}
-
-namespace ZenviTo.Dialog
-{
-    public class ActionEditor : Form
-    {
-        public static string SubString(string s, int start, int end) { throw new NotImplementedException(); }
-    }
-}
-
 namespace ZenviTo.SystemPara
 {
     public static class XmlOperate

@@ -46,7 +46,7 @@ namespace ZenviTo.SystemPara
                 Directory.Delete(path + "\\comp", true);
             }
             Directory.CreateDirectory(path + "\\comp");//创建comp
-            string str1 = path + "\\Prjoect.ect";//工程文件路径
+            string str1 = path + "\\Prjoect.ECT";//工程文件路径
             string str2 = path + "\\comp\\Prjoect.ect";//编译工程文件路径
             xmlCompon.Load(StaticVar.XmlFolder + "Components.xml");//组件集
             xmlCommand.Load(StaticVar.XmlFolder + "Commands.xml");//命令集
