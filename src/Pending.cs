@@ -180,57 +180,6 @@ namespace ZenviTo.Dialog
     public class SetKeyFrm : Form { }
 }
 
-// ---- export, import, snapshot (issue 8) ----
-
-namespace ZenviTo.Dialog
-{
-    public class SavePages : Form { }
-    public class ImportPages : Form { }
-}
-
-namespace ZenviTo.页面快照
-{
-    public class PageSnapshotFrm : Form
-    {
-        public PageSnapshotFrm(PageWindow page) { }
-    }
-
-    public class SwitchButton : Label
-    {
-        public SwitchButton(Image image, Font font, Size size, Point location, string text, int foreColor, int backColor, PointF textLocation) { }
-    }
-
-    public class EditText : Label
-    {
-        public EditText(Size size, Point location, string text, Font font, int foreColor, int backColor) { }
-    }
-
-    public class VSeekBar : Label
-    {
-        public VSeekBar(Size size, Point location, System.Windows.Forms.Orientation orientation) { }
-    }
-
-    public class CommonButton : Label
-    {
-        public CommonButton(Size size, Point location, string text, Font font, int foreColor, int backColor) { }
-    }
-
-    public class ListView : Label
-    {
-        public ListView(Size size, Point location, string text, Font font, int foreColor, int backColor) { }
-    }
-
-    public class Spinner : Label
-    {
-        public Spinner(Size size, Point location, string text, Font font) { }
-    }
-
-    public class Media : Label
-    {
-        public Media(Size size, Point location) { }
-    }
-}
-
 // ---- upload, feedback table (issue 9) ----
 
 namespace ZenviTo.Dialog
