@@ -1,0 +1,438 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+using ZenviTo.DockWindow;
+using ZenviTo.SystemPara;
+using ZenviTo.控件;
+
+namespace ZenviTo.Controls
+{
+    /// <summary>
+    /// 下拉框: a drop-down list of the strings of 列表集合 with the item 选择 selected.
+    /// </summary>
+    public class ECComboBox : ControlBase
+    {
+        public ECKerlCombo ppControl;
+
+        /// <summary>
+        /// The items come from this array, and it is what gets saved.
+        /// </summary>
+        private String[] _ListStr = null;
+
+        public ECComboBox()
+        {
+            InitializeComponent();
+            pControl = ppControl;
+            ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
+        }
+
+        private void ppControl_SizeChanged(object sender, EventArgs e)
+        {
+            if (宽度 < ControlMinSize.ecComBox.minWidth)
+            {
+                宽度 = ControlMinSize.ecComBox.minWidth;
+            }
+            if (高度 < ControlMinSize.ecComBox.minHeight)
+            {
+                高度 = ControlMinSize.ecComBox.minHeight;
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            this.ppControl = new ECKerlCombo();
+            this.ppControl.Location = new Point(0, 0);
+            this.ppControl.Name = "ppControl";
+            this.ppControl.Size = new Size(120, 45);
+            this.ppControl.TabIndex = 0;
+            this.ppControl.MouseLeave += new EventHandler(this.pControl_MouseLeave);
+            this.ppControl.Paint += new PaintEventHandler(this.pControl_Paint);
+            this.ppControl.Click += new EventHandler(this.pControl_Click);
+            this.ppControl.MouseMove += new MouseEventHandler(this.pControl_MouseMove);
+            this.ppControl.KeyUp += new KeyEventHandler(this.pControl_KeyUp);
+            this.ppControl.MouseDown += new MouseEventHandler(this.ppControl_MouseDown);
+            this.ppControl.MouseUp += new MouseEventHandler(this.ppControl_MouseUp);
+            this.ppControl.KeyDown += new KeyEventHandler(this.pControl_KeyDown);
+            this.ppControl.Enter += new EventHandler(this.ppControl_Enter);
+            this.ppControl.Leave += new EventHandler(this.ppControl_Leave);
+        }
+
+        public override void InitContorlAttr(PageWindow page, byte iID, string sName, byte byClass, int pLeft, int pTop)
+        {
+            OwverPage = page;
+            _Name = sName;
+            _ID = iID;
+            _Value = ID;
+            _Class = byClass;
+            ppControl.Top = pTop;
+            ppControl.Left = pLeft;
+            ppControl.Parent = OwverPage.OperArea.OperPanel;
+            ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
+        }
+
+        public override void Clone(PageWindow page, ControlBase soucControl)
+        {
+            ECComboBox temp = (ECComboBox)soucControl;
+            OwverPage = page;
+            ppControl.Parent = OwverPage.OperArea.OperPanel;
+            ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
+            _ID = OwverPage.CheckVaildControlID(temp._ID) ? temp._ID : OwverPage.getVaildControlID();
+            _Name = OwverPage.CheckVaildControlName(temp.名称) ? temp._Name : temp._Name + Convert.ToString(new Random().Next());
+            _Value = temp._Value;
+            _Class = temp._Class;
+            使能 = temp.使能;
+            可视 = temp.可视;
+            横坐标 = temp.横坐标;
+            纵坐标 = temp.纵坐标;
+            宽度 = temp.宽度;
+            高度 = temp.高度;
+            字体 = temp.字体;
+            前景色 = temp.前景色;
+            背景色 = temp.背景色;
+            // The items go in before the index, which must lie within them.
+            列表集合 = temp.列表集合;
+            选择 = temp.选择;
+            OwverPage.ControlList.Add(this);
+            eventList.Clear();
+            foreach (EventBase e in temp.eventList)
+            {
+                eventList.Add(new EventBase { ID = e.ID, eventName = e.eventName, eventData = e.eventData });
+            }
+        }
+
+        public override void SaveXComponent(XmlDocument xmlDoc, XmlElement XRoot, string imagePath)
+        {
+            base.SaveXComponent(xmlDoc, XRoot, imagePath);
+            XmlElement XComponent = xmlDoc.CreateElement("Compoenent");
+            XComponent.SetAttribute("类别", _Class.ToString());
+            XComponent.SetAttribute("名称", _Name);
+            XComponent.SetAttribute("ID", _ID.ToString());
+            XComponent.SetAttribute("值", _Value.ToString());
+
+            XmlElement XPropertyList = xmlDoc.CreateElement("PropertyList");
+            XComponent.AppendChild(XPropertyList);
+            string[,] items = { { "宽度", "3", 宽度.ToString() }, { "高度", "4", 高度.ToString() }, { "横坐标", "5", 横坐标.ToString() },
+                { "纵坐标", "6", 纵坐标.ToString() }, { "使能", "7", 使能.ToString() }, { "可视", "8", 可视.ToString() },
+                { "列表集合", "10", _ListStr == null ? "" : string.Concat(Array.ConvertAll(_ListStr, s => s + "\r\n")) },
+                { "字体", "11", 字体.ToString() + " " + 字体.Style.ToString() }, { "前景色", "12", 前景色.ToArgb().ToString() },
+                { "背景色", "13", 背景色.ToArgb().ToString() }, { "选择", "14", 选择.ToString() } };
+            for (int i = 0; i < items.GetLength(0); i++)
+            {
+                XmlElement XItem = xmlDoc.CreateElement("Item");
+                XItem.SetAttribute("Name", items[i, 0]);
+                XItem.SetAttribute("PropertyID", items[i, 1]);
+                XItem.InnerText = items[i, 2];
+                XPropertyList.AppendChild(XItem);
+            }
+
+            // The ActionList comes second even when it is empty: the build reads ChildNodes[1].
+            XmlElement XActionList = xmlDoc.CreateElement("ActionList");
+            foreach (EventBase e in eventList)
+            {
+                XmlElement XItem = xmlDoc.CreateElement("Item");
+                XItem.SetAttribute("Name", e.eventName);
+                XItem.SetAttribute("ActionID", e.ID.ToString());
+                XItem.InnerText = e.eventData;
+                XActionList.AppendChild(XItem);
+            }
+            XComponent.AppendChild(XActionList);
+            XRoot.AppendChild(XComponent);
+        }
+
+        #region 单件独享的属性
+
+        [Category("控件"), Description("初始状态的使能属性"), Browsable(true)]
+        public bool 使能
+        {
+            get { return _Enabled; }
+            set { _Enabled = value; }
+        }
+
+        [Category("控件"), Description("初始状态的可视属性"), Browsable(true)]
+        public bool 可视
+        {
+            get { return _Visible; }
+            set { _Visible = value; }
+        }
+
+        [Category("外观"), Description("控件可操作区域的宽度"), Browsable(true)]
+        public int 宽度
+        {
+            get { return ppControl.Width; }
+            set { ppControl.Width = value; }
+        }
+
+        [Category("外观"), Description("控件可操作区域的高度"), Browsable(true)]
+        public int 高度
+        {
+            get { return ppControl.Height; }
+            set { ppControl.Height = value; }
+        }
+
+        [Category("位置"), Description("控件左上角X坐标"), Browsable(true)]
+        public int 横坐标
+        {
+            get { return ppControl.Left; }
+            set
+            {
+                if (!bLocked)
+                {
+                    ppControl.Left = value;
+                }
+            }
+        }
+
+        [Category("位置"), Description("控件左上角Y坐标"), Browsable(true)]
+        public int 纵坐标
+        {
+            get { return ppControl.Top; }
+            set
+            {
+                if (!bLocked)
+                {
+                    ppControl.Top = value;
+                }
+            }
+        }
+
+        [Category("外观"), Description("控件字体"), Browsable(true)]
+        public Font 字体
+        {
+            get { return ppControl.comboBox1.Font; }
+            set { ppControl.comboBox1.Font = value; }
+        }
+
+        [Category("外观"), Description("字体使用的默认颜色"), Browsable(true)]
+        public Color 前景色
+        {
+            get { return ppControl.comboBox1.ForeColor; }
+            set { ppControl.comboBox1.ForeColor = value; }
+        }
+
+        [Category("外观"), Description("控件背景的颜色"), Browsable(true)]
+        public Color 背景色
+        {
+            get { return ppControl.comboBox1.BackColor; }
+            set { ppControl.comboBox1.BackColor = value; }
+        }
+
+        [Category("数据"), Description("下拉框的数据集合"), Browsable(true)]
+        public String[] 列表集合
+        {
+            get { return _ListStr; }
+            set
+            {
+                _ListStr = value;
+                ppControl.comboBox1.Items.Clear();
+                if (_ListStr != null)
+                {
+                    ppControl.comboBox1.Items.AddRange(_ListStr);
+                }
+            }
+        }
+
+        [Category("数据"), Description("下拉框选择的项，-1为不选"), Browsable(true)]
+        public Int32 选择
+        {
+            get { return ppControl.comboBox1.SelectedIndex; }
+            set { ppControl.comboBox1.SelectedIndex = value; }
+        }
+
+        #endregion 单件独享的属性
+
+        private void pControl_Paint(object sender, PaintEventArgs e)
+        {
+            Font tipFont = new Font("Arial", 7);
+            StringFormat sf = new StringFormat();
+            sf.Alignment = StringAlignment.Far;
+            if (bSelected)
+            {
+                e.Graphics.DrawRectangle(new Pen(Brushes.Red, 2), 1, 1, ppControl.Width - 2, ppControl.Height - 2);
+            }
+            if (bLocked)
+            {
+                e.Graphics.DrawString("L", tipFont, Brushes.Red, new PointF(2, 2));
+            }
+            if (bShowID)
+            {
+                e.Graphics.DrawString(_ID.ToString(), tipFont, Brushes.Blue, new PointF(ppControl.Width - 2, 2), sf);
+            }
+            if (bShowValue)
+            {
+                e.Graphics.DrawString(_Value.ToString(), tipFont, Brushes.Green, new PointF(ppControl.Width - 2, ppControl.Height - 2 - 10), sf);
+            }
+        }
+
+        private void pControl_Click(object sender, EventArgs e)
+        {
+            SetValue();
+            ppControl.Focus();
+            bSelected = !bSelected;
+            if (OwverPage._Ctrl)
+            {
+                if (bSelected)
+                {
+                    StaticVar.PProject.SelectList.Add(this);
+                }
+                else
+                {
+                    StaticVar.PProject.SelectList.Remove(this);
+                }
+                StaticVar.propertyView.propertyGrid1.SelectedObjects = StaticVar.PProject.SelectList.ToArray();
+            }
+            else
+            {
+                OwverPage.ClearAllSeleted(this);
+                StaticVar.PProject.SelectList.Clear();
+                if (bSelected)
+                {
+                    StaticVar.PProject.SelectList.Add(this);
+                    StaticVar.propertyView.propertyGrid1.SelectedObject = this;
+                }
+                else
+                {
+                    StaticVar.propertyView.propertyGrid1.SelectedObject = OwverPage.OperArea;
+                }
+            }
+            pControl.Refresh();
+        }
+
+        private void pControl_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (bSelected)
+            {
+                if (e.Button != MouseButtons.Left)
+                {
+                    // 3 px handles: 1 top-left, 2 bottom-right, 3 bottom-left, 4 top-right, 5 top,
+                    // 6 bottom, 7 left, 8 right; 0 inside moves the whole selection.
+                    bool l = e.X < 3, r = e.X >= ppControl.Width - 3, t = e.Y < 3, b = e.Y >= ppControl.Height - 3;
+                    iOperFX = (l && t) ? 1 : (r && b) ? 2 : (l && b) ? 3 : (r && t) ? 4 : t ? 5 : b ? 6 : l ? 7 : r ? 8 : 0;
+                    Cursor[] cursors = { Cursors.SizeAll, Cursors.SizeNWSE, Cursors.SizeNWSE, Cursors.SizeNESW, Cursors.SizeNESW, Cursors.SizeNS, Cursors.SizeNS, Cursors.SizeWE, Cursors.SizeWE };
+                    ppControl.Cursor = cursors[iOperFX];
+                }
+                if (e.Button == MouseButtons.Left)
+                {
+                    switch (iOperFX)
+                    {
+                        case 0:
+                            if (StaticVar.PProject.SelectList.Count > 0)
+                            {
+                                foreach (ControlBase cb1 in StaticVar.PProject.SelectList)
+                                {
+                                    if (cb1.bSelected && !cb1.bLocked)
+                                    {
+                                        cb1.pControl.Top += e.Y - bY;
+                                        cb1.pControl.Left += e.X - bX;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                ppControl.Top += e.Y - bY;
+                                ppControl.Left += e.X - bX;
+                            }
+                            break;
+                        case 1:
+                            ppControl.Top += e.Y;
+                            ppControl.Left += e.X;
+                            ppControl.Height -= e.Y;
+                            ppControl.Width -= e.X;
+                            break;
+                        case 2:
+                            ppControl.Height = e.Y;
+                            ppControl.Width = e.X;
+                            break;
+                        case 3:
+                            ppControl.Left += e.X;
+                            ppControl.Height = e.Y;
+                            ppControl.Width -= e.X;
+                            break;
+                        case 4:
+                            ppControl.Top += e.Y;
+                            ppControl.Height -= e.Y;
+                            ppControl.Width = e.X;
+                            break;
+                        case 5:
+                            ppControl.Top += e.Y;
+                            ppControl.Height -= e.Y;
+                            break;
+                        case 6:
+                            ppControl.Height = e.Y;
+                            break;
+                        case 7:
+                            ppControl.Left += e.X;
+                            ppControl.Width -= e.X;
+                            break;
+                        case 8:
+                            ppControl.Width = e.X;
+                            break;
+                    }
+                }
+            }
+            SetCursor();
+        }
+
+        private void pControl_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Control)
+            {
+                OwverPage._Ctrl = true;
+            }
+        }
+
+        private void pControl_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (!e.Control)
+            {
+                OwverPage._Ctrl = false;
+            }
+        }
+
+        private void pControl_MouseLeave(object sender, EventArgs e)
+        {
+            ppControl.Cursor = Cursors.Default;
+        }
+
+        private void ppControl_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                StaticVar.PProject.pageOperate.UndoAdd();
+                bX = e.X;
+                bL = pControl.Left;
+                bT = pControl.Top;
+                bY = e.Y;
+            }
+        }
+
+        private void ppControl_MouseUp(object sender, MouseEventArgs e)
+        {
+            // A press that did not move the drop-down drops the undo entry MouseDown pushed.
+            if (bL == pControl.Left && bT == pControl.Top && e.Button == MouseButtons.Left)
+            {
+                PageWindow pagePop = StaticVar.PProject.pageOperate.UndoStack.Pop();
+                foreach (ControlBase cb in pagePop.ControlList)
+                {
+                    cb.pControl.Dispose();
+                    cb.Dispose();
+                }
+                pagePop.ControlList.Clear();
+                pagePop.Dispose();
+            }
+            MaxBorder(pControl, pControl.Parent);
+        }
+
+        // The inner combo box is off while the element has focus, so that clicks reach the frame.
+        private void ppControl_Enter(object sender, EventArgs e)
+        {
+            ppControl.comboBox1.Enabled = false;
+        }
+
+        private void ppControl_Leave(object sender, EventArgs e)
+        {
+            ppControl.comboBox1.Enabled = true;
+        }
+    }
+}
