@@ -135,7 +135,7 @@ namespace ZenviTo.DockWindow
                                 {
                                     Bitmap bi = new Bitmap(((ECImage)cb).图片, new Size(((ECImage)cb).pControl.Width, ((ECImage)cb).pControl.Height));
                                     String fpath = Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName);
-                                    String fname = "Web\\Images\\" + OperArea.ID + "_" + ((ECImage)cb)._ID + "_1.png";
+                                    String fname = Path.Combine("Web", "Images", OperArea.ID + "_" + ((ECImage)cb)._ID + "_1.png");
                                     buttonStru.Pic1 = "Images/" + OperArea.ID + "_" + ((ECImage)cb)._ID + "_1.png";
                                     fpath = Path.Combine(fpath, fname);
                                     bi.Save(fpath, System.Drawing.Imaging.ImageFormat.Png);
