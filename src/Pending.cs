@@ -24,30 +24,6 @@ namespace ZenviTo.SystemPara
     }
 }
 
-// ---- compile (issue 6) ----
-
-namespace ExpCheck
-{
-    public class CPolanCode
-    {
-        public CCodeStack codeStack = new CCodeStack();
-        public bool codeExp(string exp) { throw new NotImplementedException(); }
-    }
-
-    public class CCodeStack
-    {
-        public string GetOutputResult() { throw new NotImplementedException(); }
-    }
-}
-
-namespace ZenviTo.Dialog
-{
-    public class ActionEditor : Form
-    {
-        public static string SubString(string s, int start, int end) { throw new NotImplementedException(); }
-    }
-}
-
 // ---- tool and setting dialogs (issue 7) ----
 
 namespace ZenviTo.Dialog
