@@ -2505,6 +2505,8 @@ namespace ZenviTo
                 Control control = ControlFactory.CreateControl(controlBase);
                 controlList.Add(control);
                 panel1.Controls.Add(control);
+                // ControlList runs from back to front, as the designer brings each new element to the front.
+                if (control != null) control.BringToFront();
                 return;
             }
             if (controlBase._Class == 4)
@@ -2516,6 +2518,7 @@ namespace ZenviTo
                 control.Size = controlBase.pControl.Size;
                 control.Location = controlBase.pControl.Location;
                 panel1.Controls.Add(control);
+                control.BringToFront();
                 controlList.Add(control);
 
                 foreach (var item in StaticVar.PProject.pageList)
@@ -2532,6 +2535,7 @@ namespace ZenviTo
                             Control c = ControlFactory.CreateControl(item1);
                             controlList.Add(c);
                             control.Controls.Add(c);
+                            if (c != null) c.BringToFront();
                         }
                         break;
                     }

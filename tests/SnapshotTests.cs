@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -22,38 +23,77 @@ public class SnapshotTests
         return surface;
     }
 
+    // A new project whose page 1 (主页) holds one element of each kind ControlFactory draws; its page
+    // container shows sub page 2.
+    static PageWindow PageWithEachKind()
+    {
+        NewProject("S");
+        StaticVar.PProject.CreateNewPage(2, "子页", 2, 200, 100);
+        Place<ECButton>(StaticVar.PProject.currPage, 16, 5, 5);
+        StaticVar.PProject.CreateNewPage(1, "主页", 1, 800, 480);
+        PageWindow page = StaticVar.PProject.currPage;
+        page.OperArea.背景色 = Color.Navy;
+        page.OperArea.背景图 = new Bitmap(8, 8);
+        Place<ECGButton>(page, 10, 10, 10);
+        Place<ECGSwitch>(page, 11, 100, 10);
+        Place<ECText>(page, 14, 200, 10);
+        Place<ECTrackbar>(page, 15, 300, 10);
+        Place<ECButton>(page, 16, 10, 100);
+        Place<ECCheckBox>(page, 17, 100, 100);
+        Place<ECListBox>(page, 18, 200, 100).列表集合 = new[] { "a", "b" };
+        Place<ECRadio>(page, 20, 10, 250);
+        Place<ECMedia>(page, 31, 400, 200);
+        Place<ECImage>(page, 12, 400, 10).图片 = new Bitmap(Image.FromFile("RES/Android_Image/webview.jpg"));
+        Place<ECLabel>(page, 13, 500, 10);
+        Place<ECComboBox>(page, 19, 600, 10);
+        Place<ECBrowser>(page, 32, 100, 300);
+        Place<ECPanel>(page, 4, 600, 100).子页 = 2;
+        return page;
+    }
+
     [Fact]
     public void SnapshotShowsPage1WithEachElementWhereThePageHasIt()
     {
         MainForm form = Ui.Start();
         try
         {
-            NewProject("S");
-            StaticVar.PProject.CreateNewPage(1, "主页", 1, 800, 480);
-            PageWindow page = StaticVar.PProject.currPage;
-            page.OperArea.背景色 = Color.Navy;
-            page.OperArea.背景图 = new Bitmap(8, 8);
-            Place<ECGButton>(page, 10, 10, 10);
-            Place<ECGSwitch>(page, 11, 100, 10);
-            Place<ECText>(page, 14, 200, 10);
-            Place<ECTrackbar>(page, 15, 300, 10);
-            Place<ECButton>(page, 16, 10, 100);
-            Place<ECCheckBox>(page, 17, 100, 100);
-            Place<ECListBox>(page, 18, 200, 100).列表集合 = new[] { "a", "b" };
-            Place<ECRadio>(page, 20, 10, 250);
-            Place<ECMedia>(page, 31, 400, 200);
+            PageWindow page = PageWithEachKind();
 
             Control surface = Snapshot(form);
             Assert.Equal(new Size(800, 480), surface.Size);
             Assert.Equal(Color.Navy, surface.BackColor);
             Assert.NotNull(surface.BackgroundImage);
-            Assert.Equal(page.ControlList.Count, surface.Controls.Count);
+            // Stacked as the designer stacks them: the last of the page's list in front.
+            Assert.Equal(page.ControlList.Select(c => c._ID.ToString()).Reverse(), surface.Controls.Cast<Control>().Select(c => c.Name));
             foreach (ControlBase cb in page.ControlList)
             {
                 Control c = surface.Controls[cb._ID.ToString()];
-                Assert.Equal("ZenviTo.页面快照", c.GetType().Namespace);
+                Assert.Equal(cb._Class == 13 || cb._Class == 4 ? "System.Windows.Forms" : "ZenviTo.页面快照", c.GetType().Namespace);
                 Assert.Equal(cb.pControl.Bounds, c.Bounds);
                 Assert.NotSame(cb.pControl, c);
+            }
+            // The page container holds its sub page's element.
+            Assert.Equal(new Rectangle(5, 5, 50, 50), surface.Controls[page.ControlList.Last()._ID.ToString()].Controls[0].Bounds);
+        }
+        finally { StaticVar.PProject.CloseProject(); form.Close(); }
+    }
+
+    [Fact]
+    public void PageImagesOfTheBuildShowTheSameElements()
+    {
+        MainForm form = Ui.Start();
+        try
+        {
+            PageWindow page = PageWithEachKind();
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "issue8-" + page.GetHashCode())).FullName;
+            form.GetMap(page, dir);
+            using (Bitmap image = new Bitmap(Path.Combine(dir, "P1.jpg")))
+            {
+                foreach (ControlBase cb in page.ControlList)
+                {
+                    Rectangle r = cb.pControl.Bounds;
+                    Assert.True(Enumerable.Range(r.Left, r.Width).Any(x => Enumerable.Range(r.Top, r.Height).Any(y => image.GetPixel(x, y).A > 0)), "class " + cb._Class);
+                }
             }
         }
         finally { StaticVar.PProject.CloseProject(); form.Close(); }

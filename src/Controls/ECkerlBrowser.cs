@@ -14,7 +14,8 @@ namespace ZenviTo.Controls
         {
             this.webBrowser1 = new KeptUrlBrowser();
             this.webBrowser1.Dock = DockStyle.Fill;
-            this.webBrowser1.Enabled = false;
+            // Mono's WebBrowser throws NotSupportedException for Enabled.
+            try { this.webBrowser1.Enabled = false; } catch (NotSupportedException) { }
             this.webBrowser1.Name = "webBrowser1";
             this.Controls.Add(this.webBrowser1);
             this.Name = "ECkerlBrowser";
