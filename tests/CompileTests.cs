@@ -61,7 +61,11 @@ public class CompileTests
             Assert.Equal("2", ifs["exptrue"].InnerText);
             Assert.True(File.Exists(Path.Combine(comp, "Prjoect.ect")));
             Assert.True(File.Exists(Path.Combine(comp, "sound1.wav")));
-            Assert.True(File.Exists(Path.Combine(comp, "P1.jpg")));
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(Path.Combine(comp, "P1.jpg")))
+            {
+                Assert.Equal(255, image.GetPixel(40, 50).A);
+                Assert.Equal(0, image.GetPixel(400, 300).A);
+            }
             using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(Folder, "演示.zip")))
             {
                 Assert.Equal(Directory.GetFiles(comp).Select(Path.GetFileName).OrderBy(n => n), zip.Entries.Select(en => en.FullName).OrderBy(n => n));
