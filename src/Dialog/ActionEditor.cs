@@ -65,7 +65,6 @@ namespace ZenviTo.Dialog
             // lbxMessage
             // 
             this.lbxMessage.HorizontalScrollbar = true;
-            this.lbxMessage.ItemHeight = 12;
             this.lbxMessage.Location = new System.Drawing.Point(12, 348);
             this.lbxMessage.Name = "lbxMessage";
             this.lbxMessage.Size = new System.Drawing.Size(568, 88);
@@ -137,7 +136,7 @@ namespace ZenviTo.Dialog
             if (prj.SelectList.Count > 0)
             {
                 eventList = prj.SelectList[0].eventList;
-                lblTarget.Text = "页：" + prj.currPage.OperArea.名称 + " 控件：" + prj.SelectList[0]._Name;
+                lblTarget.Text = "页：" + prj.SelectList[0].OwverPage.OperArea.名称 + " 控件：" + prj.SelectList[0]._Name;
             }
             else if (prj.currPage != null)
             {
