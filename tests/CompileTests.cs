@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -85,6 +86,33 @@ public class CompileTests
             Assert.Equal(new[] { "页：主页 控件：普通按钮1 按下 事件中“第1行语句中的参数不正确”" }, StaticVar.lbxError.Items.Cast<string>());
             Assert.False(File.Exists(Path.Combine(Folder, "演示.zip")));
             Assert.False(Directory.Exists(Path.Combine(Folder, "comp")));
+            Ui.Answer(form.Close, new[] { DialogResult.No });
+        }
+    }
+
+    [Fact]
+    public void EventEditorCodeIsKeptThroughSaveAndReopen()
+    {
+        using (MainForm form = Ui.Start())
+        {
+            ECButton button = NewProject("");
+            StaticVar.PProject.SelectList.Add(button);
+            string down = Send + "\r\nif(Page(\"主页\").Control(\"普通按钮1\").Property(\"宽度\")>10)\r\n{\r\nPage(\"系统\").Control(\"常用\").Function(\"跳页\")(2)\r\n}";
+            Ui.Answer(() => typeof(MainForm).GetMethod("事件编辑器_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }),
+                new[] { DialogResult.OK }, editor =>
+                {
+                    ComboBox events = (ComboBox)editor.Controls["cmbEvent"];
+                    editor.Controls["txtCode"].Text = down.Replace("\r\n", "\n");
+                    events.SelectedIndex = 1;
+                    editor.Controls["txtCode"].Text = "goto(\"L1\")";
+                    ((Button)editor.Controls["btnOK"]).PerformClick();
+                });
+            StaticVar.PProject.SaveProject();
+            StaticVar.PProject.pageList.Clear();
+            StaticVar.PProject.OpenExistProject(Folder);
+
+            ControlBase reopened = StaticVar.PProject.pageList.Single(p => p.ID == 1).ControlList.Single();
+            Assert.Equal(new[] { down, "goto(\"L1\")" }, reopened.eventList.Select(ev => ev.eventData));
             Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }
