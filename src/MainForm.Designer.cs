@@ -2434,7 +2434,7 @@ namespace ZenviTo
 			StaticVar.lbxInfo.Items.Add("保存完毕");
 			Application.DoEvents();
 			ActEditVal.listMessage = new List<string>();
-			List<ControlProp> listprop = XmlOperate.getEvenetCode(Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName) + "\\Prjoect.ect");
+			List<ControlProp> listprop = XmlOperate.getEvenetCode(Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName) + "\\Prjoect.ECT");
 			StaticVar.lbxInfo.Items.Add("正在验证代码的可行性.....");
 			Application.DoEvents();
 			foreach (ControlProp prop in listprop)
@@ -2505,6 +2505,8 @@ namespace ZenviTo
                 Control control = ControlFactory.CreateControl(controlBase);
                 controlList.Add(control);
                 panel1.Controls.Add(control);
+                // ControlList runs from back to front, as the designer brings each new element to the front.
+                if (control != null) control.BringToFront();
                 return;
             }
             if (controlBase._Class == 4)
@@ -2516,6 +2518,7 @@ namespace ZenviTo
                 control.Size = controlBase.pControl.Size;
                 control.Location = controlBase.pControl.Location;
                 panel1.Controls.Add(control);
+                control.BringToFront();
                 controlList.Add(control);
 
                 foreach (var item in StaticVar.PProject.pageList)
@@ -2532,6 +2535,7 @@ namespace ZenviTo
                             Control c = ControlFactory.CreateControl(item1);
                             controlList.Add(c);
                             control.Controls.Add(c);
+                            if (c != null) c.BringToFront();
                         }
                         break;
                     }
@@ -2543,11 +2547,35 @@ namespace ZenviTo
             using (Bitmap image = new Bitmap(SelectionRectangle.Width, SelectionRectangle.Height))//初始化一个类型为Bitmap
             {
                 panel.DrawToBitmap(image, SelectionRectangle);//DrawToBitmap方法 按指定的大小绘制指定的控件
+                // Mono's DrawToBitmap leaves out child controls, so each element is drawn on its own.
+                using (Graphics g = Graphics.FromImage(image))
+                {
+                    DrawChildren(g, panel, Point.Empty);
+                }
 
                 image.MakeTransparent(Color.White);
 
                 image.Save(FilePath, System.Drawing.Imaging.ImageFormat.Png);
                 image.Dispose();
+            }
+        }
+        /// <summary>
+        /// Draws the children of parent at offset, the back of the z-order (the end of Controls) first,
+        /// each container before the controls it holds.
+        /// </summary>
+        private static void DrawChildren(Graphics g, Control parent, Point offset)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                Control c = parent.Controls[i];
+                if (c.Width <= 0 || c.Height <= 0) continue;
+                Point at = new Point(offset.X + c.Left, offset.Y + c.Top);
+                using (Bitmap bitmap = new Bitmap(c.Width, c.Height))
+                {
+                    c.DrawToBitmap(bitmap, new Rectangle(Point.Empty, c.Size));
+                    g.DrawImage(bitmap, new Rectangle(at, c.Size));
+                }
+                DrawChildren(g, c, at);
             }
         }
         public void GetMap(PageWindow pnl, string path)
