@@ -2657,6 +2657,10 @@ namespace ZenviTo
 
 		private void 使用说明_Click(object sender, EventArgs e)
 		{
+			// Mono opens no document by its own name (Win32Exception); on Linux xdg-open does.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", "\"" + Application.StartupPath + "/doc/触屏界面编辑软件使用说明书.pdf\"");
+			else
 			System.Diagnostics.Process.Start(Application.StartupPath+ "/doc/触屏界面编辑软件使用说明书.pdf"); 
 		}
 

@@ -86,6 +86,8 @@ namespace ZenviTo.Dialog
                         addFrm.rowIndex = e.RowIndex;
 
                         addFrm.ShowDialog();
+                        // A closed modal form is only hidden; disposed, the next 添加 opens a new one.
+                        addFrm.Dispose();
                     }
                 }
 

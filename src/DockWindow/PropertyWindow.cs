@@ -13,6 +13,10 @@ namespace ZenviTo.DockWindow
         public PropertyWindow()
         {
             InitializeComponent();
+            // The feedback table (StaticVar.datList) is kept with the property window.
+            Button btnFeedBack = new Button { Text = "反馈事件", Dock = DockStyle.Top };
+            btnFeedBack.Click += (s, e) => new ZenviTo.Dialog.FeedbackEventFrm().ShowDialog();
+            Controls.Add(btnFeedBack);
         }
     }
 }

@@ -1,0 +1,198 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using ZenviTo;
+using ZenviTo.Dialog;
+using ZenviTo.DockWindow;
+using ZenviTo.SystemPara;
+
+/// <summary>
+/// 调试›上传 (UploadPrj against the panel stand-in stubs/panel.py on 127.0.0.1) and the feedback table
+/// (the property window's 反馈事件 → FeedbackEventFrm, its 添加 column → AddEventFrm).
+/// </summary>
+public class UploadFeedbackTests
+{
+    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+    static string Folder => Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName);
+
+    static void Menu(MainForm form, string handler)
+    {
+        typeof(MainForm).GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+    }
+
+    static void Call(object target, string name, params object[] args)
+    {
+        target.GetType().GetMethod(name, Any).Invoke(target, args);
+    }
+
+    static void Until(Func<bool> done)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 15000)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+    }
+
+    static int FreePort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    /// <summary>调试›上传, then the address and 上传; returns the dialog once its answer (or message) is in.</summary>
+    static UploadPrj Upload(MainForm form, string ip, string port)
+    {
+        Menu(form, "上传_Click");
+        UploadPrj upload = Application.OpenForms.OfType<UploadPrj>().Last();
+        upload.Controls["txtIP"].Text = ip;
+        upload.Controls["txtPort"].Text = port;
+        Call(upload, "btnUpload_Click", null, EventArgs.Empty);
+        Until(() => upload.Controls["btnUpload"].Enabled && upload.Controls["lblAnswer"].Text != "正在上传......");
+        return upload;
+    }
+
+    [Fact]
+    public void TheBuildIsUploadedToThePanel()
+    {
+        int port = FreePort();
+        string received = Path.Combine(Path.GetTempPath(), "panel" + port + ".zip");
+        string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/panel.py"));
+        using (MainForm form = Ui.Start())
+        using (Process panel = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" " + port + " \"" + received + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+        {
+            try
+            {
+                panel.StandardOutput.ReadLine();
+                CompileTests.NewProject(CompileTests.Send);
+                form.threadSave();
+                UploadPrj upload = Upload(form, "127.0.0.1", port.ToString());
+
+                Assert.Equal(File.ReadAllBytes(Path.Combine(Folder, "演示.zip")), File.ReadAllBytes(received));
+                Assert.StartsWith("面板回复：ok!", upload.Controls["lblAnswer"].Text);
+                Assert.Equal("127.0.0.1", StaticVar.serverIP);
+                upload.Close();
+                Ui.Answer(form.Close, new[] { DialogResult.No });
+            }
+            finally
+            {
+                panel.Kill();
+                File.Delete(received);
+            }
+        }
+    }
+
+    /// <summary>Nothing is sent without a build, to a wrong address or port; a panel that does not answer gives a message.</summary>
+    [Theory]
+    [InlineData(false, "127.0.0.1", "6000", "请先编译项目")]
+    [InlineData(true, "127.0.1", "6000", "IP地址不正确")]
+    [InlineData(true, "127.0.0.1", "6o00", "端口不正确")]
+    [InlineData(true, "127.0.0.1", "closed", "上传失败")]
+    public void UploadRefusesOrReports(bool built, string ip, string port, string message)
+    {
+        using (MainForm form = Ui.Start())
+        {
+            StaticVar.PProject.prjPosition = Path.GetTempPath();
+            StaticVar.PProject.prjName = "up" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Directory.CreateDirectory(Folder);
+            if (built)
+                File.WriteAllBytes(Path.Combine(Folder, StaticVar.PProject.prjName + ".zip"), new byte[] { 1, 2, 3 });
+            UploadPrj upload = null;
+            string[] boxes = Ui.Answer(() => upload = Upload(form, ip, port == "closed" ? FreePort().ToString() : port), new[] { DialogResult.OK });
+
+            Assert.Contains(message, Assert.Single(boxes));
+            upload.Close();
+            Directory.Delete(Folder, true);
+            StaticVar.PProject.prjName = "";
+            form.Close();
+        }
+    }
+
+    /// <summary>添加 in row rowIndex: 主页's 普通按钮1, its property 宽度 = value, feedback code code.</summary>
+    static void Add(FeedbackEventFrm table, int rowIndex, string value, string code)
+    {
+        Ui.Answer(() => Call(table, "dataGridView2_CellClick", null, new DataGridViewCellEventArgs(2, rowIndex)), new[] { DialogResult.OK }, add =>
+        {
+            ComboBox page = (ComboBox)add.Controls["cmbPage"];
+            page.SelectedIndex = page.Items.IndexOf("1:主页");
+            ((ComboBox)add.Controls["cmbControl"]).SelectedIndex = 0;
+            ComboBox item = (ComboBox)add.Controls["cmbItem"];
+            item.SelectedIndex = item.Items.IndexOf("3:宽度");
+            add.Controls["txtValue"].Text = value;
+            add.Controls["txtCode"].Text = code;
+            ((Button)add.Controls["btnOK"]).PerformClick();
+        });
+    }
+
+    [Fact]
+    public void AFeedbackEntryIsSavedWithTheProjectAndCompiled()
+    {
+        using (MainForm form = Ui.Start())
+        {
+            CompileTests.NewProject("");
+            StaticVar.datList.Clear();
+            StaticVar.propertyView.Show(form.dockPanel);
+            Button opener = StaticVar.propertyView.Controls.OfType<Button>().Single(b => b.Text == "反馈事件");
+            Form opened = null;
+            // save() first: closing unsaved asks, and a box inside the answer would wait for ever.
+            Ui.Answer(() => Call(opener, "OnClick", EventArgs.Empty), new[] { DialogResult.Cancel }, f => ((FeedbackEventFrm)(opened = f)).save());
+            Assert.IsType<FeedbackEventFrm>(opened);
+
+            FeedbackEventFrm table = new FeedbackEventFrm();
+            table.Show();
+            Add(table, 0, "20", "ff fe 03 00 01 00");
+            Add(table, 0, "30", "ff fe 03 00 02 00");
+            Assert.Equal(new[] { "页(1)控件(1)属性(3)值=20", "页(1)控件(1)属性(3)值=30" }, table.dataGridView2.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            Ui.Answer(() => Call(table, "dataGridView2_CellClick", null, new DataGridViewCellEventArgs(3, 1)), new[] { DialogResult.Yes });
+            Call(table, "button1_Click", null, EventArgs.Empty);
+            StaticVar.PProject.SaveProject();
+            StaticVar.PProject.pageList.Clear();
+            StaticVar.datList.Clear();
+            StaticVar.PProject.OpenExistProject(Folder);
+
+            ResProperty entry = Assert.Single(StaticVar.datList);
+            Assert.Equal("Page(1).Control(1).Property(3)=20;", entry.img1);
+            Assert.Equal("ff fe 03 00 01 00", entry.name);
+            form.threadSave();
+            XmlDocument tasks = new XmlDocument();
+            tasks.Load(Path.Combine(Folder, "comp", "Tasklib.xml"));
+            XmlElement statement = (XmlElement)tasks.SelectSingleNode("/Project/tasklib/task[name='_0']/graphics/statement");
+            Assert.Equal("1 1 3 20", string.Join(" ", statement.GetAttribute("pid"), statement.GetAttribute("eid"), statement.GetAttribute("cid"), statement.InnerText));
+            StaticVar.datList.Clear();
+            Ui.Answer(form.Close, new[] { DialogResult.No });
+        }
+    }
+
+    /// <summary>A stored entry is shown in display form and saved back to the same code; other text stays as typed.</summary>
+    [Theory]
+    [InlineData("Page(1).Control(2).Property(3)=5;", "页(1)控件(2)属性(3)值=5")]
+    [InlineData("Page(1).Control(2).Function(3)(5);", "页(1)控件(2)函数(3)值=5")]
+    [InlineData("open(0003任务)", "open(0003任务)")]
+    public void AnEntryRoundTripsThroughTheTable(string code, string display)
+    {
+        using (MainForm form = Ui.Start())
+        {
+            StaticVar.datList = new System.Collections.Generic.List<ResProperty> { new ResProperty { name = "ff fe 03", img1 = code } };
+            using (FeedbackEventFrm table = new FeedbackEventFrm())
+            {
+                Assert.Equal(display, table.dataGridView2.Rows[0].Cells[0].Value);
+                table.save();
+            }
+            Assert.Equal(code, Assert.Single(StaticVar.datList).img1);
+            StaticVar.datList.Clear();
+            form.Close();
+        }
+    }
+}
