@@ -14,7 +14,7 @@ namespace ZenviTo.DockWindow
         {
             InitializeComponent();
             // The feedback table (StaticVar.datList) is kept with the property window.
-            Button btnFeedBack = new Button { Text = "反馈事件", Dock = DockStyle.Top };
+            Button btnFeedBack = new Button { Text = "反馈事件", Dock = DockStyle.Top, Height = 28 };
             btnFeedBack.Click += (s, e) => new ZenviTo.Dialog.FeedbackEventFrm().ShowDialog();
             Controls.Add(btnFeedBack);
         }
