@@ -187,19 +187,6 @@ namespace ZenviTo.SystemPara
     }
 }
 
-// ---- tool and setting dialogs (issue 7) ----
-
-namespace ZenviTo.Dialog
-{
-    public class ImageTools : Form { }
-    public class StringTools : Form { }
-    public class CommandTools : Form { }
-    public class DeviceManager : Form { }
-    public class SetHomePage : Form { }
-    public class SetCreator : Form { }
-    public class SetKeyFrm : Form { }
-}
-
 // ---- export, import, snapshot (issue 8) ----
 
 namespace ZenviTo.Dialog

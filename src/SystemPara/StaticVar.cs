@@ -127,7 +127,7 @@ namespace ZenviTo.SystemPara
         /// name can be appended directly.
         /// </summary>
         public static string XmlFolder = Path.GetDirectoryName(Application.ExecutablePath) + "\\XML\\";
-        public static string ResFolder = Path.GetDirectoryName(Application.ExecutablePath) + "\\RES\\";
+        public static string ResFolder = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "RES") + Path.DirectorySeparatorChar;
         public static string AppFolder = Path.GetDirectoryName(Application.ExecutablePath) + "\\APP\\";
         public static string DevFolder = Path.GetDirectoryName(Application.ExecutablePath) + "\\DEV\\";
         public static string EditorVersion = "2.0.0";

@@ -1,0 +1,218 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using ZenviTo.Controls;
+using ZenviTo.Dialog;
+using ZenviTo.DockWindow;
+using ZenviTo.SystemPara;
+
+/// <summary>The 工具 and 编辑 dialogs of issue 7, through their effect on StaticVar and the files.</summary>
+public class ToolDialogTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, Any).GetValue(o);
+    static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
+    static void Click(object o, string handler) => Call(o, handler, null, EventArgs.Empty);
+
+    /// <summary>A temporary copy of the folder beside the exe; the field (XmlFolder, ResFolder, DevFolder) points at it while job runs.</summary>
+    static void WithFolder(string field, string copyFrom, Action<string> job)
+    {
+        FieldInfo f = typeof(StaticVar).GetField(field);
+        string old = (string)f.GetValue(null);
+        string dir = Path.Combine(Path.GetTempPath(), "tooltest-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(dir);
+        if (copyFrom != null)
+            foreach (string file in Directory.GetFiles(copyFrom, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(dir, file.Substring(copyFrom.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to);
+            }
+        f.SetValue(null, dir);
+        try { job(dir); }
+        finally { f.SetValue(null, old); Directory.Delete(dir, true); }
+    }
+
+    static string ExeDir(string sub) => Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), sub);
+
+    [Fact]
+    public void StringToolsTurnsTextIntoHexAndBack()
+    {
+        using (StringTools frm = new StringTools())
+        {
+            Get<TextBox>(frm, "txtText").Text = "AB中";
+            Click(frm, "btnToHex_Click");
+            Assert.Equal("41 42 d6 d0", Get<TextBox>(frm, "txtHex").Text);
+            Get<TextBox>(frm, "txtText").Text = "";
+            Get<TextBox>(frm, "txtHex").Text = "d6 d0 41";
+            Click(frm, "btnToText_Click");
+            Assert.Equal("中A", Get<TextBox>(frm, "txtText").Text);
+            Get<TextBox>(frm, "txtHex").Text = "ff zz";
+            string[] boxes = Ui.Answer(() => Click(frm, "btnToText_Click"), new[] { DialogResult.OK });
+            Assert.Contains("十六进制格式错误", boxes[0]);
+        }
+    }
+
+    [Theory]
+    [InlineData("", "")]
+    [InlineData("Hi 0", "48 69 20 30")]
+    [InlineData("开", "bf aa")]
+    public void HexIsGb2312BytesInLowercasePairs(string text, string hex)
+    {
+        Assert.Equal(hex, StringTools.ToHex(text));
+        Assert.Equal(text, StringTools.FromHex(hex));
+        Assert.Equal(text, StringTools.FromHex(hex.ToUpper().Replace(" ", "\r\n ")));
+    }
+
+    [Theory]
+    [InlineData("1ff")]
+    [InlineData("0x1")]
+    [InlineData("-1")]
+    [InlineData("g0")]
+    public void HexWithABadByteIsRefused(string hex)
+    {
+        Assert.Throws<FormatException>(() => StringTools.FromHex("41 " + hex));
+    }
+
+    [Theory]
+    [InlineData("127.0.0.1", true)]
+    [InlineData("255.255.255.255", true)]
+    [InlineData("", false)]
+    [InlineData("256.0.0.1", false)]
+    [InlineData("1.2.3", false)]
+    [InlineData("1.2.3.4.5", false)]
+    [InlineData("a1.2.3.4", false)]
+    [InlineData("host", false)]
+    public void ValidateIP(string ip, bool ok)
+    {
+        Assert.Equal(ok, StaticVar.ValidateIP(ip));
+    }
+
+    [Theory]
+    [InlineData("8080", true)]
+    [InlineData("0", true)]
+    [InlineData("", false)]
+    [InlineData("80a", false)]
+    [InlineData("-1", false)]
+    [InlineData("80 ", false)]
+    public void ValidatePort(string port, bool ok)
+    {
+        Assert.Equal(ok, StaticVar.ValidatePort(port));
+    }
+
+    [Fact]
+    public void SetValueNumbersOnlyInTheModeAndStopsAt255()
+    {
+        ControlBase a = new ControlBase(), b = new ControlBase(), c = new ControlBase();
+        try
+        {
+            StaticVar.setKey = 0;
+            a.值 = 9;
+            a.SetValue();
+            Assert.Equal(9, a.值);
+            StaticVar.setKey = 254;
+            a.SetValue(); b.SetValue(); c.SetValue();
+            Assert.Equal(new short[] { 254, 255, 255 }, new[] { a.值, b.值, c.值 });
+            Assert.Equal(255, StaticVar.setKey);
+        }
+        finally { StaticVar.setKey = 0; }
+    }
+
+    [Fact]
+    public void SetCreatorRefusesABadAddressAndKeepsAGoodOne()
+    {
+        bool value = StaticVar.creatorValue; string ip = StaticVar.creatorIP, port = StaticVar.creatorPort;
+        try
+        {
+            StaticVar.creatorValue = false; StaticVar.creatorIP = ""; StaticVar.creatorPort = "";
+            SetCreator frm = new SetCreator();
+            frm.Show();
+            Get<CheckBox>(frm, "chkCreator").Checked = true;
+            Get<TextBox>(frm, "txtIP").Text = "300.1.1.1";
+            Get<TextBox>(frm, "txtPort").Text = "9000";
+            string[] boxes = Ui.Answer(() => Click(frm, "btnOK_Click"), new[] { DialogResult.OK });
+            Assert.Contains("IP地址格式不正确", boxes[0]);
+            Get<TextBox>(frm, "txtIP").Text = "127.0.0.1";
+            Get<TextBox>(frm, "txtPort").Text = "90x";
+            boxes = Ui.Answer(() => Click(frm, "btnOK_Click"), new[] { DialogResult.OK });
+            Assert.Contains("端口", boxes[0]);
+            Assert.False(StaticVar.creatorValue);
+            Assert.False(frm.IsDisposed);
+            Get<TextBox>(frm, "txtPort").Text = "9000";
+            Click(frm, "btnOK_Click");
+            Assert.True(frm.IsDisposed);
+            Assert.True(StaticVar.creatorValue);
+            Assert.Equal("127.0.0.1", StaticVar.creatorIP);
+            Assert.Equal("9000", StaticVar.creatorPort);
+        }
+        finally { StaticVar.creatorValue = value; StaticVar.creatorIP = ip; StaticVar.creatorPort = port; }
+    }
+
+    [Fact]
+    public void DeviceManagerKeepsTheDeviceListInDev()
+    {
+        WithFolder("DevFolder", null, dir =>
+        {
+            using (DeviceManager frm = new DeviceManager())
+            {
+                DataGridView grid = Get<DataGridView>(frm, "dgvDevice");
+                Assert.Equal(1, grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                grid.Rows.Add("T7", "1024", "600");
+                grid.Rows.Add("bad", "0", "600");
+                string[] boxes = Ui.Answer(() => Click(frm, "btnSave_Click"), new[] { DialogResult.OK });
+                Assert.Contains("第3行", boxes[0]);
+                Assert.False(File.Exists(Path.Combine(dir, "DeviceList.xml")));
+                grid.Rows.RemoveAt(2);
+                Ui.Answer(() => Click(frm, "btnSave_Click"), new[] { DialogResult.OK });
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Path.Combine(dir, "DeviceList.xml"));
+            XmlElement dev = (XmlElement)doc.SelectSingleNode("/DeviceList/Device[@Name='T7']");
+            Assert.Equal("1024", dev.GetAttribute("Width"));
+            Assert.Equal("600", dev.GetAttribute("Height"));
+            using (DeviceManager again = new DeviceManager())
+                Assert.Equal("T7", Get<DataGridView>(again, "dgvDevice").Rows[1].Cells[0].Value);
+        });
+    }
+
+    [Fact]
+    public void ImageToolsAddsAGroupAndImagesThatTheResourcesWindowShows()
+    {
+        WithFolder("XmlFolder", ExeDir("XML"), xml => WithFolder("ResFolder", ExeDir("RES"), res =>
+        {
+            using (ImageTools frm = new ImageTools())
+            {
+                ListBox groups = Get<ListBox>(frm, "lbxGroup"), images = Get<ListBox>(frm, "lbxImage");
+                Assert.Equal(7, groups.Items.Count);
+                Get<TextBox>(frm, "txtGroup").Text = "蓝色按钮";
+                Get<ComboBox>(frm, "cmbClass").SelectedIndex = 0;
+                Click(frm, "btnAddGroup_Click");
+                Assert.Equal("蓝色按钮", groups.SelectedItem);
+                string up = Path.Combine(res, "up.png"), down = Path.Combine(res, "down.png");
+                File.Copy(Path.Combine(res, "图形按钮", "1-up.png"), up);
+                File.Copy(Path.Combine(res, "图形按钮", "1-down.png"), down);
+                string[] boxes = Ui.Answer(() => Call(frm, "AddImage", (object)new[] { up }), new[] { DialogResult.OK });
+                Assert.Contains("两张", boxes[0]);
+                Call(frm, "AddImage", (object)new[] { up, down });
+                Call(frm, "AddImage", (object)new[] { up, down });
+                Assert.Equal(2, images.Items.Count);
+                Assert.True(File.Exists(Path.Combine(res, "蓝色按钮", "2-down.png")));
+                images.SelectedIndex = 0;
+                Click(frm, "btnDelImage_Click");
+                Assert.False(File.Exists(Path.Combine(res, "蓝色按钮", "1-up.png")));
+            }
+            ResourcesWindow rw = new ResourcesWindow();
+            Call(rw, "ResourcesWindow_Load", null, EventArgs.Empty);
+            Get<ListBox>(rw, "groupList").SelectedItem = "蓝色按钮";
+            ListViewItem item = Get<ListView>(rw, "imageListView").Items.Cast<ListViewItem>().Single();
+            Assert.Equal("2-down.png", item.Text);
+            Assert.Equal("2-up.png", item.Tag);
+            rw.Dispose();
+        }));
+    }
+}
