@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using ZenviTo;
 using ZenviTo.Controls;
 using ZenviTo.Dialog;
 using ZenviTo.DockWindow;
@@ -39,6 +40,30 @@ public class ToolDialogTests
     }
 
     static string ExeDir(string sub) => Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), sub);
+
+    /// <summary>A new project "demo" made through 新建项目 in a temporary folder, on the device named; the window closes without saving.</summary>
+    static void WithProject(string device, Action<MainForm, string> job)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "tooltest-" + Guid.NewGuid().ToString("N"));
+        MainForm form = Ui.Start();
+        try
+        {
+            Ui.Answer(() => Call(form, "新建项目_Click", null, EventArgs.Empty), new[] { DialogResult.OK }, dlg =>
+            {
+                Get<TextBox>(dlg, "textPrjName").Text = "demo";
+                Get<TextBox>(dlg, "textPosition").Text = dir;
+                Get<ComboBox>(dlg, "comboDevice").SelectedItem = device;
+                Click(dlg, "btnOK_Click");
+            });
+            job(form, Path.Combine(dir, "demo"));
+        }
+        finally
+        {
+            Ui.Answer(() => form.Close(), new[] { DialogResult.No });
+            form.Dispose();
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+    }
 
     [Fact]
     public void StringToolsTurnsTextIntoHexAndBack()
@@ -175,8 +200,13 @@ public class ToolDialogTests
             XmlElement dev = (XmlElement)doc.SelectSingleNode("/DeviceList/Device[@Name='T7']");
             Assert.Equal("1024", dev.GetAttribute("Width"));
             Assert.Equal("600", dev.GetAttribute("Height"));
-            using (DeviceManager again = new DeviceManager())
-                Assert.Equal("T7", Get<DataGridView>(again, "dgvDevice").Rows[1].Cells[0].Value);
+            WithProject("T7", (form, prj) =>
+            {
+                Assert.Equal(1024, StaticVar.PProject.DevWidth);
+                XmlDocument ect = new XmlDocument();
+                ect.Load(Path.Combine(prj, "Prjoect.ECT"));
+                Assert.Equal("T7", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("Device"));
+            });
         });
     }
 
@@ -214,5 +244,55 @@ public class ToolDialogTests
             Assert.Equal("2-up.png", item.Tag);
             rw.Dispose();
         }));
+    }
+
+    [Fact]
+    public void CommandToolsShowsTheSystemSetsAndAUserCommand()
+    {
+        WithFolder("XmlFolder", ExeDir("XML"), xml =>
+        {
+            using (UserCommands user = new UserCommands())
+            {
+                user.addGroup("灯光");
+                user.addComm("开灯", "灯光");
+            }
+            using (CommandTools frm = new CommandTools())
+            {
+                frm.Show();
+                TreeView tree = Get<TreeView>(frm, "tvCommand");
+                TreeNode send = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "通讯 (252)").Nodes[0].Nodes[0];
+                Assert.Equal("发送指令 (1)", send.Text);
+                TreeNode own = tree.Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("自定义")).Nodes.Cast<TreeNode>().Single(n => n.Text == "灯光 (1)").Nodes[0];
+                Assert.Equal("开灯 (1)", own.Text);
+                tree.SelectedNode = own;
+                Assert.Equal("Page(\"自定义\").Control(\"灯光\").Function(\"开灯\")()", Get<TextBox>(frm, "txtCall").Text);
+            }
+        });
+    }
+
+    [Fact]
+    public void SetHomePageMakesThePageIndexHtmlOnSave()
+    {
+        WithProject("800x480", (form, prj) =>
+        {
+            StaticVar.PProject.CreateNewPage(1, "main", 1, 800, 480);
+            StaticVar.PProject.CreateNewPage(2, "second", 1, 800, 480);
+            StaticVar.PProject.CreateNewPage(3, "sub", 2, 400, 300);
+            SetHomePage frm = new SetHomePage();
+            frm.Show();
+            ComboBox pages = Get<ComboBox>(frm, "cmbPage");
+            Assert.Equal(new[] { "1:main", "2:second" }, pages.Items.Cast<string>());
+            Assert.Equal("1:main", pages.SelectedItem);
+            pages.SelectedIndex = 1;
+            Click(frm, "btnOK_Click");
+            Assert.True(frm.IsDisposed);
+            Assert.Equal(2, StaticVar.PProject.HomePage);
+            Ui.Answer(() => Call(form, "保存项目_Click", null, EventArgs.Empty), new[] { DialogResult.OK });
+            Assert.Contains("<title>second</title>", File.ReadAllText(Path.Combine(prj, "Web", "index.html")));
+            Assert.True(File.Exists(Path.Combine(prj, "Web", "1.html")));
+            XmlDocument ect = new XmlDocument();
+            ect.Load(Path.Combine(prj, "Prjoect.ECT"));
+            Assert.Equal("2", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("HomeID"));
+        });
     }
 }

@@ -34,6 +34,7 @@ namespace ZenviTo.Dialog
                     }
                 }
             }
+            tvCommand.ExpandAll();
         }
 
         private void InitializeComponent()
