@@ -9,21 +9,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
 
-// ---- page editing (issue 4) ----
-
-namespace ZenviTo.SystemPara
-{
-    public class PageOperate
-    {
-        public Stack<PageWindow> UndoStack = new Stack<PageWindow>();
-        public Stack<PageWindow> RedoStack = new Stack<PageWindow>();
-        public void UndoAdd() { throw new NotImplementedException(); }
-        public void UndoOperate() { throw new NotImplementedException(); }
-        public void RedoOperate() { throw new NotImplementedException(); }
-        public void reInit() { }
-    }
-}
-
 // ---- export, import, snapshot (issue 8) ----
 
 namespace ZenviTo.Dialog
