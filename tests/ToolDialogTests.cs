@@ -295,4 +295,57 @@ public class ToolDialogTests
             Assert.Equal("2", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("HomeID"));
         });
     }
+
+    /// <summary>A page "main" (ID 1) with n 普通按钮 placed as 生成控件 places them.</summary>
+    static ControlBase[] PlaceButtons(int n)
+    {
+        StaticVar.PProject.CreateNewPage(1, "main", 1, 800, 480);
+        for (int i = 0; i < n; i++)
+        {
+            StaticVar.controlView.siSelected = 16;
+            StaticVar.PProject.currPage.CreateResControl();
+        }
+        return StaticVar.PProject.currPage.ControlList.ToArray();
+    }
+
+    [Fact]
+    public void SetKeyNumbersThreeElementsFromFiveUntilClosed()
+    {
+        WithProject("800x480", (form, prj) =>
+        {
+            ControlBase[] buttons = PlaceButtons(3);
+            SetKeyFrm frm = new SetKeyFrm();
+            frm.Show();
+            Get<NumericUpDown>(frm, "numKey").Value = 5;
+            Click(frm, "btnStart_Click");
+            foreach (ControlBase b in buttons)
+                Click(b, "pControl_Click");
+            Assert.Equal(new short[] { 5, 6, 7 }, buttons.Select(b => b.值));
+            frm.Close();
+            Assert.Equal(0, StaticVar.setKey);
+            Click(buttons[0], "pControl_Click");
+            Assert.Equal(5, buttons[0].值);
+        });
+    }
+
+    [Fact]
+    public void CreatorCommandsGoIntoTasklibOnCompile()
+    {
+        WithProject("800x480", (form, prj) =>
+        {
+            PlaceButtons(1)[0].值 = 3;
+            SetCreator frm = new SetCreator();
+            frm.Show();
+            Get<CheckBox>(frm, "chkCreator").Checked = true;
+            Get<TextBox>(frm, "txtIP").Text = "127.0.0.1";
+            Get<TextBox>(frm, "txtPort").Text = "9000";
+            Click(frm, "btnOK_Click");
+            Call(form, "编译_Click", null, EventArgs.Empty);
+            string tasklib = File.ReadAllText(Path.Combine(prj, "comp", "Tasklib.xml"));
+            Assert.Contains("127.0.0.1:9000", tasklib);
+            XmlDocument ect = new XmlDocument();
+            ect.Load(Path.Combine(prj, "Prjoect.ECT"));
+            Assert.Equal("127.0.0.1", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("CreatorIP"));
+        });
+    }
 }
