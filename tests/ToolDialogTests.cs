@@ -211,39 +211,58 @@ public class ToolDialogTests
     }
 
     [Fact]
-    public void ImageToolsAddsAGroupAndImagesThatTheResourcesWindowShows()
+    public void ImageToolsGroupIsShownAndPlacedByTheResourcesWindow()
     {
-        WithFolder("XmlFolder", ExeDir("XML"), xml => WithFolder("ResFolder", ExeDir("RES"), res =>
+        WithFolder("XmlFolder", ExeDir("XML"), xml => WithFolder("ResFolder", ExeDir("RES"), res => WithProject("800x480", (form, prj) =>
         {
+            string up = Path.Combine(res, "up.png"), down = Path.Combine(res, "down.png");
+            File.Copy(Path.Combine(res, "图形按钮", "1-up.png"), up);
+            File.Copy(Path.Combine(res, "图形按钮", "1-down.png"), down);
             using (ImageTools frm = new ImageTools())
             {
                 ListBox groups = Get<ListBox>(frm, "lbxGroup"), images = Get<ListBox>(frm, "lbxImage");
                 Assert.Equal(7, groups.Items.Count);
-                Get<TextBox>(frm, "txtGroup").Text = "蓝色按钮";
-                Get<ComboBox>(frm, "cmbClass").SelectedIndex = 0;
-                Click(frm, "btnAddGroup_Click");
-                Assert.Equal("蓝色按钮", groups.SelectedItem);
-                string up = Path.Combine(res, "up.png"), down = Path.Combine(res, "down.png");
-                File.Copy(Path.Combine(res, "图形按钮", "1-up.png"), up);
-                File.Copy(Path.Combine(res, "图形按钮", "1-down.png"), down);
+                groups.SelectedIndex = 0;
                 string[] boxes = Ui.Answer(() => Call(frm, "AddImage", (object)new[] { up }), new[] { DialogResult.OK });
                 Assert.Contains("两张", boxes[0]);
-                Call(frm, "AddImage", (object)new[] { up, down });
+                Get<TextBox>(frm, "txtGroup").Text = "蓝色图片";
+                Get<ComboBox>(frm, "cmbClass").SelectedIndex = 2;
+                Click(frm, "btnAddGroup_Click");
+                Assert.Equal("蓝色图片", groups.SelectedItem);
+                Call(frm, "AddImage", (object)new[] { up });
                 Call(frm, "AddImage", (object)new[] { up, down });
                 Assert.Equal(2, images.Items.Count);
-                Assert.True(File.Exists(Path.Combine(res, "蓝色按钮", "2-down.png")));
-                images.SelectedIndex = 0;
-                Click(frm, "btnDelImage_Click");
-                Assert.False(File.Exists(Path.Combine(res, "蓝色按钮", "1-up.png")));
+                Assert.True(File.Exists(Path.Combine(res, "蓝色图片", "2-down.png")));
             }
-            ResourcesWindow rw = new ResourcesWindow();
-            Call(rw, "ResourcesWindow_Load", null, EventArgs.Empty);
-            Get<ListBox>(rw, "groupList").SelectedItem = "蓝色按钮";
-            ListViewItem item = Get<ListView>(rw, "imageListView").Items.Cast<ListViewItem>().Single();
-            Assert.Equal("2-down.png", item.Text);
-            Assert.Equal("2-up.png", item.Tag);
-            rw.Dispose();
-        }));
+            StaticVar.PProject.CreateNewPage(1, "main", 1, 800, 480);
+            using (ResourcesWindow rw = new ResourcesWindow())
+            {
+                rw.Show(form.dockPanel);
+                Get<ListBox>(rw, "groupList").SelectedItem = "蓝色图片";
+                ListView list = Get<ListView>(rw, "imageListView");
+                Assert.Equal(new[] { "1-up.png", "2-down.png" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal("2-up.png", list.Items[1].Tag);
+                list.Items[0].Selected = true;
+                Click(rw, "生成控件_Click");
+                Assert.Equal(100, ((ECImage)StaticVar.PProject.currPage.ControlList.Last()).图片.Width);
+            }
+            using (ImageTools frm = new ImageTools())
+            {
+                Get<ListBox>(frm, "lbxGroup").SelectedItem = "蓝色图片";
+                Get<ListBox>(frm, "lbxImage").SelectedIndex = 1;
+                Click(frm, "btnDelImage_Click");
+                Assert.Equal(1, Get<ListBox>(frm, "lbxImage").Items.Count);
+            }
+            Assert.False(File.Exists(Path.Combine(res, "蓝色图片", "2-up.png")));
+            Assert.Null(XmlLoad(Path.Combine(xml, "ImagePackage.xml")).SelectSingleNode("/GroupList/Group[@Name='蓝色图片']/Image[@Index='2']"));
+        })));
+    }
+
+    static XmlDocument XmlLoad(string file)
+    {
+        XmlDocument doc = new XmlDocument();
+        doc.Load(file);
+        return doc;
     }
 
     [Fact]
