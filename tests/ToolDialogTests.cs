@@ -1,0 +1,370 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using ZenviTo;
+using ZenviTo.Controls;
+using ZenviTo.Dialog;
+using ZenviTo.DockWindow;
+using ZenviTo.SystemPara;
+
+/// <summary>The 工具 and 编辑 dialogs of issue 7, through their effect on StaticVar and the files.</summary>
+public class ToolDialogTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, Any).GetValue(o);
+    static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
+    static void Click(object o, string handler) => Call(o, handler, null, EventArgs.Empty);
+
+    /// <summary>A temporary copy of the folder beside the exe; the field (XmlFolder, ResFolder, DevFolder) points at it while job runs.</summary>
+    static void WithFolder(string field, string copyFrom, Action<string> job)
+    {
+        FieldInfo f = typeof(StaticVar).GetField(field);
+        string old = (string)f.GetValue(null);
+        string dir = Path.Combine(Path.GetTempPath(), "tooltest-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(dir);
+        if (copyFrom != null)
+            foreach (string file in Directory.GetFiles(copyFrom, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(dir, file.Substring(copyFrom.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to);
+            }
+        f.SetValue(null, dir);
+        try { job(dir); }
+        finally { f.SetValue(null, old); Directory.Delete(dir, true); }
+    }
+
+    static string ExeDir(string sub) => Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), sub);
+
+    /// <summary>A new project "demo" made through 新建项目 in a temporary folder, on the device named; the window closes without saving.</summary>
+    static void WithProject(string device, Action<MainForm, string> job)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "tooltest-" + Guid.NewGuid().ToString("N"));
+        MainForm form = Ui.Start();
+        try
+        {
+            Ui.Answer(() => Call(form, "新建项目_Click", null, EventArgs.Empty), new[] { DialogResult.OK }, dlg =>
+            {
+                Get<TextBox>(dlg, "textPrjName").Text = "demo";
+                Get<TextBox>(dlg, "textPosition").Text = dir;
+                Get<ComboBox>(dlg, "comboDevice").SelectedItem = device;
+                Click(dlg, "btnOK_Click");
+            });
+            job(form, Path.Combine(dir, "demo"));
+        }
+        finally
+        {
+            Ui.Answer(() => form.Close(), new[] { DialogResult.No });
+            form.Dispose();
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
+    public void StringToolsTurnsTextIntoHexAndBack()
+    {
+        using (StringTools frm = new StringTools())
+        {
+            Get<TextBox>(frm, "txtText").Text = "AB中";
+            Click(frm, "btnToHex_Click");
+            Assert.Equal("41 42 d6 d0", Get<TextBox>(frm, "txtHex").Text);
+            Get<TextBox>(frm, "txtText").Text = "";
+            Get<TextBox>(frm, "txtHex").Text = "d6 d0 41";
+            Click(frm, "btnToText_Click");
+            Assert.Equal("中A", Get<TextBox>(frm, "txtText").Text);
+            Get<TextBox>(frm, "txtHex").Text = "ff zz";
+            string[] boxes = Ui.Answer(() => Click(frm, "btnToText_Click"), new[] { DialogResult.OK });
+            Assert.Contains("十六进制格式错误", boxes[0]);
+        }
+    }
+
+    [Theory]
+    [InlineData("", "")]
+    [InlineData("Hi 0", "48 69 20 30")]
+    [InlineData("开", "bf aa")]
+    public void HexIsGb2312BytesInLowercasePairs(string text, string hex)
+    {
+        Assert.Equal(hex, StringTools.ToHex(text));
+        Assert.Equal(text, StringTools.FromHex(hex));
+        Assert.Equal(text, StringTools.FromHex(hex.ToUpper().Replace(" ", "\r\n ")));
+    }
+
+    [Theory]
+    [InlineData("1ff")]
+    [InlineData("0x1")]
+    [InlineData("-1")]
+    [InlineData("g0")]
+    public void HexWithABadByteIsRefused(string hex)
+    {
+        Assert.Throws<FormatException>(() => StringTools.FromHex("41 " + hex));
+    }
+
+    [Theory]
+    [InlineData("127.0.0.1", true)]
+    [InlineData("255.255.255.255", true)]
+    [InlineData("", false)]
+    [InlineData("256.0.0.1", false)]
+    [InlineData("1.2.3", false)]
+    [InlineData("1.2.3.4.5", false)]
+    [InlineData("a1.2.3.4", false)]
+    [InlineData("host", false)]
+    public void ValidateIP(string ip, bool ok)
+    {
+        Assert.Equal(ok, StaticVar.ValidateIP(ip));
+    }
+
+    [Theory]
+    [InlineData("8080", true)]
+    [InlineData("0", true)]
+    [InlineData("", false)]
+    [InlineData("80a", false)]
+    [InlineData("-1", false)]
+    [InlineData("80 ", false)]
+    public void ValidatePort(string port, bool ok)
+    {
+        Assert.Equal(ok, StaticVar.ValidatePort(port));
+    }
+
+    [Fact]
+    public void SetValueNumbersOnlyInTheModeAndStopsAt255()
+    {
+        ControlBase a = new ControlBase(), b = new ControlBase(), c = new ControlBase();
+        try
+        {
+            StaticVar.setKey = 0;
+            a.值 = 9;
+            a.SetValue();
+            Assert.Equal(9, a.值);
+            StaticVar.setKey = 254;
+            a.SetValue(); b.SetValue(); c.SetValue();
+            Assert.Equal(new short[] { 254, 255, 255 }, new[] { a.值, b.值, c.值 });
+            Assert.Equal(255, StaticVar.setKey);
+        }
+        finally { StaticVar.setKey = 0; }
+    }
+
+    [Fact]
+    public void SetCreatorRefusesABadAddressAndKeepsAGoodOne()
+    {
+        bool value = StaticVar.creatorValue; string ip = StaticVar.creatorIP, port = StaticVar.creatorPort;
+        try
+        {
+            StaticVar.creatorValue = false; StaticVar.creatorIP = ""; StaticVar.creatorPort = "";
+            SetCreator frm = new SetCreator();
+            frm.Show();
+            Get<CheckBox>(frm, "chkCreator").Checked = true;
+            Get<TextBox>(frm, "txtIP").Text = "300.1.1.1";
+            Get<TextBox>(frm, "txtPort").Text = "9000";
+            string[] boxes = Ui.Answer(() => Click(frm, "btnOK_Click"), new[] { DialogResult.OK });
+            Assert.Contains("IP地址格式不正确", boxes[0]);
+            Get<TextBox>(frm, "txtIP").Text = "127.0.0.1";
+            Get<TextBox>(frm, "txtPort").Text = "90x";
+            boxes = Ui.Answer(() => Click(frm, "btnOK_Click"), new[] { DialogResult.OK });
+            Assert.Contains("端口", boxes[0]);
+            Assert.False(StaticVar.creatorValue);
+            Assert.False(frm.IsDisposed);
+            Get<TextBox>(frm, "txtPort").Text = "9000";
+            Click(frm, "btnOK_Click");
+            Assert.True(frm.IsDisposed);
+            Assert.True(StaticVar.creatorValue);
+            Assert.Equal("127.0.0.1", StaticVar.creatorIP);
+            Assert.Equal("9000", StaticVar.creatorPort);
+        }
+        finally { StaticVar.creatorValue = value; StaticVar.creatorIP = ip; StaticVar.creatorPort = port; }
+    }
+
+    [Fact]
+    public void DeviceManagerKeepsTheDeviceListInDev()
+    {
+        WithFolder("DevFolder", null, dir =>
+        {
+            using (DeviceManager frm = new DeviceManager())
+            {
+                DataGridView grid = Get<DataGridView>(frm, "dgvDevice");
+                Assert.Equal(1, grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                grid.Rows.Add("T7", "1024", "600");
+                grid.Rows.Add("bad", "0", "600");
+                string[] boxes = Ui.Answer(() => Click(frm, "btnSave_Click"), new[] { DialogResult.OK });
+                Assert.Contains("第3行", boxes[0]);
+                Assert.False(File.Exists(Path.Combine(dir, "DeviceList.xml")));
+                grid.Rows.RemoveAt(2);
+                Ui.Answer(() => Click(frm, "btnSave_Click"), new[] { DialogResult.OK });
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Path.Combine(dir, "DeviceList.xml"));
+            XmlElement dev = (XmlElement)doc.SelectSingleNode("/DeviceList/Device[@Name='T7']");
+            Assert.Equal("1024", dev.GetAttribute("Width"));
+            Assert.Equal("600", dev.GetAttribute("Height"));
+            WithProject("T7", (form, prj) =>
+            {
+                Assert.Equal(1024, StaticVar.PProject.DevWidth);
+                XmlDocument ect = new XmlDocument();
+                ect.Load(Path.Combine(prj, "Prjoect.ECT"));
+                Assert.Equal("T7", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("Device"));
+            });
+        });
+    }
+
+    [Fact]
+    public void ImageToolsGroupIsShownAndPlacedByTheResourcesWindow()
+    {
+        WithFolder("XmlFolder", ExeDir("XML"), xml => WithFolder("ResFolder", ExeDir("RES"), res => WithProject("800x480", (form, prj) =>
+        {
+            string up = Path.Combine(res, "up.png"), down = Path.Combine(res, "down.png");
+            File.Copy(Path.Combine(res, "图形按钮", "1-up.png"), up);
+            File.Copy(Path.Combine(res, "图形按钮", "1-down.png"), down);
+            using (ImageTools frm = new ImageTools())
+            {
+                ListBox groups = Get<ListBox>(frm, "lbxGroup"), images = Get<ListBox>(frm, "lbxImage");
+                Assert.Equal(7, groups.Items.Count);
+                groups.SelectedIndex = 0;
+                string[] boxes = Ui.Answer(() => Call(frm, "AddImage", (object)new[] { up }), new[] { DialogResult.OK });
+                Assert.Contains("两张", boxes[0]);
+                Get<TextBox>(frm, "txtGroup").Text = "蓝色图片";
+                Get<ComboBox>(frm, "cmbClass").SelectedIndex = 2;
+                Click(frm, "btnAddGroup_Click");
+                Assert.Equal("蓝色图片", groups.SelectedItem);
+                Call(frm, "AddImage", (object)new[] { up });
+                Call(frm, "AddImage", (object)new[] { up, down });
+                Assert.Equal(2, images.Items.Count);
+                Assert.True(File.Exists(Path.Combine(res, "蓝色图片", "2-down.png")));
+            }
+            StaticVar.PProject.CreateNewPage(1, "main", 1, 800, 480);
+            using (ResourcesWindow rw = new ResourcesWindow())
+            {
+                rw.Show(form.dockPanel);
+                Get<ListBox>(rw, "groupList").SelectedItem = "蓝色图片";
+                ListView list = Get<ListView>(rw, "imageListView");
+                Assert.Equal(new[] { "1-up.png", "2-down.png" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal("2-up.png", list.Items[1].Tag);
+                list.Items[0].Selected = true;
+                Click(rw, "生成控件_Click");
+                Assert.Equal(100, ((ECImage)StaticVar.PProject.currPage.ControlList.Last()).图片.Width);
+            }
+            using (ImageTools frm = new ImageTools())
+            {
+                Get<ListBox>(frm, "lbxGroup").SelectedItem = "蓝色图片";
+                Get<ListBox>(frm, "lbxImage").SelectedIndex = 1;
+                Click(frm, "btnDelImage_Click");
+                Assert.Equal(1, Get<ListBox>(frm, "lbxImage").Items.Count);
+            }
+            Assert.False(File.Exists(Path.Combine(res, "蓝色图片", "2-up.png")));
+            Assert.Null(XmlLoad(Path.Combine(xml, "ImagePackage.xml")).SelectSingleNode("/GroupList/Group[@Name='蓝色图片']/Image[@Index='2']"));
+        })));
+    }
+
+    static XmlDocument XmlLoad(string file)
+    {
+        XmlDocument doc = new XmlDocument();
+        doc.Load(file);
+        return doc;
+    }
+
+    [Fact]
+    public void CommandToolsShowsTheSystemSetsAndAUserCommand()
+    {
+        WithFolder("XmlFolder", ExeDir("XML"), xml =>
+        {
+            using (UserCommands user = new UserCommands())
+            {
+                user.addGroup("灯光");
+                user.addComm("开灯", "灯光");
+            }
+            using (CommandTools frm = new CommandTools())
+            {
+                frm.Show();
+                TreeView tree = Get<TreeView>(frm, "tvCommand");
+                TreeNode send = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "通讯 (252)").Nodes[0].Nodes[0];
+                Assert.Equal("发送指令 (1)", send.Text);
+                TreeNode own = tree.Nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith("自定义")).Nodes.Cast<TreeNode>().Single(n => n.Text == "灯光 (1)").Nodes[0];
+                Assert.Equal("开灯 (1)", own.Text);
+                tree.SelectedNode = own;
+                Assert.Equal("Page(\"自定义\").Control(\"灯光\").Function(\"开灯\")()", Get<TextBox>(frm, "txtCall").Text);
+            }
+        });
+    }
+
+    [Fact]
+    public void SetHomePageMakesThePageIndexHtmlOnSave()
+    {
+        WithProject("800x480", (form, prj) =>
+        {
+            StaticVar.PProject.CreateNewPage(1, "main", 1, 800, 480);
+            StaticVar.PProject.CreateNewPage(2, "second", 1, 800, 480);
+            StaticVar.PProject.CreateNewPage(3, "sub", 2, 400, 300);
+            SetHomePage frm = new SetHomePage();
+            frm.Show();
+            ComboBox pages = Get<ComboBox>(frm, "cmbPage");
+            Assert.Equal(new[] { "1:main", "2:second" }, pages.Items.Cast<string>());
+            Assert.Equal("1:main", pages.SelectedItem);
+            pages.SelectedIndex = 1;
+            Click(frm, "btnOK_Click");
+            Assert.True(frm.IsDisposed);
+            Assert.Equal(2, StaticVar.PProject.HomePage);
+            Ui.Answer(() => Call(form, "保存项目_Click", null, EventArgs.Empty), new[] { DialogResult.OK });
+            Assert.Contains("<title>second</title>", File.ReadAllText(Path.Combine(prj, "Web", "index.html")));
+            Assert.True(File.Exists(Path.Combine(prj, "Web", "1.html")));
+            XmlDocument ect = new XmlDocument();
+            ect.Load(Path.Combine(prj, "Prjoect.ECT"));
+            Assert.Equal("2", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("HomeID"));
+        });
+    }
+
+    /// <summary>A page "main" (ID 1) with n 普通按钮 placed as 生成控件 places them.</summary>
+    static ControlBase[] PlaceButtons(int n)
+    {
+        StaticVar.PProject.CreateNewPage(1, "main", 1, 800, 480);
+        for (int i = 0; i < n; i++)
+        {
+            StaticVar.controlView.siSelected = 16;
+            StaticVar.PProject.currPage.CreateResControl();
+        }
+        return StaticVar.PProject.currPage.ControlList.ToArray();
+    }
+
+    [Fact]
+    public void SetKeyNumbersThreeElementsFromFiveUntilClosed()
+    {
+        WithProject("800x480", (form, prj) =>
+        {
+            ControlBase[] buttons = PlaceButtons(3);
+            SetKeyFrm frm = new SetKeyFrm();
+            frm.Show();
+            Get<NumericUpDown>(frm, "numKey").Value = 5;
+            Click(frm, "btnStart_Click");
+            foreach (ControlBase b in buttons)
+                Click(b, "pControl_Click");
+            Assert.Equal(new short[] { 5, 6, 7 }, buttons.Select(b => b.值));
+            frm.Close();
+            Assert.Equal(0, StaticVar.setKey);
+            Click(buttons[0], "pControl_Click");
+            Assert.Equal(5, buttons[0].值);
+        });
+    }
+
+    [Fact]
+    public void CreatorCommandsGoIntoTasklibOnCompile()
+    {
+        WithProject("800x480", (form, prj) =>
+        {
+            PlaceButtons(1)[0].值 = 3;
+            SetCreator frm = new SetCreator();
+            frm.Show();
+            Get<CheckBox>(frm, "chkCreator").Checked = true;
+            Get<TextBox>(frm, "txtIP").Text = "127.0.0.1";
+            Get<TextBox>(frm, "txtPort").Text = "9000";
+            Click(frm, "btnOK_Click");
+            Call(form, "编译_Click", null, EventArgs.Empty);
+            string tasklib = File.ReadAllText(Path.Combine(prj, "comp", "Tasklib.xml"));
+            Assert.Contains("127.0.0.1:9000", tasklib);
+            XmlDocument ect = new XmlDocument();
+            ect.Load(Path.Combine(prj, "Prjoect.ECT"));
+            Assert.Equal("127.0.0.1", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("CreatorIP"));
+        });
+    }
+}
