@@ -60,6 +60,14 @@ public sealed class Editor : IDisposable
         return Page.ControlList.LastOrDefault();
     }
 
+    /// <summary>The project tree's nodes with this text.</summary>
+    public TreeNode[] TreeNodes(string text)
+    {
+        Func<TreeNodeCollection, System.Collections.Generic.IEnumerable<TreeNode>> all = null;
+        all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+        return all(Field<TreeView>(StaticVar.solutionView, "prjTree").Nodes).Where(n => n.Text == text).ToArray();
+    }
+
     public static Button ToolButton(int code)
     {
         return StaticVar.controlView.Controls[0].Controls.OfType<Button>().First(b => Convert.ToInt32(b.Tag) == code);

@@ -60,7 +60,9 @@ public class PageEditTests
             ControlBase button = Place(16, 40, 50);
             ed.Menu("删除页面_Click");
             Assert.DoesNotContain(P.pageList, p => p.ID == 1);
+            Assert.Empty(ed.TreeNodes("p1"));
             ed.Menu("撤销_Click");
+            Assert.Single(ed.TreeNodes("p1"));
             PageWindow back = P.pageList.Single(p => p.ID == 1);
             Assert.Same(back, Page);
             Assert.Equal("p1", back.OperArea.名称);
@@ -68,6 +70,7 @@ public class PageEditTests
             Assert.Same(ed.Form.dockPanel, back.DockPanel);
             ed.Menu("重做_Click");
             Assert.DoesNotContain(P.pageList, p => p.ID == 1);
+            Assert.Empty(ed.TreeNodes("p1"));
         }
     }
 
@@ -217,6 +220,35 @@ public class PageEditTests
             Assert.True(a.pControl.IsDisposed);
             Key(Keys.Control | Keys.D);
             Assert.Empty(Page.ControlList);
+        }
+    }
+
+    [Fact]
+    public void SaveAndReopenBringsEveryElementBack()
+    {
+        using (Editor ed = new Editor())
+        {
+            foreach (int code in new[] { 10, 11, 14, 15, 16, 17, 18, 20, 21, 31, 32 })
+                Place(code, code * 5, code * 3);
+            ((ECGButton)Page.ControlList[0]).标题 = "Hello";
+            Page.OperArea.背景色 = Color.Yellow;
+            ed.Menu("系统窗口_Click");
+            foreach (int code in new[] { 201, 202, 203, 204, 205 })
+                Place(code, (code - 200) * 60, 20);
+            Func<string[]> elements = () => P.pageList.SelectMany(p => p.ControlList.Select(c => p.ID + c.名称 + c._Class + c.pControl.Location)).ToArray();
+            string[] before = elements();
+            Assert.Contains("保存成功", Ui.Answer(() => ed.Menu("保存项目_Click"), new[] { DialogResult.OK })[0]);
+            ed.Menu("关闭项目_Click");
+            Assert.Empty(P.pageList);
+            Ui.Answer(() => ed.Menu("开启项目_Click"), new[] { DialogResult.OK }, f =>
+            {
+                f.Controls.Find("textPath", true)[0].Text = System.IO.Path.Combine(ed.Dir, "prj");
+                ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            Assert.Equal(before.OrderBy(x => x), elements().OrderBy(x => x));
+            PageWindow main = P.pageList.Single(p => p.ID == 1);
+            Assert.Equal("Hello", ((ECGButton)main.ControlList[0]).标题);
+            Assert.Equal(Color.Yellow.ToArgb(), main.OperArea.背景色.ToArgb());
         }
     }
 

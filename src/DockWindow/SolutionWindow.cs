@@ -183,6 +183,7 @@ namespace ZenviTo.DockWindow
         }
         public void DeleteOnePage(byte ID, byte byClass)
         {
+            // aN.Remove(): Mono's prjTree.Nodes.Remove leaves a node that is not a root in place.
             switch (byClass)
             {
                 case 1:
@@ -190,7 +191,7 @@ namespace ZenviTo.DockWindow
                     {
                         if (Convert.ToByte(aN.Tag) == ID)
                         {
-                            prjTree.Nodes.Remove(aN);
+                            aN.Remove();
                         }
                     }
                     break;
@@ -199,7 +200,7 @@ namespace ZenviTo.DockWindow
                     {
                         if (Convert.ToByte(aN.Tag) == ID)
                         {
-                            prjTree.Nodes.Remove(aN);
+                            aN.Remove();
                         }
                     }
                     break;
@@ -208,7 +209,7 @@ namespace ZenviTo.DockWindow
                     {
                         if (Convert.ToByte(aN.Tag) == ID)
                         {
-                            prjTree.Nodes.Remove(aN);
+                            aN.Remove();
                         }
                     }
                     break;

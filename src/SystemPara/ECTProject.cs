@@ -755,9 +755,10 @@ namespace ZenviTo.SystemPara
                                     newCtrl.可视 = Convert.ToBoolean(item.InnerText);
                                     break;
                                 case 9:
-                                    // new Uri throws UriFormatException for an empty or relative
-                                    // string, and nothing here catches it.
-                                    newCtrl.内容 = new Uri(item.InnerText);
+                                    // An element saved with no address (empty text) keeps none;
+                                    // new Uri throws for an empty or relative string.
+                                    if (item.InnerText != "")
+                                        newCtrl.内容 = new Uri(item.InnerText);
                                     break;
                                 case 10:
                                     newCtrl.验证帐号 = item.InnerText;
