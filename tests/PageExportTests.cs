@@ -24,13 +24,13 @@ public class PageExportTests
         return Path.Combine(dir, name);
     }
 
-    /// <summary>Adds an element to the page at (x, y) the way a toolbox click does (PagePanel.OperPanel_Click).</summary>
-    internal static T Place<T>(PageWindow page, byte cls, int x, int y) where T : ControlBase, new()
+    /// <summary>Adds an element of the class to the current page by a toolbox pick and a click on the page, then moves it to (x, y).</summary>
+    internal static T Place<T>(PageWindow page, byte cls, int x, int y) where T : ControlBase
     {
-        T cb = new T();
-        byte id = page.getVaildControlID();
-        cb.InitContorlAttr(page, id, "e" + id, cls, x, y);
-        page.ControlList.Add(cb);
+        StaticVar.controlView.siSelected = cls;
+        page.OperArea.AddResControl();
+        T cb = (T)page.ControlList.Last();
+        cb.pControl.Location = new Point(x, y);
         return cb;
     }
 
