@@ -76,13 +76,17 @@ public class PageEditTests
 
     /// <summary>Classes 4-32 go on pages only, 201-206 on the system page only; the toolbox returns to the pointer.</summary>
     [Theory]
+    [InlineData(4, typeof(ECPanel), "页容器1", false)]
     [InlineData(10, typeof(ECGButton), "图形按钮1", false)]
     [InlineData(11, typeof(ECGSwitch), "开关按钮1", false)]
+    [InlineData(12, typeof(ECImage), "图片1", false)]
+    [InlineData(13, typeof(ECLabel), "标签1", false)]
     [InlineData(14, typeof(ECText), "输入框1", false)]
     [InlineData(15, typeof(ECTrackbar), "滑动条1", false)]
     [InlineData(16, typeof(ECButton), "普通按钮1", false)]
     [InlineData(17, typeof(ECCheckBox), "选择开关1", false)]
     [InlineData(18, typeof(ECListBox), "列表框1", false)]
+    [InlineData(19, typeof(ECComboBox), "下拉框1", false)]
     [InlineData(20, typeof(ECRadio), "单选开关1", false)]
     [InlineData(21, typeof(ECNText), "数字输入1", false)]
     [InlineData(31, typeof(ECMedia), "媒体1", false)]
@@ -92,6 +96,7 @@ public class PageEditTests
     [InlineData(203, typeof(ECNumber), "数字1", true)]
     [InlineData(204, typeof(ECString), "文本1", true)]
     [InlineData(205, typeof(ECFunction), "事件1", true)]
+    [InlineData(206, typeof(ECTask), "任务1", true)]
     public void PlaceFromToolboxOnTheRightPageKind(int code, Type type, string name, bool system)
     {
         using (Editor ed = new Editor())
@@ -115,6 +120,12 @@ public class PageEditTests
             Assert.Equal(new Point(30, 40), c.pControl.Location);
             Assert.Same(Page.OperArea.OperPanel, c.pControl.Parent);
             Assert.Equal(-1, StaticVar.controlView.siSelected);
+            // Undo and redo copy the element through its class's Clone.
+            ed.Menu("撤销_Click");
+            Assert.Empty(Page.ControlList);
+            ed.Menu("重做_Click");
+            Assert.IsType(type, Page.ControlList.Single());
+            Assert.Equal(new Point(30, 40), Page.ControlList.Single().pControl.Location);
         }
     }
 
@@ -228,12 +239,12 @@ public class PageEditTests
     {
         using (Editor ed = new Editor())
         {
-            foreach (int code in new[] { 10, 11, 14, 15, 16, 17, 18, 20, 21, 31, 32 })
+            foreach (int code in new[] { 4, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 31, 32 })
                 Place(code, code * 5, code * 3);
-            ((ECGButton)Page.ControlList[0]).标题 = "Hello";
+            ((ECGButton)Page.ControlList[1]).标题 = "Hello";
             Page.OperArea.背景色 = Color.Yellow;
             ed.Menu("系统窗口_Click");
-            foreach (int code in new[] { 201, 202, 203, 204, 205 })
+            foreach (int code in new[] { 201, 202, 203, 204, 205, 206 })
                 Place(code, (code - 200) * 60, 20);
             Func<string[]> elements = () => P.pageList.SelectMany(p => p.ControlList.Select(c => p.ID + c.名称 + c._Class + c.pControl.Location)).ToArray();
             string[] before = elements();
@@ -247,7 +258,7 @@ public class PageEditTests
             });
             Assert.Equal(before.OrderBy(x => x), elements().OrderBy(x => x));
             PageWindow main = P.pageList.Single(p => p.ID == 1);
-            Assert.Equal("Hello", ((ECGButton)main.ControlList[0]).标题);
+            Assert.Equal("Hello", ((ECGButton)main.ControlList[1]).标题);
             Assert.Equal(Color.Yellow.ToArgb(), main.OperArea.背景色.ToArgb());
         }
     }
