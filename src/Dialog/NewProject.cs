@@ -64,7 +64,6 @@ namespace ZenviTo.Dialog
             if (name == "" || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || position == "")
             {
                 MessageBox.Show("项目名称和位置必须输入，名称不能含有 \\ / : * ? \" < > | 等字符");
-                this.DialogResult = DialogResult.None;
                 return;
             }
             if (position.Length > 1)
@@ -73,7 +72,6 @@ namespace ZenviTo.Dialog
             {
                 if (MessageBox.Show("已经存在同名的项目，是否覆盖？", "警告信息", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
-                    this.DialogResult = DialogResult.None;
                     return;
                 }
             }

@@ -34,7 +34,6 @@ namespace ZenviTo.Dialog
             if (folder == "" || !File.Exists(Path.Combine(folder, "Prjoect.ECT")))
             {
                 MessageBox.Show("所选文件夹中没有项目文件 Prjoect.ECT", "提示信息");
-                this.DialogResult = DialogResult.None;
                 return;
             }
             folder = Path.GetFullPath(folder);
