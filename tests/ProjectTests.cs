@@ -1,0 +1,263 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using ZenviTo;
+using ZenviTo.Controls;
+using ZenviTo.Dialog;
+using ZenviTo.SystemPara;
+
+/// <summary>
+/// A project's life through the main window's own handlers and the dialogs: new, open, recent, save, close, exit.
+/// </summary>
+public class ProjectTests : IDisposable
+{
+    readonly string root = Path.Combine(Path.GetTempPath(), "prjtest" + Guid.NewGuid().ToString("N"));
+    readonly string sysPara = StaticVar.XmlFolder + "SysPara.xml";
+    readonly string sysParaBefore;
+    readonly MainForm form;
+    static readonly DialogResult[] OK = { DialogResult.OK };
+
+    public ProjectTests()
+    {
+        sysParaBefore = File.ReadAllText(sysPara);
+        Directory.CreateDirectory(root);
+        form = Ui.Start();
+    }
+
+    public void Dispose()
+    {
+        if (!form.IsDisposed)
+            StaticVar.PProject.CloseProject();
+        form.Dispose();
+        File.WriteAllText(sysPara, sysParaBefore);
+        Directory.Delete(root, true);
+    }
+
+    static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+    void Click(string handler) => form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+
+    /// <summary>
+    /// 项目›新建项目, filled in as a user would; the dialog's OK click gets <paramref name="boxes"/> for the boxes it
+    /// shows, the dialog itself <paramref name="dialog"/>. Returns the texts of the boxes.
+    /// </summary>
+    string[] NewProject(string name, DialogResult dialog = DialogResult.OK, params DialogResult[] boxes)
+    {
+        string[] seen = null;
+        Ui.Answer(() => Click("新建项目_Click"), new[] { dialog }, f =>
+        {
+            Get<TextBox>(f, "textPrjName").Text = name;
+            Get<TextBox>(f, "textPosition").Text = root;
+            Get<TextBox>(f, "textAuthor").Text = "me";
+            seen = Ui.Answer(() => Get<Button>(f, "btnOK").PerformClick(), boxes);
+            Assert.Equal(dialog == DialogResult.OK, f.DialogResult == DialogResult.OK);
+        });
+        return seen;
+    }
+
+    /// <summary>A saved project with the system page, a home page 1 and a page 2.</summary>
+    string SavedProject(string name)
+    {
+        NewProject(name);
+        StaticVar.PProject.CreateNewPage(1, "主页", 1, 800, 480);
+        StaticVar.PProject.CreateNewPage(2, "第二页", 1, 800, 480);
+        StaticVar.PProject.SaveProject();
+        return Path.Combine(root, name);
+    }
+
+    string[] Recent() => XmlOpen(sysPara).SelectNodes("SystemPara/LastestPrj/*").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+    static XmlDocument XmlOpen(string file) { var d = new XmlDocument(); d.Load(file); return d; }
+
+    [Fact]
+    public void NewProjectMakesTheFoldersAndShowsTheProject()
+    {
+        NewProject("工程一");
+        string dir = Path.Combine(root, "工程一");
+        foreach (string sub in new[] { "Image", "PrjXML", "Media", "Output", "PageImage", "tmp", "Web", "Web/Images" })
+            Assert.True(Directory.Exists(Path.Combine(dir, sub)), sub);
+        Assert.True(File.Exists(Path.Combine(dir, "Web/func.js")));
+        XmlElement prj = (XmlElement)XmlOpen(Path.Combine(dir, "Prjoect.ECT")).SelectSingleNode("Project");
+        Assert.Equal("工程一", prj.GetAttribute("Name"));
+        Assert.Equal("me", prj.GetAttribute("Author"));
+        Assert.Equal("800x480", prj.GetAttribute("Device"));
+        Assert.Equal(0, StaticVar.PProject.pageList.Single().ID);
+        Assert.All(new WeifenLuo.WinFormsUI.Docking.DockContent[] { StaticVar.solutionView, StaticVar.controlView, StaticVar.propertyView },
+            w => Assert.False(w.IsHidden || w.DockPanel == null));
+        Assert.Contains(StaticVar.solutionView.Controls.OfType<TreeView>().Single().Nodes.Cast<TreeNode>(), n => n.Text == "项目信息");
+    }
+
+    [Fact]
+    public void NewProjectClosesTheOpenOneFirst()
+    {
+        SavedProject("甲");
+        NewProject("乙");
+        Assert.Equal("乙", StaticVar.PProject.prjName);
+        Assert.Single(StaticVar.PProject.pageList);
+    }
+
+    [Theory]
+    [InlineData("")]
+    [InlineData("a/b")]
+    public void ABadProjectNameIsRefusedWithItsMessage(string name)
+    {
+        string[] seen = NewProject(name, DialogResult.Cancel, DialogResult.OK);
+        Assert.Contains("项目名称和位置必须输入", seen[0]);
+        Assert.Equal("", StaticVar.PProject.prjName);
+        Assert.Empty(Directory.GetFileSystemEntries(root));
+    }
+
+    [Fact]
+    public void AnExistingProjectIsKeptWhenOverwritingIsDeclined()
+    {
+        string dir = SavedProject("甲");
+        StaticVar.PProject.CloseProject();
+        string[] seen = NewProject("甲", DialogResult.Cancel, DialogResult.No);
+        Assert.Contains("已经存在同名的项目", seen[0]);
+        Assert.Equal(3, XmlOpen(Path.Combine(dir, "Prjoect.ECT")).SelectNodes("Project/PageList/Page").Count);
+    }
+
+    [Fact]
+    public void OpenProjectFromTheDialog()
+    {
+        string dir = SavedProject("甲");
+        NewProject("乙");
+        Ui.Answer(() => Click("开启项目_Click"), OK, f =>
+        {
+            Get<TextBox>(f, "textPath").Text = dir;
+            Get<Button>(f, "btnOK").PerformClick();
+        });
+        Assert.Equal(root, StaticVar.PProject.prjPosition);
+        Assert.Equal("甲", StaticVar.PProject.prjName);
+        Assert.Equal(new byte[] { 0, 1, 2 }, StaticVar.PProject.pageList.Select(p => p.ID).ToArray());
+        Assert.Equal(dir, Recent()[0]);
+        Assert.Equal(dir, Get<ToolStripMenuItem>(form, "最近项目").DropDownItems[0].Text);
+    }
+
+    [Fact]
+    public void OpenProjectRefusesAFolderWithoutAProject()
+    {
+        string[] seen = null;
+        Ui.Answer(() => Click("开启项目_Click"), new[] { DialogResult.Cancel }, f =>
+        {
+            Get<TextBox>(f, "textPath").Text = root;
+            seen = Ui.Answer(() => Get<Button>(f, "btnOK").PerformClick(), OK);
+        });
+        Assert.Contains("Prjoect.ECT", seen[0]);
+        Assert.Equal("", StaticVar.PProject.prjName);
+    }
+
+    [Fact]
+    public void OpenProjectFromTheRecentList()
+    {
+        string a = SavedProject("甲"), b = SavedProject("乙");
+        StaticVar.PProject.OpenExistProject(a);
+        StaticVar.PProject.OpenExistProject(b);
+        using (MainForm next = Ui.Start())
+        {
+            ToolStripItemCollection items = Get<ToolStripMenuItem>(next, "最近项目").DropDownItems;
+            Assert.Equal(new[] { b, a }, items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+            items[1].PerformClick();
+            Assert.Equal("甲", StaticVar.PProject.prjName);
+            Assert.Equal(3, StaticVar.PProject.pageList.Count);
+            Assert.Equal(new[] { a, b }, items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+        }
+    }
+
+    [Fact]
+    public void TheRecentListPutsTheOpenedProjectFirstAndKeepsItsSize()
+    {
+        string[] dirs = Enumerable.Range(1, 6).Select(i => SavedProject("p" + i)).ToArray();
+        foreach (string d in dirs.Take(3))
+            StaticVar.PProject.OpenExistProject(d);
+        Assert.Equal(new[] { dirs[2], dirs[1], dirs[0], "", "" }, Recent());
+        StaticVar.PProject.OpenExistProject(dirs[0]);
+        Assert.Equal(new[] { dirs[0], dirs[2], dirs[1], "", "" }, Recent());
+        StaticVar.PProject.OpenExistProject(dirs[0]);
+        Assert.Equal(new[] { dirs[0], dirs[2], dirs[1], "", "" }, Recent());
+        foreach (string d in dirs.Skip(3))
+            StaticVar.PProject.OpenExistProject(d);
+        Assert.Equal(new[] { dirs[5], dirs[4], dirs[3], dirs[0], dirs[2] }, Recent());
+    }
+
+    [Fact]
+    public void SaveWritesThePagesAndOneHtmlFilePerPage()
+    {
+        string dir = SavedProject("甲");
+        StaticVar.PProject.currPage = StaticVar.PProject.pageList[2];
+        ECGSwitch button = new ECGSwitch();
+        button.InitContorlAttr(StaticVar.PProject.currPage, 5, "开关按钮5", 11, 10, 20);
+        button.InitEvent(11);
+        StaticVar.PProject.currPage.ControlList.Add(button);
+        string[] seen = Ui.Answer(() => Click("保存项目_Click"), OK);
+        Assert.Contains("保存成功", seen[0]);
+        XmlDocument doc = XmlOpen(Path.Combine(dir, "Prjoect.ECT"));
+        Assert.Equal(new[] { "系统页", "主页", "第二页" }, doc.SelectNodes("Project/PageList/Page/@名称").Cast<XmlNode>().Select(n => n.Value).ToArray());
+        Assert.NotNull(doc.SelectSingleNode("Project/PageList/Page[@ID='2']/ComponentList/*[@ID='5' and @类别='11']"));
+        Assert.Equal(new[] { "2.html", "func.js", "index.html" }, Directory.GetFiles(Path.Combine(dir, "Web")).Select(Path.GetFileName).OrderBy(s => s, StringComparer.Ordinal).ToArray());
+        string home = File.ReadAllText(Path.Combine(dir, "Web", "index.html"));
+        Assert.StartsWith("<!DOCTYPE html>", home);
+        Assert.Contains("<title>主页</title>", home);
+        Assert.Contains("width:800px", home);
+        string page2 = File.ReadAllText(Path.Combine(dir, "Web", "2.html"));
+        Assert.Matches("</style>\\s*</head>\\s*<body>\\s*<div id=\"L5\"", page2);
+    }
+
+    [Fact]
+    public void AButtonsScriptsBecomeItsWebHandlers()
+    {
+        string dir = SavedProject("甲");
+        StaticVar.PProject.currPage = StaticVar.PProject.pageList[2];
+        ECGButton button = new ECGButton();
+        button.InitContorlAttr(StaticVar.PProject.currPage, 5, "图形按钮5", 10, 10, 20);
+        button.InitEvent(10);
+        button.eventList[0].eventData = "Page(\"通讯\").Control(\"常用\").Function(\"发送指令\")(FE 05 00 01 00 00 FE );\r\nPage(\"系统\").Control(\"常用\").Function(\"播放音效一\")()";
+        button.eventList[1].eventData = "Page(\"系统\").Control(\"常用\").Function(\"跳页\")(1)";
+        StaticVar.PProject.currPage.ControlList.Add(button);
+        StaticVar.PProject.SaveProject();
+        string page2 = File.ReadAllText(Path.Combine(dir, "Web", "2.html"));
+        Assert.Matches("onmousedown=\"[^\"]*zvSend\\('FE 05 00 01 00 00 FE'\\);\" onmouseup=\"[^\"]*zvGoto\\('index.html'\\);\"", page2);
+    }
+
+    [Fact]
+    public void CloseProjectEmptiesTheEditor()
+    {
+        SavedProject("甲");
+        Click("关闭项目_Click");
+        Assert.Equal("", StaticVar.PProject.prjName);
+        Assert.Empty(StaticVar.PProject.pageList);
+        Assert.Null(StaticVar.PProject.currPage);
+        Assert.False(Get<ToolStripMenuItem>(form, "保存项目").Enabled);
+    }
+
+    [Theory]
+    [InlineData(DialogResult.Yes, true)]
+    [InlineData(DialogResult.No, false)]
+    public void ClosingTheWindowAsksToSave(DialogResult answer, bool saved)
+    {
+        string dir = SavedProject("甲");
+        File.Delete(Path.Combine(dir, "Web", "index.html"));
+        string[] seen = Ui.Answer(() => form.Close(), new[] { answer });
+        Assert.Contains("离开前是否保存当前项目", seen[0]);
+        Assert.Equal(saved, File.Exists(Path.Combine(dir, "Web", "index.html")));
+    }
+
+    [Fact]
+    public void AboutShowsTheVersion()
+    {
+        string[] seen = Ui.Answer(() => Click("关于_Click"), OK);
+        Assert.Contains(StaticVar.EditorVersion, seen[0]);
+    }
+
+    [Fact]
+    public void SaveAndExitSavesWithoutAsking()
+    {
+        string dir = SavedProject("甲");
+        File.Delete(Path.Combine(dir, "Web", "index.html"));
+        Ui.Answer(() => Click("保存退出_Click"), new DialogResult[0]);
+        Assert.True(File.Exists(Path.Combine(dir, "Web", "index.html")));
+        Assert.False(form.Visible);
+    }
+}
