@@ -24,6 +24,10 @@ public class ProjectTests : IDisposable
     public ProjectTests()
     {
         sysParaBefore = File.ReadAllText(sysPara);
+        XmlDocument recent = XmlOpen(sysPara);
+        foreach (XmlNode slot in recent.SelectNodes("SystemPara/LastestPrj/*"))
+            slot.InnerText = "";
+        recent.Save(sysPara);
         Directory.CreateDirectory(root);
         form = Ui.Start();
     }
