@@ -195,6 +195,9 @@ public class ProjectTests : IDisposable
         button.InitContorlAttr(StaticVar.PProject.currPage, 5, "开关按钮5", 11, 10, 20);
         button.InitEvent(11);
         StaticVar.PProject.currPage.ControlList.Add(button);
+        MemoryStream png = new MemoryStream();
+        new System.Drawing.Bitmap(8, 8).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+        StaticVar.PProject.currPage.OperArea.背景图 = System.Drawing.Image.FromStream(png);
         string[] seen = Ui.Answer(() => Click("保存项目_Click"), OK);
         Assert.Contains("保存成功", seen[0]);
         XmlDocument doc = XmlOpen(Path.Combine(dir, "Prjoect.ECT"));
@@ -207,6 +210,9 @@ public class ProjectTests : IDisposable
         Assert.Contains("width:800px", home);
         string page2 = File.ReadAllText(Path.Combine(dir, "Web", "2.html"));
         Assert.Matches("</style>\\s*</head>\\s*<body>\\s*<div id=\"L5\"", page2);
+        Assert.Contains("background:url(Images/Page2.jpg)", page2);
+        Assert.Contains("<img src=\"Images/2_5_1.png\"", page2);
+        Assert.Equal(new[] { "2_5_1.png", "Page2.jpg" }, Directory.GetFiles(Path.Combine(dir, "Web", "Images")).Select(Path.GetFileName).OrderBy(s => s, StringComparer.Ordinal).ToArray());
     }
 
     [Fact]

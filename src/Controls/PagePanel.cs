@@ -104,7 +104,7 @@ namespace ZenviTo.Controls
                     // links it as Images/PageN.jpg. The link therefore resolves relative to the
                     // Web folder. Example: ID 3 saves Web\Images\Page3.jpg and links
                     // Images/Page3.jpg.
-                    string path = "Web\\Images\\Page" + this._ID + ".jpg";
+                    string path = System.IO.Path.Combine("Web", "Images", "Page" + this._ID + ".jpg");
                     string pathName = "Images/Page" + this._ID + ".jpg";
                     string prjPath = System.IO.Path.Combine(SystemPara.StaticVar.PProject.prjPosition, SystemPara.StaticVar.PProject.prjName);
                     prjPath = System.IO.Path.Combine(prjPath, path);

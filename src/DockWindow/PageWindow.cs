@@ -87,7 +87,7 @@ namespace ZenviTo.DockWindow
                                     // second state) under Web\Images, scaled to the control's
                                     // current size. Page 3, control 7 gives Web\Images\3_7_1.png,
                                     // referenced as Images/3_7_1.png relative to the HTML in Web.
-                                    String fname = "Web\\Images\\" + OperArea.ID + "_" + ((ECGButton)cb)._ID + "_1.png";
+                                    String fname = Path.Combine("Web", "Images", OperArea.ID + "_" + ((ECGButton)cb)._ID + "_1.png");
                                     buttonStru.Pic1 = "Images/" + OperArea.ID + "_" + ((ECGButton)cb)._ID + "_1.png";
                                     fpath = Path.Combine(fpath, fname);
                                     // The Web\Images folder must already exist. An existing file
@@ -98,7 +98,7 @@ namespace ZenviTo.DockWindow
                                 {
                                     Bitmap bi = new Bitmap(((ECGButton)cb).按下图片, new Size(((ECGButton)cb).pControl.Width, ((ECGButton)cb).pControl.Height));
                                     String fpath = Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName);
-                                    String fname = "Web\\Images\\" + OperArea.ID + "_" + ((ECGButton)cb)._ID + "_2.png";
+                                    String fname = Path.Combine("Web", "Images", OperArea.ID + "_" + ((ECGButton)cb)._ID + "_2.png");
                                     buttonStru.Pic2 = "Images/" + OperArea.ID + "_" + ((ECGButton)cb)._ID + "_2.png";
                                     fpath = Path.Combine(fpath, fname);
                                     bi.Save(fpath, System.Drawing.Imaging.ImageFormat.Png);
@@ -112,7 +112,7 @@ namespace ZenviTo.DockWindow
                                 {
                                     Bitmap bi = new Bitmap(((ECGSwitch)cb).开的图片, new Size(((ECGSwitch)cb).pControl.Width, ((ECGSwitch)cb).pControl.Height));
                                     String fpath = Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName);
-                                    String fname = "Web\\Images\\" + OperArea.ID + "_" + ((ECGSwitch)cb)._ID + "_1.png";
+                                    String fname = Path.Combine("Web", "Images", OperArea.ID + "_" + ((ECGSwitch)cb)._ID + "_1.png");
                                     buttonStru.Pic1 = "Images/" + OperArea.ID + "_" + ((ECGSwitch)cb)._ID + "_1.png";
                                     fpath = Path.Combine(fpath, fname);
                                     bi.Save(fpath, System.Drawing.Imaging.ImageFormat.Png);
@@ -121,7 +121,7 @@ namespace ZenviTo.DockWindow
                                 {
                                     Bitmap bi = new Bitmap(((ECGSwitch)cb).关的图片, new Size(((ECGSwitch)cb).pControl.Width, ((ECGSwitch)cb).pControl.Height));
                                     String fpath = Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName);
-                                    String fname = "Web\\Images\\" + OperArea.ID + "_" + ((ECGSwitch)cb)._ID + "_2.png";
+                                    String fname = Path.Combine("Web", "Images", OperArea.ID + "_" + ((ECGSwitch)cb)._ID + "_2.png");
                                     buttonStru.Pic2 = "Images/" + OperArea.ID + "_" + ((ECGSwitch)cb)._ID + "_2.png";
                                     fpath = Path.Combine(fpath, fname);
                                     bi.Save(fpath, System.Drawing.Imaging.ImageFormat.Png);
