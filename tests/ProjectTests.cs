@@ -94,6 +94,34 @@ public class ProjectTests : IDisposable
     }
 
     [Fact]
+    public void NewProjectOffersTheDevicesOfTheDeviceList()
+    {
+        string file = StaticVar.DevFolder + "DeviceList.xml";
+        string before = File.Exists(file) ? File.ReadAllText(file) : null;
+        Directory.CreateDirectory(StaticVar.DevFolder);
+        File.WriteAllText(file, "<DeviceList><Device Name=\"甲屏\" Width=\"800\" Height=\"480\"/><Device Name=\"乙屏\" Width=\"1024\" Height=\"600\"/></DeviceList>");
+        try
+        {
+            Ui.Answer(() => Click("新建项目_Click"), OK, f =>
+            {
+                ComboBox devices = Get<ComboBox>(f, "comboDevice");
+                Assert.Equal(new[] { "甲屏", "乙屏" }, devices.Items.Cast<string>().ToArray());
+                devices.SelectedIndex = 1;
+                Get<TextBox>(f, "textPrjName").Text = "甲";
+                Get<TextBox>(f, "textPosition").Text = root;
+                Get<Button>(f, "btnOK").PerformClick();
+            });
+        }
+        finally
+        {
+            if (before == null) File.Delete(file); else File.WriteAllText(file, before);
+        }
+        Assert.Equal("乙屏", ((XmlElement)XmlOpen(Path.Combine(root, "甲", "Prjoect.ECT")).SelectSingleNode("Project")).GetAttribute("Device"));
+        Assert.Equal(1024, StaticVar.PProject.DevWidth);
+        Assert.Equal(600, StaticVar.PProject.DevHeight);
+    }
+
+    [Fact]
     public void NewProjectClosesTheOpenOneFirst()
     {
         SavedProject("甲");
