@@ -35,6 +35,29 @@ public class PageEditTests
     }
 
     [Fact]
+    public void AddPageRefusesAUsedNameAndStaysOpen()
+    {
+        using (Editor ed = new Editor())
+        {
+            ToolStripMenuItem menu = ed.Field<ToolStripMenuItem>(ed.Form, "页面");
+            string[] refused = null;
+            int shown = 0;
+            string[] dialogs = Ui.Answer(() => menu.PerformClick(), new[] { DialogResult.None, DialogResult.OK }, f =>
+            {
+                f.Controls.Find("textPageName", true)[0].Text = ++shown == 1 ? "p1" : "new";
+                Button ok = (Button)f.Controls.Find("btnOK", true)[0];
+                if (shown == 1)
+                    refused = Ui.Answer(() => ok.PerformClick(), new[] { DialogResult.OK });
+                else
+                    ok.PerformClick();
+            });
+            Assert.Contains("页名名称已经使用", refused.Single());
+            Assert.Equal(2, dialogs.Length);
+            Assert.Equal("new", Page.OperArea.名称);
+        }
+    }
+
+    [Fact]
     public void SystemWindowAndTreeOpenTheirPage()
     {
         using (Editor ed = new Editor())

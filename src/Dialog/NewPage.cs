@@ -63,8 +63,6 @@ namespace ZenviTo.Dialog
             if ((textPageClass.Text == "") || (textPageName.Text == "") || ((this.textPageClass.Text == "页面") && ((this.numericHeight.Value < StaticVar.PProject.DevHeight) || (this.numericWidth.Value < StaticVar.PProject.DevWidth))))
             {
                 MessageBox.Show("页名称必须输入，类别必须选择，页宽高必须大于等于屏幕宽高");
-                // btnOK has DialogResult OK in the designer, so None is needed to keep the dialog
-                // open.
                 this.DialogResult = DialogResult.None;
             }
             else if (!StaticVar.PProject.FindPageName(textPageName.Text))
