@@ -208,14 +208,14 @@ namespace ZenviTo.Controls
             set { ppControl.BorderStyle = value; }
         }
 
-        [Category("图片"), Description("显示的图片"), Browsable(true)]
+        [Category("外观"), Description("显示的图片"), Browsable(true)]
         public Image 图片
         {
             get { return ppControl.BackgroundImage; }
             set { ppControl.BackgroundImage = value; }
         }
 
-        [Category("图片"), Description("无图片时的底色"), Browsable(true)]
+        [Category("外观"), Description("无图片时的底色"), Browsable(true)]
         public Color 背景色
         {
             get { return ppControl.BackColor; }
