@@ -195,19 +195,23 @@ public class PageEditTests
         }
     }
 
-    [Fact]
-    public void PropertyGridShowsAndEditsTheSelection()
+    [Theory]
+    [InlineData(16)]
+    [InlineData(10)]
+    public void PropertyGridShowsAndEditsTheSelection(int code)
     {
         using (Editor ed = new Editor())
         {
-            ECButton a = (ECButton)Place(16, 10, 10);
+            ControlBase a = Place(code, 10, 10);
             Click(a);
             PropertyGrid grid = StaticVar.propertyView.propertyGrid1;
             GridItem root = grid.SelectedGridItem;
             while (root.Parent != null) root = root.Parent;
-            GridItem width = root.GridItems.Cast<GridItem>().SelectMany(g => g.GridItems.Cast<GridItem>()).First(g => g.Label == "宽度");
-            width.PropertyDescriptor.SetValue(grid.SelectedObject, 123);
+            var items = root.GridItems.Cast<GridItem>().SelectMany(g => g.GridItems.Cast<GridItem>()).ToList();
+            items.First(g => g.Label == "宽度").PropertyDescriptor.SetValue(grid.SelectedObject, 123);
             Assert.Equal(123, a.pControl.Width);
+            // Mono's grid drops a category named as one of its properties; the picture must still be there.
+            Assert.Contains(items, g => g.Label == "图片");
             // Keys reach the grid's editors: the window is not a ToolWindow, which takes every key.
             Assert.IsNotType<ZenviTo.浮动窗体.ToolWindow>(StaticVar.propertyView);
         }

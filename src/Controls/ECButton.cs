@@ -438,7 +438,7 @@ namespace ZenviTo.Controls
             }
         }
 
-        [Category("图片")]
+        [Category("外观")]
         [Description("按钮的图片")]
         [Browsable(true)]
         public Image 图片

@@ -544,7 +544,7 @@ namespace ZenviTo.Controls
         /// 非触发状态的图片
         /// </summary>
         [Browsable(true),
-       Category("图片"),
+       Category("外观"),
        Description("非触发状态的图片")]
         public System.Drawing.Image 图片
         {
