@@ -2425,7 +2425,7 @@ namespace ZenviTo
 			{
 				StaticVar.outputView = new OutputWindow();
 			}
-			StaticVar.outputView.Show();
+			StaticVar.outputView.Show(this.dockPanel);
 			StaticVar.lbxError.Items.Clear();
 			StaticVar.lbxInfo.Items.Clear();
 			StaticVar.lbxInfo.Items.Add("正在保存项目......");

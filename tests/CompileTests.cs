@@ -49,6 +49,7 @@ public class CompileTests
 
             Assert.Empty(StaticVar.lbxError.Items);
             Assert.Contains("任务文件生成完毕", StaticVar.lbxInfo.Items.Cast<string>());
+            Assert.Same(form.dockPanel, StaticVar.outputView.DockPanel);
             string comp = Path.Combine(Folder, "comp");
             XmlDocument tasks = new XmlDocument();
             tasks.Load(Path.Combine(comp, "Tasklib.xml"));
