@@ -173,6 +173,9 @@ public class PageEditTests
             Key(Keys.Escape);
             Assert.Empty(P.SelectList);
             Assert.False(c.bSelected);
+            // Esc in a tool window while no page is current (a project just opened) does nothing.
+            P.currPage = null;
+            StaticVar.solutionView.ProcessCmdKey(new Message(), Keys.Escape);
         }
     }
 

@@ -37,7 +37,7 @@ namespace ZenviTo.浮动窗体
         /// </summary>
         public bool ProcessCmdKey(Message msg, Keys keyData)
         {
-            if (keyData.ToString().Equals("Escape"))
+            if (keyData.ToString().Equals("Escape") && StaticVar.PProject.currPage != null)
             {
                 // Both the selection list and each control's bSelected flag are cleared, so the
                 // two stay in agreement.
