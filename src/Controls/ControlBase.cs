@@ -267,6 +267,193 @@ namespace ZenviTo.Controls
             }
         }
 
+        #region 标签、图片、页容器、下拉框的操作
+        // The paint, click, move, resize and key handlers that ECLabel, ECImage, ECPanel and ECComboBox wire
+        // on their on-screen control, as each older element has its own copy of.
+
+        protected void pControl_Paint(object sender, PaintEventArgs e)
+        {
+            Font tipFont = new Font("Arial", 7);
+            StringFormat sf = new StringFormat();
+            sf.Alignment = StringAlignment.Far;
+            if (bSelected)
+            {
+                e.Graphics.DrawRectangle(new Pen(Brushes.Red, 2), 1, 1, pControl.Width - 2, pControl.Height - 2);
+            }
+            if (bLocked)
+            {
+                e.Graphics.DrawString("L", tipFont, Brushes.Red, new PointF(2, 2));
+            }
+            if (bShowID)
+            {
+                e.Graphics.DrawString(_ID.ToString(), tipFont, Brushes.Blue, new PointF(pControl.Width - 2, 2), sf);
+            }
+            if (bShowValue)
+            {
+                e.Graphics.DrawString(_Value.ToString(), tipFont, Brushes.Green, new PointF(pControl.Width - 2, pControl.Height - 2 - 10), sf);
+            }
+        }
+
+        protected void pControl_Click(object sender, EventArgs e)
+        {
+            SetValue();
+            pControl.Focus();
+            bSelected = !bSelected;
+            if (OwverPage._Ctrl)
+            {
+                if (bSelected)
+                {
+                    StaticVar.PProject.SelectList.Add(this);
+                }
+                else
+                {
+                    StaticVar.PProject.SelectList.Remove(this);
+                }
+                StaticVar.propertyView.propertyGrid1.SelectedObjects = StaticVar.PProject.SelectList.ToArray();
+            }
+            else
+            {
+                OwverPage.ClearAllSeleted(this);
+                StaticVar.PProject.SelectList.Clear();
+                if (bSelected)
+                {
+                    StaticVar.PProject.SelectList.Add(this);
+                    StaticVar.propertyView.propertyGrid1.SelectedObject = this;
+                }
+                else
+                {
+                    StaticVar.propertyView.propertyGrid1.SelectedObject = OwverPage.OperArea;
+                }
+            }
+            pControl.Refresh();
+        }
+
+        protected void pControl_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (bSelected)
+            {
+                if (e.Button != MouseButtons.Left)
+                {
+                    // 3 px handles: 1 top-left, 2 bottom-right, 3 bottom-left, 4 top-right, 5 top,
+                    // 6 bottom, 7 left, 8 right; 0 inside moves the whole selection.
+                    bool l = e.X < 3, r = e.X >= pControl.Width - 3, t = e.Y < 3, b = e.Y >= pControl.Height - 3;
+                    iOperFX = (l && t) ? 1 : (r && b) ? 2 : (l && b) ? 3 : (r && t) ? 4 : t ? 5 : b ? 6 : l ? 7 : r ? 8 : 0;
+                    Cursor[] cursors = { Cursors.SizeAll, Cursors.SizeNWSE, Cursors.SizeNWSE, Cursors.SizeNESW, Cursors.SizeNESW, Cursors.SizeNS, Cursors.SizeNS, Cursors.SizeWE, Cursors.SizeWE };
+                    pControl.Cursor = cursors[iOperFX];
+                }
+                if (e.Button == MouseButtons.Left)
+                {
+                    switch (iOperFX)
+                    {
+                        case 0:
+                            if (StaticVar.PProject.SelectList.Count > 0)
+                            {
+                                foreach (ControlBase cb1 in StaticVar.PProject.SelectList)
+                                {
+                                    if (cb1.bSelected && !cb1.bLocked)
+                                    {
+                                        cb1.pControl.Top += e.Y - bY;
+                                        cb1.pControl.Left += e.X - bX;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                pControl.Top += e.Y - bY;
+                                pControl.Left += e.X - bX;
+                            }
+                            break;
+                        case 1:
+                            pControl.Top += e.Y;
+                            pControl.Left += e.X;
+                            pControl.Height -= e.Y;
+                            pControl.Width -= e.X;
+                            break;
+                        case 2:
+                            pControl.Height = e.Y;
+                            pControl.Width = e.X;
+                            break;
+                        case 3:
+                            pControl.Left += e.X;
+                            pControl.Height = e.Y;
+                            pControl.Width -= e.X;
+                            break;
+                        case 4:
+                            pControl.Top += e.Y;
+                            pControl.Height -= e.Y;
+                            pControl.Width = e.X;
+                            break;
+                        case 5:
+                            pControl.Top += e.Y;
+                            pControl.Height -= e.Y;
+                            break;
+                        case 6:
+                            pControl.Height = e.Y;
+                            break;
+                        case 7:
+                            pControl.Left += e.X;
+                            pControl.Width -= e.X;
+                            break;
+                        case 8:
+                            pControl.Width = e.X;
+                            break;
+                    }
+                }
+            }
+            SetCursor();
+        }
+
+        protected void pControl_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Control)
+            {
+                OwverPage._Ctrl = true;
+            }
+        }
+
+        protected void pControl_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (!e.Control)
+            {
+                OwverPage._Ctrl = false;
+            }
+        }
+
+        protected void pControl_MouseLeave(object sender, EventArgs e)
+        {
+            pControl.Cursor = Cursors.Default;
+        }
+
+        protected void ppControl_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                StaticVar.PProject.pageOperate.UndoAdd();
+                bX = e.X;
+                bL = pControl.Left;
+                bT = pControl.Top;
+                bY = e.Y;
+            }
+        }
+
+        protected void ppControl_MouseUp(object sender, MouseEventArgs e)
+        {
+            // A press that did not move the element drops the undo entry MouseDown pushed.
+            if (bL == pControl.Left && bT == pControl.Top && e.Button == MouseButtons.Left)
+            {
+                PageWindow pagePop = StaticVar.PProject.pageOperate.UndoStack.Pop();
+                foreach (ControlBase cb in pagePop.ControlList)
+                {
+                    cb.pControl.Dispose();
+                    cb.Dispose();
+                }
+                pagePop.ControlList.Clear();
+                pagePop.Dispose();
+            }
+            MaxBorder(pControl, pControl.Parent);
+        }
+        #endregion
+
         /// <summary>
         /// Appends one EventBase per ActionList child of this class in Components.xml. The list is
         /// not cleared first, so a second call duplicates every entry. If no Component matches,
