@@ -2242,7 +2242,8 @@ namespace ZenviTo
 		}
 		private void 直接退出_Click(object sender, EventArgs e)
 		{
-			Application.Exit();
+			// Closing the main window ends the program and raises FormClosed, which asks to save, under Mono too.
+			base.Close();
 		}
 		private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
 		{

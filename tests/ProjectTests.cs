@@ -271,13 +271,14 @@ public class ProjectTests : IDisposable
     }
 
     [Theory]
-    [InlineData(DialogResult.Yes, true)]
-    [InlineData(DialogResult.No, false)]
-    public void ClosingTheWindowAsksToSave(DialogResult answer, bool saved)
+    [InlineData(DialogResult.Yes, true, false)]
+    [InlineData(DialogResult.No, false, false)]
+    [InlineData(DialogResult.Yes, true, true)]
+    public void ClosingTheWindowAsksToSave(DialogResult answer, bool saved, bool exitMenu)
     {
         string dir = SavedProject("甲");
         File.Delete(Path.Combine(dir, "Web", "index.html"));
-        string[] seen = Ui.Answer(() => form.Close(), new[] { answer });
+        string[] seen = Ui.Answer(() => { if (exitMenu) Click("直接退出_Click"); else form.Close(); }, new[] { answer });
         Assert.Contains("离开前是否保存当前项目", seen[0]);
         Assert.Equal(saved, File.Exists(Path.Combine(dir, "Web", "index.html")));
     }
