@@ -8,6 +8,7 @@ using Xunit;
 using ZenviTo;
 using ZenviTo.Controls;
 using ZenviTo.Dialog;
+using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
 
 /// <summary>
@@ -116,9 +117,14 @@ public class ProjectTests : IDisposable
         {
             if (before == null) File.Delete(file); else File.WriteAllText(file, before);
         }
-        Assert.Equal("乙屏", ((XmlElement)XmlOpen(Path.Combine(root, "甲", "Prjoect.ECT")).SelectSingleNode("Project")).GetAttribute("Device"));
-        Assert.Equal(1024, StaticVar.PProject.DevWidth);
-        Assert.Equal(600, StaticVar.PProject.DevHeight);
+        XmlElement prj = (XmlElement)XmlOpen(Path.Combine(root, "甲", "Prjoect.ECT")).SelectSingleNode("Project");
+        Assert.Equal(new[] { "乙屏", "1024", "600" }, new[] { prj.GetAttribute("Device"), prj.GetAttribute("WidthPoints"), prj.GetAttribute("HeightPoints") });
+        // The file holds the 系统页 at the device's size before any save, so an unsaved new project reopens with it.
+        StaticVar.PProject.CloseProject();
+        StaticVar.PProject.prjPosition = root;
+        StaticVar.PProject.OpenExistProject(Path.Combine(root, "甲"));
+        PageWindow system = StaticVar.PProject.pageList.Single();
+        Assert.Equal(new[] { 0, 1024, 600 }, new[] { system.ID, system.OperArea.宽度, system.OperArea.高度 });
     }
 
     [Fact]
@@ -146,8 +152,14 @@ public class ProjectTests : IDisposable
     {
         string dir = SavedProject("甲");
         StaticVar.PProject.CloseProject();
-        string[] seen = NewProject("甲", DialogResult.Cancel, DialogResult.No);
-        Assert.Contains("已经存在同名的项目", seen[0]);
+        string[] seen = Ui.Answer(() => Click("新建项目_Click"), new[] { DialogResult.OK, DialogResult.No }, f =>
+        {
+            if (!(f is NewProject)) return;
+            Get<TextBox>(f, "textPrjName").Text = "甲";
+            Get<TextBox>(f, "textPosition").Text = root;
+            Get<Button>(f, "btnOK").PerformClick();
+        });
+        Assert.Contains("已经存在同名的项目", seen[1]);
         Assert.Equal(3, XmlOpen(Path.Combine(dir, "Prjoect.ECT")).SelectNodes("Project/PageList/Page").Count);
     }
 

@@ -68,13 +68,6 @@ namespace ZenviTo.Dialog
             }
             if (position.Length > 1)
                 position = position.TrimEnd('\\', '/');
-            if (Directory.Exists(Path.Combine(position, name)))
-            {
-                if (MessageBox.Show("已经存在同名的项目，是否覆盖？", "警告信息", MessageBoxButtons.YesNo) == DialogResult.No)
-                {
-                    return;
-                }
-            }
             // An open project is closed first, and the values it left behind are reset.
             if (StaticVar.PProject.prjName != "")
             {

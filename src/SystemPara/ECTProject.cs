@@ -74,7 +74,7 @@ namespace ZenviTo.SystemPara
 			// Answering No leaves the disk untouched. Answering Yes keeps the existing folder and
 			// its files: CreateDirectory does nothing for folders that exist, and only func.js and
 			// the project file are replaced by the copies below.
-			if (Directory.Exists(StaticVar.PProject.prjPosition + StaticVar.PProject.prjName))
+			if (Directory.Exists(Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName)))
 			{
 				if (MessageBox.Show("已经存在同名的项目，是否覆盖？", "警告信息", MessageBoxButtons.YesNo) == DialogResult.No)
 				{
@@ -116,14 +116,13 @@ namespace ZenviTo.SystemPara
 			xmlNode.Attributes.GetNamedItem("Device").InnerText = StaticVar.PProject.prjClass;
 			xmlNode.Attributes.GetNamedItem("Author").InnerText = StaticVar.PProject.prjWriter;
 			xmlNode.Attributes.GetNamedItem("Version").InnerText = StaticVar.PProject.prjVersion;
-			// The size in the file and the system page below are both a fixed 800 x 480; DevWidth
-			// and DevHeight are not used here.
-			xmlNode.Attributes.GetNamedItem("WidthPoints").InnerText = "800";
-			xmlNode.Attributes.GetNamedItem("HeightPoints").InnerText = "480";
+			// The size in the file and the system page below are the device's, set by InitProject.
+			xmlNode.Attributes.GetNamedItem("WidthPoints").InnerText = StaticVar.PProject.DevWidth.ToString();
+			xmlNode.Attributes.GetNamedItem("HeightPoints").InnerText = StaticVar.PProject.DevHeight.ToString();
 			xmlDoc.Save(path);
-			// The file is already saved at this point. Page 0 named 系统页 is added only in memory
-			// and to the solution view, and it reaches the file with the next SaveProject.
-			this.CreateNewPage(0, "系统页", 0, 800, 480);
+			// Page 0 named 系统页 is added, and saved at once so that the file holds it from the start.
+			this.CreateNewPage(0, "系统页", 0, this.DevWidth, this.DevHeight);
+			this.SaveProject();
 			
 		}
 
