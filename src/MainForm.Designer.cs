@@ -2459,6 +2459,7 @@ namespace ZenviTo
 				if (StaticVar.lbxError.Items.Count > 0)
 				{
 					toolRun.Enabled = true;
+					this.timer1.Enabled = true;
 					StaticVar.lbxInfo.Items.Add("生成失败,发现" + StaticVar.lbxError.Items.Count + "个错误!");
 					Application.DoEvents();
 					return;

@@ -110,7 +110,7 @@ public class CompileRuleTests
         {
             string width = "Page(\"主页\").Control(\"普通按钮1\").Property(\"宽度\")";
             ECButton button = CompileTests.NewProject(string.Join("\r\n",
-                "for(i=0;i<5;i++)", "{", "break;", "}",
+                "for(i=0;i<10;i++)", "{", "break;", "}",
                 "while(" + width + "<100)", "{", "continue;", "}",
                 "do", "{", "delay(100)", "}", "while(" + width + "<5);",
                 "if(" + width + "==1)", "{", "label(\"L1\")", "}", "else", "{", "goto(\"L1\")", "}",
@@ -118,19 +118,21 @@ public class CompileRuleTests
                 width + "=Page(\"主页\").Control(\"普通按钮1\").Property(\"高度\")*2+1;",
                 width + "=300;",
                 "Page(\"主页\").Control(\"普通按钮1\").Property(\"标题\")=\"abc\";",
+                "Page(\"系统功能\").Control(\"功能\").Function(\"播报声音\")(1)",
                 CompileTests.Send));
 
             new ActEditVal(button.eventList[0].eventData);
             Assert.Empty(ActEditVal.listMessage);
             XmlElement graphics = (XmlElement)Compile().SelectSingleNode("//task/graphics");
             Assert.Equal(string.Join("\n",
-                "for 255 0 0 2 [5]", "exptrue{break 255 0 0 7 []}",
+                "for 255 0 0 2 [10]", "exptrue{break 255 0 0 7 []}",
                 "while 255 0 0 3 [Page(1).Control(1).Property(3) 100 <]", "exptrue{continue 255 0 0 8 []}",
-                "dowhile 255 0 0 4 [Page(\"主页\").Control(\"普通按钮1\").Property(\"宽度\") 5 <]", "exptrue{delay 255 0 0 9 [100]}",
+                "dowhile 255 0 0 4 [Page(1).Control(1).Property(3) 5 <]", "exptrue{delay 255 0 0 9 [100]}",
                 "if 255 0 0 1 [Page(1).Control(1).Property(3) 1 =]", "exptrue{label 255 0 0 5 [L1]}", "expfalse{goto 255 0 0 6 [\"L1\"]}",
                 "open 255 0 1 0 [t1]", "close 255 0 1 1 [t1]", "enable 255 0 1 2 [t1]", "disable 255 0 1 3 [t1]",
                 "suspend 255 0 1 4 [t1]", "resume 255 0 1 5 [t1]", "call 255 0 1 11 [t1]",
-                " 16 1 1 3 [Page(1).Control(1).Property(4) 2 * 1 +]", " 16 1 1 3 [300]", " 16 1 1 12 [abc]", " 252 252 1 1 [ff fe 01]"), Render(graphics));
+                " 16 1 1 3 [Page(1).Control(1).Property(4) 2 * 1 +]", " 16 1 1 3 [300]", " 16 1 1 12 [abc]",
+                " 253 253 0 203 []", " 253 253 0 203 [Page(253).Control(0).Function(203)]", " 252 252 1 1 [ff fe 01]"), Render(graphics));
             Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }

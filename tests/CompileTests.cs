@@ -87,6 +87,8 @@ public class CompileTests
             Assert.Equal(new[] { "页：主页 控件：普通按钮1 按下 事件中“第1行语句中的参数不正确”" }, StaticVar.lbxError.Items.Cast<string>());
             Assert.False(File.Exists(Path.Combine(Folder, "演示.zip")));
             Assert.False(Directory.Exists(Path.Combine(Folder, "comp")));
+            // The status bar and toolbar states go on being updated.
+            Assert.True(((Timer)typeof(MainForm).GetField("timer1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Enabled);
             Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }

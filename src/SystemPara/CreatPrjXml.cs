@@ -361,7 +361,7 @@ namespace ZenviTo.SystemPara
                         xmlStatement.SetAttribute("pid", "0");
                         xmlStatement.SetAttribute("eid", "0");
                         xmlStatement.SetAttribute("cid", "2");
-                        string exp = ZenviTo.Dialog.ActionEditor.SubString(actionString[i].Trim(), 10, 10);//(;i<100;i++)
+                        string exp = ZenviTo.Dialog.ActionEditor.SubString(actionString[i].Trim(), 10, actionString[i].Trim().IndexOf(';', 10) - 1);//for(i=0;i<100;i++) 取 100
                         PolanCode.codeExp(exp);
                         xmlStatement.AppendChild(xmlDoc.CreateCDataSection(PolanCode.codeStack.GetOutputResult()));
 
@@ -490,10 +490,9 @@ namespace ZenviTo.SystemPara
                             }
                         }
                         // If no while row follows the block, exp is still "" and Substring(5)
-                        // throws. The condition is coded as written, without the replaceToID step
-                        // used for if and while.
+                        // throws. Names in the condition become IDs, as for if and while.
                         exp = exp.Substring(5).Trim();
-                        if (PolanCode.codeExp(clearString(exp)))//while后面的表达式()
+                        if (PolanCode.codeExp(replaceToID(clearString(exp))))//while后面的表达式()
                         {
                             xmlStatement = xmlDoc.CreateElement("statement");
                             xmlStatement.SetAttribute("name", "dowhile");
@@ -564,7 +563,8 @@ namespace ZenviTo.SystemPara
                             if (actionString[i].Trim().IndexOf("Function") >= 0)
                             {//判断是不是Page的属性或功能,如果不是属性则处理
                                 string befVal = XmlOperate.getFunctionPara(actionString[i].Trim());//取括号的内容
-                                string strBrackID = "";
+                                // Without '=' the function's own ID is the one the 253/0 test uses.
+                                string strBrackID = newCID;
                                 if (aftEq != "")
                                 {
                                     // This overwrites pid, cid and tid with the values from the
