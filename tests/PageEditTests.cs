@@ -173,6 +173,15 @@ public class PageEditTests
             Key(Keys.Escape);
             Assert.Empty(P.SelectList);
             Assert.False(c.bSelected);
+            // Another page made current takes no selection over; 删除 there leaves this page's elements.
+            PageWindow first = Page;
+            Key(Keys.Control | Keys.A);
+            P.CreateNewPage(2, "p2", 1, 800, 480);
+            Page.Show(ed.Form.dockPanel);
+            Assert.Empty(P.SelectList);
+            Assert.False(c.bSelected);
+            ed.Menu("删除_Click");
+            Assert.Equal(new[] { a, b, c }, first.ControlList);
             // Esc in a tool window while no page is current (a project just opened) does nothing.
             P.currPage = null;
             StaticVar.solutionView.ProcessCmdKey(new Message(), Keys.Escape);

@@ -411,7 +411,13 @@ namespace ZenviTo.DockWindow
         private void PageWindow_Activated(object sender, EventArgs e)
         {
             // Activating a page makes it the project's current page, which the Delete handling
-            // relies on, and shows its properties.
+            // relies on, and shows its properties. The old page's elements are deselected, so that
+            // no edit command works on a page that is not current.
+            foreach (ControlBase cb in StaticVar.PProject.SelectList.FindAll(c => c.OwverPage != this))
+            {
+                cb.bSelected = false;
+                StaticVar.PProject.SelectList.Remove(cb);
+            }
             StaticVar.PProject.currPage = this;
             StaticVar.propertyView.propertyGrid1.SelectedObject = OperArea;
         }
