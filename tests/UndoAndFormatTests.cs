@@ -135,6 +135,21 @@ public class UndoAndFormatTests
     }
 
     [Fact]
+    public void UndoAndRedoKeepTheSizeOfSmallPicturesAndGraphicButtons()
+    {
+        using (Editor ed = new Editor())
+        {
+            Place(12, 10, 10).pControl.Size = new Size(50, 40);
+            Place(10, 100, 10).pControl.Size = new Size(44, 42);
+            Place(16, 200, 10);
+            ed.Menu("撤销_Click");
+            Assert.Equal(new[] { 10, 10, 50, 40, 100, 10, 44, 42 }, Bounds(Page.ControlList.ToArray()));
+            ed.Menu("重做_Click");
+            Assert.Equal(new[] { 10, 10, 50, 40, 100, 10, 44, 42 }, Bounds(Page.ControlList.Take(2).ToArray()));
+        }
+    }
+
+    [Fact]
     public void CloseEmptiesBothStacks()
     {
         using (Editor ed = new Editor())

@@ -151,7 +151,10 @@ namespace ZenviTo.SystemPara
             foreach (ControlBase c in step.ControlList)
             {
                 c.OwverPage = live;
+                // Mono scales a FensaToImage by its font as it joins the page; it keeps its saved size.
+                System.Drawing.Size size = c.pControl.Size;
                 c.pControl.Parent = live.OperArea.OperPanel;
+                c.pControl.Size = size;
                 c.pControl.ContextMenuStrip = live.OperArea.ppMenu;
                 live.ControlList.Add(c);
                 c.pControl.BringToFront();
