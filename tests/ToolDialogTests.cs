@@ -272,6 +272,8 @@ public class ToolDialogTests
         {
             using (UserCommands user = new UserCommands())
             {
+                // Mono shows a text box's own menu, not the dialog's 添加/删除, unless it has none.
+                Assert.Null(Get<TextBox>(user, "txtGroupName").ContextMenu);
                 user.addGroup("灯光");
                 user.addComm("开灯", "灯光");
             }

@@ -195,6 +195,9 @@ namespace ZenviTo.Dialog
         public UserCommands()
         {
             InitializeComponent();
+            // Mono shows its own menu on a TextBox that has one; without it the dialog's 添加/删除 menu shows.
+            this.txtGroupName.ContextMenu = null;
+            this.txtCommName.ContextMenu = null;
             // With no resolver, Load does not fetch external DTDs or entities named in the file.
             xmldoc.XmlResolver = null;
             xmldoc.Load(Path.Combine(StaticVar.XmlFolder, "Commands.xml"));
