@@ -269,7 +269,7 @@ namespace ZenviTo.Controls
 
         #region 标签、图片、页容器、下拉框的操作
         // The paint, click, move, resize and key handlers that ECLabel, ECImage, ECPanel and ECComboBox wire
-        // on their on-screen control, as each older element has its own copy of.
+        // on their on-screen control, as each older element has its own copy of; ECTask wires all but paint and move.
 
         protected void pControl_Paint(object sender, PaintEventArgs e)
         {
