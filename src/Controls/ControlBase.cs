@@ -336,10 +336,51 @@ namespace ZenviTo.Controls
                 {
                     // 3 px handles: 1 top-left, 2 bottom-right, 3 bottom-left, 4 top-right, 5 top,
                     // 6 bottom, 7 left, 8 right; 0 inside moves the whole selection.
-                    bool l = e.X < 3, r = e.X >= pControl.Width - 3, t = e.Y < 3, b = e.Y >= pControl.Height - 3;
-                    iOperFX = (l && t) ? 1 : (r && b) ? 2 : (l && b) ? 3 : (r && t) ? 4 : t ? 5 : b ? 6 : l ? 7 : r ? 8 : 0;
-                    Cursor[] cursors = { Cursors.SizeAll, Cursors.SizeNWSE, Cursors.SizeNWSE, Cursors.SizeNESW, Cursors.SizeNESW, Cursors.SizeNS, Cursors.SizeNS, Cursors.SizeWE, Cursors.SizeWE };
-                    pControl.Cursor = cursors[iOperFX];
+                    iOperFX = 0;
+                    if (e.X < 3 && e.Y < 3)
+                    {
+                        iOperFX = 1;
+                        pControl.Cursor = Cursors.SizeNWSE;
+                    }
+                    else if (e.X >= pControl.Width - 3 && e.Y >= pControl.Height - 3)
+                    {
+                        iOperFX = 2;
+                        pControl.Cursor = Cursors.SizeNWSE;
+                    }
+                    else if (e.X < 3 && e.Y >= pControl.Height - 3)
+                    {
+                        iOperFX = 3;
+                        pControl.Cursor = Cursors.SizeNESW;
+                    }
+                    else if (e.X >= pControl.Width - 3 && e.Y < 3)
+                    {
+                        iOperFX = 4;
+                        pControl.Cursor = Cursors.SizeNESW;
+                    }
+                    else if (e.X >= 3 && e.X < pControl.Width - 3 && e.Y < 3)
+                    {
+                        iOperFX = 5;
+                        pControl.Cursor = Cursors.SizeNS;
+                    }
+                    else if (e.X >= 3 && e.X < pControl.Width - 3 && e.Y >= pControl.Height - 3)
+                    {
+                        iOperFX = 6;
+                        pControl.Cursor = Cursors.SizeNS;
+                    }
+                    else if (e.X < 3 && e.Y >= 3 && e.Y < pControl.Height - 3)
+                    {
+                        iOperFX = 7;
+                        pControl.Cursor = Cursors.SizeWE;
+                    }
+                    else if (e.X >= pControl.Width - 3 && e.Y >= 3 && e.Y < pControl.Height - 3)
+                    {
+                        iOperFX = 8;
+                        pControl.Cursor = Cursors.SizeWE;
+                    }
+                    else
+                    {
+                        pControl.Cursor = Cursors.SizeAll;
+                    }
                 }
                 if (e.Button == MouseButtons.Left)
                 {
