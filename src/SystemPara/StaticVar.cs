@@ -123,8 +123,8 @@ namespace ZenviTo.SystemPara
         #region 界面相关
 
         /// <summary>
-        /// Each folder sits under the executable's directory and ends in a backslash, so a file
-        /// name can be appended directly.
+        /// Each folder sits under the executable's directory and ends in a backslash (ResFolder in the
+        /// system's own separator), so a file name can be appended directly.
         /// </summary>
         public static string XmlFolder = Path.GetDirectoryName(Application.ExecutablePath) + "\\XML\\";
         public static string ResFolder = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "RES") + Path.DirectorySeparatorChar;
