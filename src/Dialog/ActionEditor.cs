@@ -212,18 +212,9 @@ namespace ZenviTo.Dialog
         private void btnOK_Click(object sender, EventArgs e)
         {
             codeList[current] = boxText();
-            bool changed = false;
             for (int i = 0; i < eventList.Count; i++)
             {
-                changed |= eventList[i].eventData != codeList[i];
-            }
-            if (changed)
-            {
-                StaticVar.PProject.pageOperate.UndoAdd();
-                for (int i = 0; i < eventList.Count; i++)
-                {
-                    eventList[i].eventData = codeList[i];
-                }
+                eventList[i].eventData = codeList[i];
             }
             DialogResult = DialogResult.OK;
         }
