@@ -13,32 +13,17 @@ namespace ZenviTo.Dialog
         private NumericUpDown numKey;
         private Button btnStart;
         private Button btnEnd;
-        private Label lblNext;
-        private Timer timer1;
-        private System.ComponentModel.IContainer components;
 
         public SetKeyFrm()
         {
             InitializeComponent();
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.numKey = new System.Windows.Forms.NumericUpDown();
             this.btnStart = new System.Windows.Forms.Button();
             this.btnEnd = new System.Windows.Forms.Button();
-            this.lblNext = new System.Windows.Forms.Label();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.numKey)).BeginInit();
             this.SuspendLayout();
             // 
@@ -67,26 +52,12 @@ namespace ZenviTo.Dialog
             this.btnEnd.Text = "结束";
             this.btnEnd.Click += new System.EventHandler(this.btnEnd_Click);
             // 
-            // lblNext
-            // 
-            this.lblNext.AutoSize = true;
-            this.lblNext.Location = new System.Drawing.Point(12, 45);
-            this.lblNext.Name = "lblNext";
-            this.lblNext.Text = "未开始";
-            // 
-            // timer1
-            // 
-            this.timer1.Interval = 200;
-            this.timer1.Enabled = true;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
-            // 
             // SetKeyFrm
             // 
-            this.ClientSize = new System.Drawing.Size(240, 70);
+            this.ClientSize = new System.Drawing.Size(240, 45);
             this.Controls.Add(this.numKey);
             this.Controls.Add(this.btnStart);
             this.Controls.Add(this.btnEnd);
-            this.Controls.Add(this.lblNext);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "SetKeyFrm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -106,11 +77,6 @@ namespace ZenviTo.Dialog
         private void btnEnd_Click(object sender, EventArgs e)
         {
             this.Close();
-        }
-
-        private void timer1_Tick(object sender, EventArgs e)
-        {
-            lblNext.Text = StaticVar.setKey == 0 ? "未开始" : "下一个值：" + StaticVar.setKey;
         }
 
         private void SetKeyFrm_FormClosed(object sender, FormClosedEventArgs e)
