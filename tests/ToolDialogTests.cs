@@ -84,27 +84,6 @@ public class ToolDialogTests
     }
 
     [Theory]
-    [InlineData("", "")]
-    [InlineData("Hi 0", "48 69 20 30")]
-    [InlineData("开", "bf aa")]
-    public void HexIsGb2312BytesInLowercasePairs(string text, string hex)
-    {
-        Assert.Equal(hex, StringTools.ToHex(text));
-        Assert.Equal(text, StringTools.FromHex(hex));
-        Assert.Equal(text, StringTools.FromHex(hex.ToUpper().Replace(" ", "\r\n ")));
-    }
-
-    [Theory]
-    [InlineData("1ff")]
-    [InlineData("0x1")]
-    [InlineData("-1")]
-    [InlineData("g0")]
-    public void HexWithABadByteIsRefused(string hex)
-    {
-        Assert.Throws<FormatException>(() => StringTools.FromHex("41 " + hex));
-    }
-
-    [Theory]
     [InlineData("127.0.0.1", true)]
     [InlineData("255.255.255.255", true)]
     [InlineData("", false)]

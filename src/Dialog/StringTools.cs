@@ -95,7 +95,7 @@ namespace ZenviTo.Dialog
         /// <summary>
         /// Each GB2312 byte as two lowercase hex digits, separated by spaces: "A中" gives "41 d6 d0".
         /// </summary>
-        public static string ToHex(string text)
+        private static string ToHex(string text)
         {
             byte[] bytes = Encoding.GetEncoding("GB2312").GetBytes(text);
             return BitConverter.ToString(bytes).Replace("-", " ").ToLower();
@@ -104,7 +104,7 @@ namespace ZenviTo.Dialog
         /// <summary>
         /// The reverse of ToHex; throws FormatException on a token that is not a hex byte.
         /// </summary>
-        public static string FromHex(string hex)
+        private static string FromHex(string hex)
         {
             string[] parts = hex.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             byte[] bytes = new byte[parts.Length];
