@@ -225,23 +225,7 @@ public class ToolDialogTests
                 Click(rw, "生成控件_Click");
                 Assert.Equal(100, ((ECImage)StaticVar.PProject.currPage.ControlList.Last()).图片.Width);
             }
-            using (ImageTools frm = new ImageTools())
-            {
-                Get<ListBox>(frm, "lbxGroup").SelectedItem = "蓝色图片";
-                Get<ListBox>(frm, "lbxImage").SelectedIndex = 1;
-                Click(frm, "btnDelImage_Click");
-                Assert.Equal(1, Get<ListBox>(frm, "lbxImage").Items.Count);
-            }
-            Assert.False(File.Exists(Path.Combine(res, "蓝色图片", "2-up.png")));
-            Assert.Null(XmlLoad(Path.Combine(xml, "ImagePackage.xml")).SelectSingleNode("/GroupList/Group[@Name='蓝色图片']/Image[@Index='2']"));
         })));
-    }
-
-    static XmlDocument XmlLoad(string file)
-    {
-        XmlDocument doc = new XmlDocument();
-        doc.Load(file);
-        return doc;
     }
 
     [Fact]

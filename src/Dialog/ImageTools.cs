@@ -19,9 +19,7 @@ namespace ZenviTo.Dialog
         private TextBox txtGroup;
         private ComboBox cmbClass;
         private Button btnAddGroup;
-        private Button btnDelGroup;
         private Button btnAddImage;
-        private Button btnDelImage;
         private Label label1;
         private Label label2;
 
@@ -44,9 +42,7 @@ namespace ZenviTo.Dialog
             this.txtGroup = new System.Windows.Forms.TextBox();
             this.cmbClass = new System.Windows.Forms.ComboBox();
             this.btnAddGroup = new System.Windows.Forms.Button();
-            this.btnDelGroup = new System.Windows.Forms.Button();
             this.btnAddImage = new System.Windows.Forms.Button();
-            this.btnDelImage = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.SuspendLayout();
@@ -86,14 +82,6 @@ namespace ZenviTo.Dialog
             this.btnAddGroup.Text = "添加组";
             this.btnAddGroup.Click += new System.EventHandler(this.btnAddGroup_Click);
             // 
-            // btnDelGroup
-            // 
-            this.btnDelGroup.Location = new System.Drawing.Point(105, 80);
-            this.btnDelGroup.Name = "btnDelGroup";
-            this.btnDelGroup.Size = new System.Drawing.Size(87, 25);
-            this.btnDelGroup.Text = "删除组";
-            this.btnDelGroup.Click += new System.EventHandler(this.btnDelGroup_Click);
-            // 
             // lbxGroup
             // 
             this.lbxGroup.Location = new System.Drawing.Point(12, 111);
@@ -115,14 +103,6 @@ namespace ZenviTo.Dialog
             this.btnAddImage.Text = "添加图片";
             this.btnAddImage.Click += new System.EventHandler(this.btnAddImage_Click);
             // 
-            // btnDelImage
-            // 
-            this.btnDelImage.Location = new System.Drawing.Point(298, 27);
-            this.btnDelImage.Name = "btnDelImage";
-            this.btnDelImage.Size = new System.Drawing.Size(87, 25);
-            this.btnDelImage.Text = "删除图片";
-            this.btnDelImage.Click += new System.EventHandler(this.btnDelImage_Click);
-            // 
             // lbxImage
             // 
             this.lbxImage.Location = new System.Drawing.Point(205, 58);
@@ -136,11 +116,9 @@ namespace ZenviTo.Dialog
             this.Controls.Add(this.txtGroup);
             this.Controls.Add(this.cmbClass);
             this.Controls.Add(this.btnAddGroup);
-            this.Controls.Add(this.btnDelGroup);
             this.Controls.Add(this.lbxGroup);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.btnAddImage);
-            this.Controls.Add(this.btnDelImage);
             this.Controls.Add(this.lbxImage);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
@@ -204,19 +182,6 @@ namespace ZenviTo.Dialog
             lbxGroup.SelectedIndex = lbxGroup.Items.Count - 1;
         }
 
-        private void btnDelGroup_Click(object sender, EventArgs e)
-        {
-            XmlElement group = SelectedGroup();
-            if (group == null || MessageBox.Show("删除组 " + group.GetAttribute("Name") + " 及其全部图片?", "提示信息", MessageBoxButtons.YesNo) != DialogResult.Yes)
-                return;
-            string dir = Path.Combine(StaticVar.ResFolder, group.GetAttribute("Name"));
-            if (Directory.Exists(dir))
-                Directory.Delete(dir, true);
-            xmldoc.DocumentElement.RemoveChild(group);
-            xmldoc.Save(xmlFile);
-            InitGroupList();
-        }
-
         private void btnAddImage_Click(object sender, EventArgs e)
         {
             if (SelectedGroup() == null)
@@ -266,21 +231,6 @@ namespace ZenviTo.Dialog
                 newImage.AppendChild(xmldoc.CreateElement("File")).InnerText = name;
             }
             group.AppendChild(newImage);
-            xmldoc.Save(xmlFile);
-            lbxGroup_SelectedIndexChanged(null, null);
-        }
-
-        private void btnDelImage_Click(object sender, EventArgs e)
-        {
-            XmlElement group = SelectedGroup();
-            if (group == null || lbxImage.SelectedIndex < 0)
-                return;
-            XmlElement image = group.ChildNodes[lbxImage.SelectedIndex] as XmlElement;
-            foreach (XmlElement file in image.ChildNodes)
-            {
-                File.Delete(Path.Combine(Path.Combine(StaticVar.ResFolder, group.GetAttribute("Name")), file.InnerText));
-            }
-            group.RemoveChild(image);
             xmldoc.Save(xmlFile);
             lbxGroup_SelectedIndexChanged(null, null);
         }
