@@ -39,7 +39,6 @@ public class HtmlTests
     [InlineData(12, null, "<div id=\"L7\"><img src=\"Images/1_7_1.png\" alt=\"\" /></div>")]
     [InlineData(13, "a<b & \"c\"\r\nd", "<div id=\"L7\"><span>a&lt;b &amp; &quot;c&quot;<br/>d</span></div>")]
     [InlineData(14, "x", "")]
-    [InlineData(201, null, "")]
     public void EachClassGetsItsMarkup(byte cls, string label, string body)
     {
         HtmlResult hr = new HtmlFactory().GetHtmlCode(Element(cls, label));

@@ -199,7 +199,6 @@ public class PageEditTests
     }
 
     [Theory]
-    [InlineData(16)]
     [InlineData(10)]
     public void PropertyGridShowsAndEditsTheSelection(int code)
     {

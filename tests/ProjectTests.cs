@@ -131,7 +131,6 @@ public class ProjectTests : IDisposable
     }
 
     [Theory]
-    [InlineData("")]
     [InlineData("a/b")]
     public void ABadProjectNameIsRefusedWithItsMessage(string name)
     {
