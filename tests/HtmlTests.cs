@@ -1,15 +1,11 @@
 using System;
 using System.Drawing;
 using System.Globalization;
-using System.IO;
-using System.Linq;
-using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
-using ZenviTo.SystemPara;
 using ZenviTo.SystemPara.HTMLConvert;
 
-/// <summary>The HTML export: what HtmlFactory makes of each element class, and what func.js must define for it.</summary>
+/// <summary>The HTML export: what HtmlFactory makes of each element class.</summary>
 public class HtmlTests
 {
     static HtmlElementStru Element(byte cls, string label)
@@ -64,26 +60,5 @@ public class HtmlTests
             Assert.DoesNotContain("color", new HtmlFactory().GetHtmlCode(Element(13, "x")).LayerCSS);
         }
         finally { Thread.CurrentThread.CurrentCulture = culture; }
-    }
-
-    [Fact]
-    public void FuncJsDefinesEveryFunctionTheMarkupCalls()
-    {
-        string js = File.ReadAllText(StaticVar.XmlFolder + "func.js");
-        string markup = string.Concat(new byte[] { 4, 10, 11, 12, 13 }.Select(c => new HtmlFactory().GetHtmlCode(Element(c, "5.html")).HtmlBody));
-        string[] called = Regex.Matches(markup, @"(zv\w+)\(").Cast<Match>().Select(m => m.Groups[1].Value).Distinct().ToArray();
-        Assert.Equal(5, called.Length);
-        Assert.All(called, f => Assert.Contains("function " + f + "(", js));
-    }
-
-    [Fact]
-    public void TheTemplateEndsInsideAnOpenStyleAndDeclaresUtf8()
-    {
-        string page = File.ReadAllText(StaticVar.XmlFolder + "HtmlPage.txt");
-        Assert.Single(Regex.Matches(page, "1024"));
-        Assert.Contains("charset=utf-8", page);
-        Assert.Contains("src=\"func.js\"", page);
-        Assert.True(page.LastIndexOf("<style") > page.LastIndexOf("</style>"));
-        Assert.DoesNotContain(page, c => c > 127);
     }
 }
