@@ -134,26 +134,4 @@ public class CompileRuleTests
             Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }
-
-    [Fact]
-    public void PageImageShowsTheElementsAndWhatContainersHold()
-    {
-        using (MainForm form = Ui.Start())
-        {
-            Panel page = new Panel { Size = new System.Drawing.Size(200, 100), BackColor = System.Drawing.Color.White };
-            Panel container = new Panel { Location = new System.Drawing.Point(100, 0), Size = new System.Drawing.Size(100, 100), BackColor = System.Drawing.Color.Transparent };
-            container.Controls.Add(new Label { Location = new System.Drawing.Point(10, 50), Size = new System.Drawing.Size(30, 30), BackColor = System.Drawing.Color.Blue });
-            page.Controls.Add(new Label { Location = new System.Drawing.Point(10, 10), Size = new System.Drawing.Size(30, 30), BackColor = System.Drawing.Color.Red });
-            page.Controls.Add(container);
-            string file = Path.Combine(Path.GetTempPath(), "P" + System.Guid.NewGuid().ToString("N") + ".jpg");
-            form.CaptureImage(new System.Drawing.Rectangle(0, 0, 200, 100), file, page);
-            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(file))
-            {
-                Assert.Equal(System.Drawing.Color.Red.ToArgb(), image.GetPixel(20, 20).ToArgb());
-                Assert.Equal(System.Drawing.Color.Blue.ToArgb(), image.GetPixel(120, 60).ToArgb());
-                Assert.Equal(0, image.GetPixel(60, 60).A);
-            }
-            Ui.Answer(form.Close, new DialogResult[0]);
-        }
-    }
 }

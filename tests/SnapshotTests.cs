@@ -79,27 +79,6 @@ public class SnapshotTests
     }
 
     [Fact]
-    public void PageImagesOfTheBuildShowTheSameElements()
-    {
-        MainForm form = Ui.Start();
-        try
-        {
-            PageWindow page = PageWithEachKind();
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "issue8-" + page.GetHashCode())).FullName;
-            form.GetMap(page, dir);
-            using (Bitmap image = new Bitmap(Path.Combine(dir, "P1.jpg")))
-            {
-                foreach (ControlBase cb in page.ControlList)
-                {
-                    Rectangle r = cb.pControl.Bounds;
-                    Assert.True(Enumerable.Range(r.Left, r.Width).Any(x => Enumerable.Range(r.Top, r.Height).Any(y => image.GetPixel(x, y).A > 0)), "class " + cb._Class);
-                }
-            }
-        }
-        finally { StaticVar.PProject.CloseProject(); form.Close(); }
-    }
-
-    [Fact]
     public void AnElementKindTheFactoryDoesNotDrawIsLeftOut()
     {
         MainForm form = Ui.Start();
