@@ -9,6 +9,7 @@ using ZenviTo;
 using ZenviTo.Controls;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
+using static Editor;
 
 /// <summary>
 /// The rules 编译 rests on: the expression check and its reverse-Polish output, the task names, the statement each kind
@@ -60,19 +61,15 @@ public class CompileRuleTests
         StaticVar.PProject.SaveProject();
         new CreatPrjXml().createXml();
         XmlDocument tasks = new XmlDocument();
-        tasks.Load(Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName, "comp", "Tasklib.xml"));
+        tasks.Load(Path.Combine(Folder, "comp", "Tasklib.xml"));
         return tasks;
     }
 
     [Fact]
     public void TaskNamesArePageControlAndEventInHexOrUnderscoreAndFeedback()
     {
-        using (MainForm form = Ui.Start())
+        using (Editor ed = new Editor(null))
         {
-            string dir = Path.Combine(Path.GetTempPath(), "cmp" + System.Guid.NewGuid().ToString("N").Substring(0, 8));
-            StaticVar.PProject.InitProject("名称", dir, "dev", "me", "1.0", 800, 480);
-            StaticVar.PProject.CreateNewProject();
-            StaticVar.solutionView.CreateProjectTree();
             StaticVar.PProject.CreateNewPage(10, "主页", 1, 800, 480);
             PageWindow page = StaticVar.PProject.currPage;
             page.OperArea.eventList[1].eventData = "break;";
@@ -86,7 +83,6 @@ public class CompileRuleTests
             XmlDocument tasks = Compile();
             StaticVar.datList = new List<ResProperty>();
             Assert.Equal(new[] { "0a离开", "0a1a按下", "_0" }, tasks.SelectNodes("//task/name").Cast<XmlNode>().Select(n => n.InnerText));
-            Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }
 
@@ -106,10 +102,11 @@ public class CompileRuleTests
     [Fact]
     public void EachKindOfLineCompilesToItsStatement()
     {
-        using (MainForm form = Ui.Start())
+        using (Editor ed = new Editor("主页"))
         {
             string width = "Page(\"主页\").Control(\"普通按钮1\").Property(\"宽度\")";
-            ECButton button = CompileTests.NewProject(string.Join("\r\n",
+            ControlBase button = Place(16, 20, 30);
+            button.eventList[0].eventData = string.Join("\r\n",
                 "for(i=0;i<5;i++)", "{", "break;", "}",
                 "while(" + width + "<100)", "{", "continue;", "}",
                 "do", "{", "delay(100)", "}", "while(" + width + "<5);",
@@ -118,7 +115,7 @@ public class CompileRuleTests
                 width + "=Page(\"主页\").Control(\"普通按钮1\").Property(\"高度\")*2+1;",
                 width + "=300;",
                 "Page(\"主页\").Control(\"普通按钮1\").Property(\"标题\")=\"abc\";",
-                CompileTests.Send));
+                CompileTests.Send);
 
             new ActEditVal(button.eventList[0].eventData);
             Assert.Empty(ActEditVal.listMessage);
@@ -131,7 +128,6 @@ public class CompileRuleTests
                 "open 255 0 1 0 [t1]", "close 255 0 1 1 [t1]", "enable 255 0 1 2 [t1]", "disable 255 0 1 3 [t1]",
                 "suspend 255 0 1 4 [t1]", "resume 255 0 1 5 [t1]", "call 255 0 1 11 [t1]",
                 " 16 1 1 3 [Page(1).Control(1).Property(4) 2 * 1 +]", " 16 1 1 3 [300]", " 16 1 1 12 [abc]", " 252 252 1 1 [ff fe 01]"), Render(graphics));
-            Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }
 }

@@ -1,8 +1,6 @@
-using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -10,6 +8,7 @@ using ZenviTo;
 using ZenviTo.Controls;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
+using static Editor;
 
 /// <summary>
 /// 编译 (MainForm.threadSave: save, ActEditVal on every event, CreatPrjXml.createXml, the page images, XmlOperate.Zip).
@@ -18,38 +17,17 @@ public class CompileTests
 {
     public const string Send = "Page(\"通讯\").Control(\"常用\").Function(\"发送指令\")(ff fe 01)";
 
-    /// <summary>
-    /// A new project in a temporary folder with page 主页 (ID 1) holding 普通按钮1 (ID 1); its 按下 event gets code.
-    /// </summary>
-    public static ECButton NewProject(string code)
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "cmp" + Guid.NewGuid().ToString("N").Substring(0, 8));
-        StaticVar.PProject.InitProject("演示", dir, "dev", "me", "1.0", 800, 480);
-        StaticVar.PProject.CreateNewProject();
-        StaticVar.solutionView.CreateProjectTree();
-        StaticVar.PProject.CreateNewPage(1, "主页", 1, 800, 480);
-        PageWindow page = StaticVar.PProject.currPage;
-        ECButton button = new ECButton();
-        button.InitContorlAttr(page, 1, "普通按钮1", 16, 20, 30);
-        button.InitEvent(16);
-        page.ControlList.Add(button);
-        button.eventList[0].eventData = code;
-        return button;
-    }
-
-    static string Folder => Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName);
-
     [Fact]
     public void GoodCodeBuildsTheDevicePackage()
     {
-        using (MainForm form = Ui.Start())
+        using (Editor ed = new Editor("主页"))
         {
-            NewProject(Send + "\r\nif(Page(\"主页\").Control(\"普通按钮1\").Property(\"宽度\")>10)\r\n{\r\nPage(\"系统\").Control(\"常用\").Function(\"跳页\")(2)\r\n}");
-            form.threadSave();
+            Place(16, 20, 30).eventList[0].eventData = Send + "\r\nif(Page(\"主页\").Control(\"普通按钮1\").Property(\"宽度\")>10)\r\n{\r\nPage(\"系统\").Control(\"常用\").Function(\"跳页\")(2)\r\n}";
+            ed.Form.threadSave();
 
             Assert.Empty(StaticVar.lbxError.Items);
             Assert.Contains("任务文件生成完毕", StaticVar.lbxInfo.Items.Cast<string>());
-            Assert.Same(form.dockPanel, StaticVar.outputView.DockPanel);
+            Assert.Same(ed.Form.dockPanel, StaticVar.outputView.DockPanel);
             string comp = Path.Combine(Folder, "comp");
             XmlDocument tasks = new XmlDocument();
             tasks.Load(Path.Combine(comp, "Tasklib.xml"));
@@ -68,38 +46,35 @@ public class CompileTests
                 Assert.Equal(255, image.GetPixel(40, 50).A);
                 Assert.Equal(0, image.GetPixel(400, 300).A);
             }
-            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(Folder, "演示.zip")))
+            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(Folder, "prj.zip")))
             {
                 Assert.Equal(Directory.GetFiles(comp).Select(Path.GetFileName).OrderBy(n => n), zip.Entries.Select(en => en.FullName).OrderBy(n => n));
             }
-            Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }
 
     [Fact]
     public void CodeWithAMistakeIsListedAndNothingIsZipped()
     {
-        using (MainForm form = Ui.Start())
+        using (Editor ed = new Editor("主页"))
         {
-            NewProject("Page(\"通讯\").Control(\"常用\").Function(\"无此指令\")(ff)");
-            form.threadSave();
+            Place(16, 20, 30).eventList[0].eventData = "Page(\"通讯\").Control(\"常用\").Function(\"无此指令\")(ff)";
+            ed.Form.threadSave();
 
             Assert.Equal(new[] { "页：主页 控件：普通按钮1 按下 事件中“第1行语句中的参数不正确”" }, StaticVar.lbxError.Items.Cast<string>());
-            Assert.False(File.Exists(Path.Combine(Folder, "演示.zip")));
+            Assert.False(File.Exists(Path.Combine(Folder, "prj.zip")));
             Assert.False(Directory.Exists(Path.Combine(Folder, "comp")));
-            Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }
 
     [Fact]
     public void EventEditorCodeIsKeptThroughSaveAndReopen()
     {
-        using (MainForm form = Ui.Start())
+        using (Editor ed = new Editor("主页"))
         {
-            ECButton button = NewProject("");
-            StaticVar.PProject.SelectList.Add(button);
+            StaticVar.PProject.SelectList.Add(Place(16, 20, 30));
             string down = Send + "\r\nif(Page(\"主页\").Control(\"普通按钮1\").Property(\"宽度\")>10)\r\n{\r\nPage(\"系统\").Control(\"常用\").Function(\"跳页\")(2)\r\n}";
-            Ui.Answer(() => typeof(MainForm).GetMethod("事件编辑器_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }),
+            Ui.Answer(() => ed.Menu("事件编辑器_Click"),
                 new[] { DialogResult.OK }, editor =>
                 {
                     ComboBox events = (ComboBox)editor.Controls["cmbEvent"];
@@ -114,7 +89,6 @@ public class CompileTests
 
             ControlBase reopened = StaticVar.PProject.pageList.Single(p => p.ID == 1).ControlList.Single();
             Assert.Equal(new[] { down, "goto(\"L1\")" }, reopened.eventList.Select(ev => ev.eventData));
-            Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,48 +8,53 @@ using ZenviTo;
 using ZenviTo.Controls;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
+using static Ui;
 
 /// <summary>
-/// The main window with a new project in a temporary folder and the page "p1" (ID 1) shown, as 新建项目
-/// and 添加页面 leave them; the user's handlers are called as the menus, keys and mouse call them.
+/// The main window with a new project "prj" in a temporary folder and, unless page is null, the page of that name
+/// (ID 1) shown, as 新建项目 and 添加页面 leave them; the user's handlers are called as the menus, keys and mouse
+/// call them. The project folders it makes are deleted at the end.
 /// </summary>
 public sealed class Editor : IDisposable
 {
     public readonly MainForm Form = Ui.Start();
-    public readonly string Dir = Path.Combine(Path.GetTempPath(), "pageedit" + Guid.NewGuid().ToString("N"));
-    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+    readonly List<string> folders = new List<string>();
 
-    public Editor()
+    public Editor(string page = "p1")
     {
-        P.InitProject("prj", Dir, "dev", "me", "1.0", 800, 480);
-        P.CreateNewProject();
-        StaticVar.solutionView.CreateProjectTree();
+        NewProject("prj");
         StaticVar.solutionView.Show(Form.dockPanel);
         StaticVar.controlView.Show(Form.dockPanel);
         StaticVar.propertyView.Show(Form.dockPanel);
-        P.CreateNewPage(1, "p1", 1, 800, 480);
-        P.currPage.Show(Form.dockPanel);
+        if (page != null)
+        {
+            P.CreateNewPage(1, page, 1, 800, 480);
+            P.currPage.Show(Form.dockPanel);
+        }
         Application.DoEvents();
     }
 
     public static ECTProject P { get { return StaticVar.PProject; } }
     public static PageWindow Page { get { return P.currPage; } }
+    /// <summary>The open project's folder.</summary>
+    public static string Folder { get { return Path.Combine(P.prjPosition, P.prjName); } }
 
-    /// <summary>Calls a handler (private ones too) with the given arguments.</summary>
-    public static object Call(object target, string name, params object[] args)
+    /// <summary>A new project in a temporary folder of its own, made as 新建项目 makes it once its dialog has said OK; returns its folder.</summary>
+    public string NewProject(string name)
     {
-        return target.GetType().GetMethod(name, Any, null, args.Select(a => a == null ? typeof(object) : a.GetType()).ToArray(), null).Invoke(target, args);
+        string dir = Path.Combine(Path.GetTempPath(), "project" + Guid.NewGuid().ToString("N"));
+        folders.Add(dir);
+        P.CloseProject();
+        P.InitProject(name, dir, "800x480", "me", "1.0", 800, 480);
+        P.CreateNewProject();
+        StaticVar.solutionView.CreateProjectTree();
+        return Folder;
     }
 
     /// <summary>A menu or toolbar handler of the main window.</summary>
     public void Menu(string handler)
     {
-        typeof(MainForm).GetMethod(handler, Any).Invoke(Form, new object[] { null, EventArgs.Empty });
-    }
-
-    public T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, Any).GetValue(target);
+        Ui.Click(Form, handler);
     }
 
     /// <summary>Toolbox button of the class, then a click on the page at (x, y).</summary>
@@ -63,9 +69,9 @@ public sealed class Editor : IDisposable
     /// <summary>The project tree's nodes with this text.</summary>
     public TreeNode[] TreeNodes(string text)
     {
-        Func<TreeNodeCollection, System.Collections.Generic.IEnumerable<TreeNode>> all = null;
+        Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
         all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-        return all(Field<TreeView>(StaticVar.solutionView, "prjTree").Nodes).Where(n => n.Text == text).ToArray();
+        return all(Get<TreeView>(StaticVar.solutionView, "prjTree").Nodes).Where(n => n.Text == text).ToArray();
     }
 
     public static Button ToolButton(int code)
@@ -104,6 +110,7 @@ public sealed class Editor : IDisposable
         P.CloseProject();
         Form.Close();
         Form.Dispose();
-        try { Directory.Delete(Dir, true); } catch (IOException) { }
+        foreach (string dir in folders)
+            try { Directory.Delete(dir, true); } catch (IOException) { }
     }
 }

@@ -14,6 +14,8 @@ using ZenviTo.Controls;
 using ZenviTo.Controls.Taskjob;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
+using static Editor;
+using static Ui;
 
 /// <summary>
 /// The elements 标签, 图片, 页容器, 下拉框 and 任务: each is placed from the toolbox (PagePanel), edited,
@@ -22,51 +24,26 @@ using ZenviTo.SystemPara;
 /// </summary>
 public class ElementTests : IDisposable
 {
-    readonly MainForm form;
-    readonly string dir;
+    readonly Editor ed = new Editor("主页");
 
     public ElementTests()
     {
-        form = Ui.Start();
-        string name = "ElementTests" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        StaticVar.PProject.InitProject(name, Path.GetTempPath(), "800x480", "t", "1", 800, 480);
-        StaticVar.PProject.CreateNewProject();
-        StaticVar.solutionView.CreateProjectTree();
-        StaticVar.PProject.CreateNewPage(1, "主页", 1, 800, 480);
-        StaticVar.PProject.CreateNewPage(2, "子页", 2, 400, 300);
-        dir = Path.Combine(Path.GetTempPath(), name);
+        P.CreateNewPage(2, "子页", 2, 400, 300);
+        P.currPage = Page(1);
     }
 
     public void Dispose()
     {
-        StaticVar.PProject.CloseProject();
-        form.Close();
-        form.Dispose();
-        Directory.Delete(dir, true);
+        ed.Dispose();
     }
 
     static PageWindow Page(byte id) => StaticVar.PProject.pageList.First(p => p.ID == id);
-
-    static void Call(object target, string handler, params object[] args) =>
-        target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-
-    /// <summary>The toolbox button with this code, then a left click on the page at (x, y).</summary>
-    static ControlBase Place(byte pageId, int code, int x, int y)
-    {
-        PageWindow page = Page(pageId);
-        StaticVar.PProject.currPage = page;
-        int before = page.ControlList.Count;
-        StaticVar.controlView.siSelected = code;
-        Call(page.OperArea, "OperPanel_MouseDown", page.OperArea.OperPanel, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
-        Call(page.OperArea, "OperPanel_Click", page.OperArea.OperPanel, EventArgs.Empty);
-        return page.ControlList.Count > before ? page.ControlList.Last() : null;
-    }
 
     /// <summary>保存项目, then the project opened again; returns the element of that page and ID.</summary>
     T Reopen<T>(byte pageId, byte id) where T : ControlBase
     {
         StaticVar.PProject.SaveProject();
-        StaticVar.PProject.OpenExistProject(dir);
+        StaticVar.PProject.OpenExistProject(Folder);
         return (T)Page(pageId).ControlList.Single(c => c._ID == id);
     }
 
@@ -89,12 +66,12 @@ public class ElementTests : IDisposable
     }
 
     /// <summary>The HTML export of a page; the home page 1 is index.html.</summary>
-    string Html(byte pageId) => File.ReadAllText(Path.Combine(dir, "Web", pageId == 1 ? "index.html" : pageId + ".html"));
+    string Html(byte pageId) => File.ReadAllText(Path.Combine(Folder, "Web", pageId == 1 ? "index.html" : pageId + ".html"));
 
     [Fact]
     public void LabelPlacedEditedSavedReopenedAndPasted()
     {
-        ECLabel label = (ECLabel)Place(1, 13, 30, 40);
+        ECLabel label = (ECLabel)Place(13, 30, 40);
         Assert.Equal("标签1", label.名称);
         Assert.Equal("标签1", label.标题);
         Assert.Equal(new Point(30, 40), label.pControl.Location);
@@ -125,7 +102,7 @@ public class ElementTests : IDisposable
     [Fact]
     public void ImagePlacedEditedSavedReopenedAndPasted()
     {
-        ECImage image = (ECImage)Place(1, 12, 5, 6);
+        ECImage image = (ECImage)Place(12, 5, 6);
         Assert.Equal("图片1", image.名称);
         // A click selects it, and the grid offers its picture.
         Call(image, "pControl_Click", image.pControl, EventArgs.Empty);
@@ -143,12 +120,12 @@ public class ElementTests : IDisposable
         image.边框 = BorderStyle.Fixed3D;
 
         image = Reopen<ECImage>(1, 1);
-        Assert.True(File.Exists(Path.Combine(dir, "Image", "1_1_1.Image")));
+        Assert.True(File.Exists(Path.Combine(Folder, "Image", "1_1_1.Image")));
         Assert.Equal(new Size(20, 10), image.图片.Size);
         Assert.Equal(Color.Lime.ToArgb(), ((Bitmap)image.图片).GetPixel(3, 3).ToArgb());
         Assert.Equal(Color.Blue.ToArgb(), image.背景色.ToArgb());
         Assert.Equal(BorderStyle.Fixed3D, image.边框);
-        Assert.True(File.Exists(Path.Combine(dir, "Web", "Images", "1_1_1.png")));
+        Assert.True(File.Exists(Path.Combine(Folder, "Web", "Images", "1_1_1.png")));
         Assert.Contains("Images/1_1_1.png", Html(1));
 
         // A reopened picture saves again.
@@ -172,7 +149,7 @@ public class ElementTests : IDisposable
     [Fact]
     public void PanelPlacedEditedSavedReopenedAndPasted()
     {
-        ECPanel panel = (ECPanel)Place(1, 4, 10, 20);
+        ECPanel panel = (ECPanel)Place(4, 10, 20);
         Assert.Equal("页容器1", panel.名称);
         panel.子页 = 2;
         // 子页集合 through its editor: the sub page 2 is added in AddChildsFrm and confirmed.
@@ -208,7 +185,7 @@ public class ElementTests : IDisposable
     [Fact]
     public void ComboBoxPlacedEditedSavedReopenedAndPasted()
     {
-        ECComboBox combo = (ECComboBox)Place(1, 19, 50, 60);
+        ECComboBox combo = (ECComboBox)Place(19, 50, 60);
         Assert.Equal("下拉框1", combo.名称);
         combo.列表集合 = new[] { "甲", "乙", "丙" };
         combo.选择 = 1;
@@ -236,7 +213,8 @@ public class ElementTests : IDisposable
     [Fact]
     public void TaskPlacedOnlyOnTheSystemPageSavedReopenedAndPasted()
     {
-        ECTask task = (ECTask)Place(0, 206, 100, 100);
+        ed.Menu("系统窗口_Click");
+        ECTask task = (ECTask)Place(206, 100, 100);
         Assert.Equal("任务1", task.名称);
         task.触发.日期 = new DateTime(2024, 5, 1);
         task.触发.时间 = new TimeSpan(18, 30, 5);
@@ -320,6 +298,6 @@ public class ElementTests : IDisposable
         ECImage image = (ECImage)Load(1, "12", "3", "60", "4", "60", "10", "1_9_1.Image", "11", "-1");
         Assert.Null(image.图片);
         Assert.Equal("", Saved(image, "10"));
-        Assert.False(File.Exists(Path.Combine(dir, "Image", "1_9_1.Image")));
+        Assert.False(File.Exists(Path.Combine(Folder, "Image", "1_9_1.Image")));
     }
 }

@@ -8,6 +8,7 @@ using ZenviTo.Controls;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
 using static Editor;
+using static Ui;
 
 /// <summary>The page-editing jobs, each run through the handlers the user reaches.</summary>
 public class PageEditTests
@@ -20,7 +21,7 @@ public class PageEditTests
     {
         using (Editor ed = new Editor())
         {
-            ToolStripMenuItem menu = ed.Field<ToolStripMenuItem>(ed.Form, item);
+            ToolStripMenuItem menu = Get<ToolStripMenuItem>(ed.Form, item);
             Ui.Answer(() => menu.PerformClick(), new[] { DialogResult.OK }, f =>
             {
                 f.Controls.Find("textPageName", true)[0].Text = "new";
@@ -39,7 +40,7 @@ public class PageEditTests
     {
         using (Editor ed = new Editor())
         {
-            ToolStripMenuItem menu = ed.Field<ToolStripMenuItem>(ed.Form, "页面");
+            ToolStripMenuItem menu = Get<ToolStripMenuItem>(ed.Form, "页面");
             string[] refused = null;
             int shown = 0;
             string[] dialogs = Ui.Answer(() => menu.PerformClick(), new[] { DialogResult.None, DialogResult.OK }, f =>
@@ -67,7 +68,7 @@ public class PageEditTests
             Assert.Equal(0, Page.ID);
             Assert.True(Page.Visible);
             // A double-click on the page's node in the tree brings it back as the current page.
-            TreeView tree = ed.Field<TreeView>(StaticVar.solutionView, "prjTree");
+            TreeView tree = Get<TreeView>(StaticVar.solutionView, "prjTree");
             TreeNode node = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).SelectMany(n => n.Nodes.Cast<TreeNode>())
                 .First(n => n.Text == "p1");
             Call(StaticVar.solutionView, "prjTree_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
@@ -278,11 +279,12 @@ public class PageEditTests
             Func<string[]> elements = () => P.pageList.SelectMany(p => p.ControlList.Select(c => p.ID + c.名称 + c._Class + c.pControl.Location)).ToArray();
             string[] before = elements();
             Assert.Contains("保存成功", Ui.Answer(() => ed.Menu("保存项目_Click"), new[] { DialogResult.OK })[0]);
+            string folder = Folder;
             ed.Menu("关闭项目_Click");
             Assert.Empty(P.pageList);
             Ui.Answer(() => ed.Menu("开启项目_Click"), new[] { DialogResult.OK }, f =>
             {
-                f.Controls.Find("textPath", true)[0].Text = System.IO.Path.Combine(ed.Dir, "prj");
+                f.Controls.Find("textPath", true)[0].Text = folder;
                 ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
             });
             Assert.Equal(before.OrderBy(x => x), elements().OrderBy(x => x));

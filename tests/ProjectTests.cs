@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -9,6 +8,7 @@ using ZenviTo;
 using ZenviTo.Controls;
 using ZenviTo.Dialog;
 using ZenviTo.SystemPara;
+using static Ui;
 
 /// <summary>
 /// A project's life through the main window's own handlers and the dialogs: new, open, recent, save, close, exit.
@@ -41,8 +41,6 @@ public class ProjectTests : IDisposable
         Directory.Delete(root, true);
     }
 
-    static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-    void Click(string handler) => form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
 
     /// <summary>
     /// 项目›新建项目, filled in as a user would; the dialog's OK click gets <paramref name="boxes"/> for the boxes it
@@ -51,7 +49,7 @@ public class ProjectTests : IDisposable
     string[] NewProject(string name, DialogResult dialog = DialogResult.OK, params DialogResult[] boxes)
     {
         string[] seen = null;
-        Ui.Answer(() => Click("新建项目_Click"), new[] { dialog }, f =>
+        Ui.Answer(() => Click(form, "新建项目_Click"), new[] { dialog }, f =>
         {
             Get<TextBox>(f, "textPrjName").Text = name;
             Get<TextBox>(f, "textPosition").Text = root;
@@ -102,7 +100,7 @@ public class ProjectTests : IDisposable
         File.WriteAllText(file, "<DeviceList><Device Name=\"甲屏\" Width=\"800\" Height=\"480\"/><Device Name=\"乙屏\" Width=\"1024\" Height=\"600\"/></DeviceList>");
         try
         {
-            Ui.Answer(() => Click("新建项目_Click"), OK, f =>
+            Ui.Answer(() => Click(form, "新建项目_Click"), OK, f =>
             {
                 ComboBox devices = Get<ComboBox>(f, "comboDevice");
                 Assert.Equal(new[] { "甲屏", "乙屏" }, devices.Items.Cast<string>().ToArray());
@@ -155,7 +153,7 @@ public class ProjectTests : IDisposable
     {
         string dir = SavedProject("甲");
         NewProject("乙");
-        Ui.Answer(() => Click("开启项目_Click"), OK, f =>
+        Ui.Answer(() => Click(form, "开启项目_Click"), OK, f =>
         {
             Get<TextBox>(f, "textPath").Text = dir;
             Get<Button>(f, "btnOK").PerformClick();
@@ -171,7 +169,7 @@ public class ProjectTests : IDisposable
     public void OpenProjectRefusesAFolderWithoutAProject()
     {
         string[] seen = null;
-        Ui.Answer(() => Click("开启项目_Click"), new[] { DialogResult.Cancel }, f =>
+        Ui.Answer(() => Click(form, "开启项目_Click"), new[] { DialogResult.Cancel }, f =>
         {
             Get<TextBox>(f, "textPath").Text = root;
             seen = Ui.Answer(() => Get<Button>(f, "btnOK").PerformClick(), OK);
@@ -225,7 +223,7 @@ public class ProjectTests : IDisposable
         MemoryStream png = new MemoryStream();
         new System.Drawing.Bitmap(8, 8).Save(png, System.Drawing.Imaging.ImageFormat.Png);
         StaticVar.PProject.currPage.OperArea.背景图 = System.Drawing.Image.FromStream(png);
-        string[] seen = Ui.Answer(() => Click("保存项目_Click"), OK);
+        string[] seen = Ui.Answer(() => Click(form, "保存项目_Click"), OK);
         Assert.Contains("保存成功", seen[0]);
         XmlDocument doc = XmlOpen(Path.Combine(dir, "Prjoect.ECT"));
         Assert.Equal(new[] { "系统页", "主页", "第二页" }, doc.SelectNodes("Project/PageList/Page/@名称").Cast<XmlNode>().Select(n => n.Value).ToArray());
@@ -262,7 +260,7 @@ public class ProjectTests : IDisposable
     public void CloseProjectEmptiesTheEditor()
     {
         SavedProject("甲");
-        Click("关闭项目_Click");
+        Click(form, "关闭项目_Click");
         Assert.Equal("", StaticVar.PProject.prjName);
         Assert.Empty(StaticVar.PProject.pageList);
         Assert.Null(StaticVar.PProject.currPage);
@@ -277,7 +275,7 @@ public class ProjectTests : IDisposable
     {
         string dir = SavedProject("甲");
         File.Delete(Path.Combine(dir, "Web", "index.html"));
-        string[] seen = Ui.Answer(() => { if (exitMenu) Click("直接退出_Click"); else form.Close(); }, new[] { answer });
+        string[] seen = Ui.Answer(() => { if (exitMenu) Click(form, "直接退出_Click"); else form.Close(); }, new[] { answer });
         Assert.Contains("离开前是否保存当前项目", seen[0]);
         Assert.Equal(saved, File.Exists(Path.Combine(dir, "Web", "index.html")));
     }
@@ -285,7 +283,7 @@ public class ProjectTests : IDisposable
     [Fact]
     public void AboutShowsTheVersion()
     {
-        string[] seen = Ui.Answer(() => Click("关于_Click"), OK);
+        string[] seen = Ui.Answer(() => Click(form, "关于_Click"), OK);
         Assert.Contains(StaticVar.EditorVersion, seen[0]);
     }
 
@@ -294,7 +292,7 @@ public class ProjectTests : IDisposable
     {
         string dir = SavedProject("甲");
         File.Delete(Path.Combine(dir, "Web", "index.html"));
-        Ui.Answer(() => Click("保存退出_Click"), new DialogResult[0]);
+        Ui.Answer(() => Click(form, "保存退出_Click"), new DialogResult[0]);
         Assert.True(File.Exists(Path.Combine(dir, "Web", "index.html")));
         Assert.False(form.Visible);
     }

@@ -1,20 +1,18 @@
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
-using ZenviTo;
 using ZenviTo.Controls;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
-using static PageExportTests;
+using static Editor;
 
 public class SnapshotTests
 {
     // 编辑›页面快照 on the open project; returns the page surface of the window it opens, which is closed.
-    static Control Snapshot(MainForm form)
+    static Control Snapshot(Editor ed)
     {
-        Click(form, "页面快照_Click");
+        ed.Menu("页面快照_Click");
         Form frm = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "PageSnapshotFrm");
         Assert.Equal("页面快照 - 主页", frm.Text);
         Control surface = frm.Controls[0];
@@ -23,43 +21,34 @@ public class SnapshotTests
         return surface;
     }
 
-    // A new project whose page 1 (主页) holds one element of each kind ControlFactory draws; its page
-    // container shows sub page 2.
-    static PageWindow PageWithEachKind()
-    {
-        NewProject("S");
-        StaticVar.PProject.CreateNewPage(2, "子页", 2, 200, 100);
-        Place<ECButton>(StaticVar.PProject.currPage, 16, 5, 5);
-        StaticVar.PProject.CreateNewPage(1, "主页", 1, 800, 480);
-        PageWindow page = StaticVar.PProject.currPage;
-        page.OperArea.背景色 = Color.Navy;
-        page.OperArea.背景图 = new Bitmap(8, 8);
-        Place<ECGButton>(page, 10, 10, 10);
-        Place<ECGSwitch>(page, 11, 100, 10);
-        Place<ECText>(page, 14, 200, 10);
-        Place<ECTrackbar>(page, 15, 300, 10);
-        Place<ECButton>(page, 16, 10, 100);
-        Place<ECCheckBox>(page, 17, 100, 100);
-        Place<ECListBox>(page, 18, 200, 100).列表集合 = new[] { "a", "b" };
-        Place<ECRadio>(page, 20, 10, 250);
-        Place<ECMedia>(page, 31, 400, 200);
-        Place<ECImage>(page, 12, 400, 10).图片 = new Bitmap(Image.FromFile("RES/Android_Image/webview.jpg"));
-        Place<ECLabel>(page, 13, 500, 10);
-        Place<ECComboBox>(page, 19, 600, 10);
-        Place<ECBrowser>(page, 32, 100, 300);
-        Place<ECPanel>(page, 4, 600, 100).子页 = 2;
-        return page;
-    }
-
     [Fact]
     public void SnapshotShowsPage1WithEachElementWhereThePageHasIt()
     {
-        MainForm form = Ui.Start();
-        try
+        using (Editor ed = new Editor(null))
         {
-            PageWindow page = PageWithEachKind();
+            // Page 1 (主页) holds one element of each kind ControlFactory draws; its page container shows sub page 2.
+            StaticVar.PProject.CreateNewPage(2, "子页", 2, 200, 100);
+            Place(16, 5, 5);
+            StaticVar.PProject.CreateNewPage(1, "主页", 1, 800, 480);
+            PageWindow page = StaticVar.PProject.currPage;
+            page.OperArea.背景色 = Color.Navy;
+            page.OperArea.背景图 = new Bitmap(8, 8);
+            Place(10, 10, 10);
+            Place(11, 100, 10);
+            Place(14, 200, 10);
+            Place(15, 300, 10);
+            Place(16, 10, 100);
+            Place(17, 100, 100);
+            ((ECListBox)Place(18, 200, 100)).列表集合 = new[] { "a", "b" };
+            Place(20, 10, 250);
+            Place(31, 400, 200);
+            ((ECImage)Place(12, 400, 10)).图片 = new Bitmap(Image.FromFile("RES/Android_Image/webview.jpg"));
+            Place(13, 500, 10);
+            Place(19, 600, 10);
+            Place(32, 100, 300);
+            ((ECPanel)Place(4, 600, 100)).子页 = 2;
 
-            Control surface = Snapshot(form);
+            Control surface = Snapshot(ed);
             Assert.Equal(new Size(800, 480), surface.Size);
             Assert.Equal(Color.Navy, surface.BackColor);
             Assert.NotNull(surface.BackgroundImage);
@@ -75,24 +64,18 @@ public class SnapshotTests
             // The page container holds its sub page's element.
             Assert.Equal(new Rectangle(5, 5, 50, 50), surface.Controls[page.ControlList.Last()._ID.ToString()].Controls[0].Bounds);
         }
-        finally { StaticVar.PProject.CloseProject(); form.Close(); }
     }
 
     [Fact]
     public void AnElementKindTheFactoryDoesNotDrawIsLeftOut()
     {
-        MainForm form = Ui.Start();
-        try
+        using (Editor ed = new Editor("主页"))
         {
-            NewProject("S");
-            StaticVar.PProject.CreateNewPage(1, "主页", 1, 800, 480);
-            PageWindow page = StaticVar.PProject.currPage;
-            ECButton button = Place<ECButton>(page, 16, 10, 10);
-            Place<ECNText>(page, 21, 100, 10);
+            ControlBase button = Place(16, 10, 10);
+            Place(21, 100, 10);
 
-            Control surface = Snapshot(form);
+            Control surface = Snapshot(ed);
             Assert.Equal(new[] { button._ID.ToString() }, surface.Controls.Cast<Control>().Select(c => c.Name));
         }
-        finally { StaticVar.PProject.CloseProject(); form.Close(); }
     }
 }

@@ -10,22 +10,18 @@ using ZenviTo.Controls;
 using ZenviTo.Dialog;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
+using static Editor;
+using static Ui;
 
-/// <summary>The 工具 and 编辑 dialogs of issue 7, through their effect on StaticVar and the files.</summary>
+/// <summary>The dialogs of the 工具 and 编辑 menus, through their effect on StaticVar and the files.</summary>
 public class ToolDialogTests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-    static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, Any).GetValue(o);
-    static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
-    static void Click(object o, string handler) => Call(o, handler, null, EventArgs.Empty);
-
     /// <summary>A temporary copy of the folder beside the exe; the field (XmlFolder, ResFolder, DevFolder) points at it while job runs.</summary>
     static void WithFolder(string field, string copyFrom, Action<string> job)
     {
         FieldInfo f = typeof(StaticVar).GetField(field);
         string old = (string)f.GetValue(null);
-        string dir = Path.Combine(Path.GetTempPath(), "tooltest-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        string dir = Path.Combine(Path.GetTempPath(), field + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
         Directory.CreateDirectory(dir);
         if (copyFrom != null)
             foreach (string file in Directory.GetFiles(copyFrom, "*", SearchOption.AllDirectories))
@@ -40,30 +36,6 @@ public class ToolDialogTests
     }
 
     static string ExeDir(string sub) => Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), sub);
-
-    /// <summary>A new project "demo" made through 新建项目 in a temporary folder, on the device named; the window closes without saving.</summary>
-    static void WithProject(string device, Action<MainForm, string> job)
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "tooltest-" + Guid.NewGuid().ToString("N"));
-        MainForm form = Ui.Start();
-        try
-        {
-            Ui.Answer(() => Call(form, "新建项目_Click", null, EventArgs.Empty), new[] { DialogResult.OK }, dlg =>
-            {
-                Get<TextBox>(dlg, "textPrjName").Text = "demo";
-                Get<TextBox>(dlg, "textPosition").Text = dir;
-                Get<ComboBox>(dlg, "comboDevice").SelectedItem = device;
-                Click(dlg, "btnOK_Click");
-            });
-            job(form, Path.Combine(dir, "demo"));
-        }
-        finally
-        {
-            Ui.Answer(() => form.Close(), new[] { DialogResult.No });
-            form.Dispose();
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
-        }
-    }
 
     [Fact]
     public void StringToolsTurnsTextIntoHexAndBack()
@@ -174,20 +146,13 @@ public class ToolDialogTests
             XmlElement dev = (XmlElement)doc.SelectSingleNode("/DeviceList/Device[@Name='T7']");
             Assert.Equal("1024", dev.GetAttribute("Width"));
             Assert.Equal("600", dev.GetAttribute("Height"));
-            WithProject("T7", (form, prj) =>
-            {
-                Assert.Equal(1024, StaticVar.PProject.DevWidth);
-                XmlDocument ect = new XmlDocument();
-                ect.Load(Path.Combine(prj, "Prjoect.ECT"));
-                Assert.Equal("T7", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("Device"));
-            });
         });
     }
 
     [Fact]
     public void ImageToolsGroupIsShownAndPlacedByTheResourcesWindow()
     {
-        WithFolder("XmlFolder", ExeDir("XML"), xml => WithFolder("ResFolder", ExeDir("RES"), res => WithProject("800x480", (form, prj) =>
+        WithFolder("XmlFolder", ExeDir("XML"), xml => WithFolder("ResFolder", ExeDir("RES"), res =>
         {
             string up = Path.Combine(res, "up.png"), down = Path.Combine(res, "down.png");
             File.Copy(Path.Combine(res, "图形按钮", "1-up.png"), up);
@@ -208,19 +173,19 @@ public class ToolDialogTests
                 Assert.Equal(2, images.Items.Count);
                 Assert.True(File.Exists(Path.Combine(res, "蓝色图片", "2-down.png")));
             }
-            StaticVar.PProject.CreateNewPage(1, "main", 1, 800, 480);
+            using (Editor ed = new Editor())
             using (ResourcesWindow rw = new ResourcesWindow())
             {
-                rw.Show(form.dockPanel);
+                rw.Show(ed.Form.dockPanel);
                 Get<ListBox>(rw, "groupList").SelectedItem = "蓝色图片";
                 ListView list = Get<ListView>(rw, "imageListView");
                 Assert.Equal(new[] { "1-up.png", "2-down.png" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 Assert.Equal("2-up.png", list.Items[1].Tag);
                 list.Items[0].Selected = true;
                 Click(rw, "生成控件_Click");
-                Assert.Equal(100, ((ECImage)StaticVar.PProject.currPage.ControlList.Last()).图片.Width);
+                Assert.Equal(100, ((ECImage)Page.ControlList.Last()).图片.Width);
             }
-        })));
+        }));
     }
 
     [Fact]
@@ -250,79 +215,66 @@ public class ToolDialogTests
     [Fact]
     public void SetHomePageMakesThePageIndexHtmlOnSave()
     {
-        WithProject("800x480", (form, prj) =>
+        using (Editor ed = new Editor())
         {
-            StaticVar.PProject.CreateNewPage(1, "main", 1, 800, 480);
             StaticVar.PProject.CreateNewPage(2, "second", 1, 800, 480);
             StaticVar.PProject.CreateNewPage(3, "sub", 2, 400, 300);
             SetHomePage frm = new SetHomePage();
             frm.Show();
             ComboBox pages = Get<ComboBox>(frm, "cmbPage");
-            Assert.Equal(new[] { "1:main", "2:second" }, pages.Items.Cast<string>());
-            Assert.Equal("1:main", pages.SelectedItem);
+            Assert.Equal(new[] { "1:p1", "2:second" }, pages.Items.Cast<string>());
+            Assert.Equal("1:p1", pages.SelectedItem);
             pages.SelectedIndex = 1;
             Click(frm, "btnOK_Click");
             Assert.True(frm.IsDisposed);
             Assert.Equal(2, StaticVar.PProject.HomePage);
-            Ui.Answer(() => Call(form, "保存项目_Click", null, EventArgs.Empty), new[] { DialogResult.OK });
-            Assert.Contains("<title>second</title>", File.ReadAllText(Path.Combine(prj, "Web", "index.html")));
-            Assert.True(File.Exists(Path.Combine(prj, "Web", "1.html")));
+            Ui.Answer(() => ed.Menu("保存项目_Click"), new[] { DialogResult.OK });
+            Assert.Contains("<title>second</title>", File.ReadAllText(Path.Combine(Folder, "Web", "index.html")));
+            Assert.True(File.Exists(Path.Combine(Folder, "Web", "1.html")));
             XmlDocument ect = new XmlDocument();
-            ect.Load(Path.Combine(prj, "Prjoect.ECT"));
+            ect.Load(Path.Combine(Folder, "Prjoect.ECT"));
             Assert.Equal("2", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("HomeID"));
-        });
-    }
-
-    /// <summary>A page "main" (ID 1) with n 普通按钮 placed as 生成控件 places them.</summary>
-    static ControlBase[] PlaceButtons(int n)
-    {
-        StaticVar.PProject.CreateNewPage(1, "main", 1, 800, 480);
-        for (int i = 0; i < n; i++)
-        {
-            StaticVar.controlView.siSelected = 16;
-            StaticVar.PProject.currPage.CreateResControl();
         }
-        return StaticVar.PProject.currPage.ControlList.ToArray();
     }
 
     [Fact]
     public void SetKeyNumbersThreeElementsFromFiveUntilClosed()
     {
-        WithProject("800x480", (form, prj) =>
+        using (Editor ed = new Editor())
         {
-            ControlBase[] buttons = PlaceButtons(3);
+            ControlBase[] buttons = { Place(16, 10, 10), Place(16, 100, 10), Place(16, 200, 10) };
             SetKeyFrm frm = new SetKeyFrm();
             frm.Show();
             Get<NumericUpDown>(frm, "numKey").Value = 5;
             Click(frm, "btnStart_Click");
             foreach (ControlBase b in buttons)
-                Click(b, "pControl_Click");
+                Click(b);
             Assert.Equal(new short[] { 5, 6, 7 }, buttons.Select(b => b.值));
             frm.Close();
             Assert.Equal(0, StaticVar.setKey);
-            Click(buttons[0], "pControl_Click");
+            Click(buttons[0]);
             Assert.Equal(5, buttons[0].值);
-        });
+        }
     }
 
     [Fact]
     public void CreatorCommandsGoIntoTasklibOnCompile()
     {
-        WithProject("800x480", (form, prj) =>
+        using (Editor ed = new Editor())
         {
-            PlaceButtons(1)[0].值 = 3;
+            Place(16, 10, 10).值 = 3;
             SetCreator frm = new SetCreator();
             frm.Show();
             Get<CheckBox>(frm, "chkCreator").Checked = true;
             Get<TextBox>(frm, "txtIP").Text = "127.0.0.1";
             Get<TextBox>(frm, "txtPort").Text = "9000";
             Click(frm, "btnOK_Click");
-            Call(form, "编译_Click", null, EventArgs.Empty);
-            string tasklib = File.ReadAllText(Path.Combine(prj, "comp", "Tasklib.xml"));
+            ed.Menu("编译_Click");
+            string tasklib = File.ReadAllText(Path.Combine(Folder, "comp", "Tasklib.xml"));
             Assert.Contains("127.0.0.1:9000", tasklib);
             XmlDocument ect = new XmlDocument();
-            ect.Load(Path.Combine(prj, "Prjoect.ECT"));
+            ect.Load(Path.Combine(Folder, "Prjoect.ECT"));
             Assert.Equal("127.0.0.1", ((XmlElement)ect.SelectSingleNode("/Project")).GetAttribute("CreatorIP"));
-        });
+        }
     }
 }

@@ -1,14 +1,18 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ZenviTo;
 using ZenviTo.SystemPara;
 
 /// <summary>
-/// Test helpers: the main window as Program.Main makes it, and answers to the modal boxes a job shows.
+/// Test helpers: the main window as Program.Main makes it, answers to the modal boxes a job shows, and the
+/// handlers and fields (private ones too) the user reaches through the windows.
 /// </summary>
 public static class Ui
 {
+    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
     /// <summary>A fresh main window, shown, with Load run (StaticVar then points at it and its windows).</summary>
     public static MainForm Start()
     {
@@ -43,5 +47,22 @@ public static class Ui
         try { job(); }
         finally { timer.Stop(); timer.Dispose(); }
         return seen.ToArray();
+    }
+
+    /// <summary>Calls a method (private ones too) with the given arguments; a null argument stands for an object.</summary>
+    public static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethod(name, Any, null, args.Select(a => a == null ? typeof(object) : a.GetType()).ToArray(), null).Invoke(target, args);
+    }
+
+    /// <summary>A handler as its menu item or button calls it.</summary>
+    public static void Click(object target, string handler)
+    {
+        Call(target, handler, null, EventArgs.Empty);
+    }
+
+    public static T Get<T>(object target, string field)
+    {
+        return (T)target.GetType().GetField(field, Any).GetValue(target);
     }
 }

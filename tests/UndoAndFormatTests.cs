@@ -7,6 +7,7 @@ using ZenviTo.Controls;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
 using static Editor;
+using static Ui;
 
 /// <summary>The rules under the jobs: what one undo step holds and restores, and the 格式 arithmetic.</summary>
 public class UndoAndFormatTests
@@ -49,7 +50,7 @@ public class UndoAndFormatTests
             int[] before = Bounds(all);
             ed.Menu(handler);
             Assert.Equal(expected, Bounds(all));
-            ed.Field<ToolStripButton>(ed.Form, "toolStripButton17").PerformClick();
+            Get<ToolStripButton>(ed.Form, "toolStripButton17").PerformClick();
             Assert.Equal(before, Bounds(Page.ControlList.ToArray()));
         }
     }

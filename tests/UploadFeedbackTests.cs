@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -13,6 +12,8 @@ using ZenviTo;
 using ZenviTo.Dialog;
 using ZenviTo.DockWindow;
 using ZenviTo.SystemPara;
+using static Editor;
+using static Ui;
 
 /// <summary>
 /// 调试›上传 (UploadPrj against the panel stand-in stubs/panel.py on 127.0.0.1) and the feedback table
@@ -20,19 +21,6 @@ using ZenviTo.SystemPara;
 /// </summary>
 public class UploadFeedbackTests
 {
-    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-    static string Folder => Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName);
-
-    static void Menu(MainForm form, string handler)
-    {
-        typeof(MainForm).GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
-    }
-
-    static void Call(object target, string name, params object[] args)
-    {
-        target.GetType().GetMethod(name, Any).Invoke(target, args);
-    }
-
     static void Until(Func<bool> done)
     {
         Stopwatch watch = Stopwatch.StartNew();
@@ -53,13 +41,13 @@ public class UploadFeedbackTests
     }
 
     /// <summary>调试›上传, then the address and 上传; returns the dialog once its answer (or message) is in.</summary>
-    static UploadPrj Upload(MainForm form, string ip, string port)
+    static UploadPrj Upload(Editor ed, string ip, string port)
     {
-        Menu(form, "上传_Click");
+        ed.Menu("上传_Click");
         UploadPrj upload = Application.OpenForms.OfType<UploadPrj>().Last();
         upload.Controls["txtIP"].Text = ip;
         upload.Controls["txtPort"].Text = port;
-        Call(upload, "btnUpload_Click", null, EventArgs.Empty);
+        Click(upload, "btnUpload_Click");
         Until(() => upload.Controls["btnUpload"].Enabled && upload.Controls["lblAnswer"].Text != "正在上传......");
         return upload;
     }
@@ -70,21 +58,20 @@ public class UploadFeedbackTests
         int port = FreePort();
         string received = Path.Combine(Path.GetTempPath(), "panel" + port + ".zip");
         string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/panel.py"));
-        using (MainForm form = Ui.Start())
+        using (Editor ed = new Editor("主页"))
         using (Process panel = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" " + port + " \"" + received + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
         {
             try
             {
                 panel.StandardOutput.ReadLine();
-                CompileTests.NewProject(CompileTests.Send);
-                form.threadSave();
-                UploadPrj upload = Upload(form, "127.0.0.1", port.ToString());
+                Place(16, 20, 30).eventList[0].eventData = CompileTests.Send;
+                ed.Form.threadSave();
+                UploadPrj upload = Upload(ed, "127.0.0.1", port.ToString());
 
-                Assert.Equal(File.ReadAllBytes(Path.Combine(Folder, "演示.zip")), File.ReadAllBytes(received));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(Folder, "prj.zip")), File.ReadAllBytes(received));
                 Assert.StartsWith("面板回复：ok!", upload.Controls["lblAnswer"].Text);
                 Assert.Equal("127.0.0.1", StaticVar.serverIP);
                 upload.Close();
-                Ui.Answer(form.Close, new[] { DialogResult.No });
             }
             finally
             {
@@ -102,21 +89,15 @@ public class UploadFeedbackTests
     [InlineData(true, "127.0.0.1", "closed", "上传失败")]
     public void UploadRefusesOrReports(bool built, string ip, string port, string message)
     {
-        using (MainForm form = Ui.Start())
+        using (Editor ed = new Editor(null))
         {
-            StaticVar.PProject.prjPosition = Path.GetTempPath();
-            StaticVar.PProject.prjName = "up" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Directory.CreateDirectory(Folder);
             if (built)
-                File.WriteAllBytes(Path.Combine(Folder, StaticVar.PProject.prjName + ".zip"), new byte[] { 1, 2, 3 });
+                File.WriteAllBytes(Path.Combine(Folder, "prj.zip"), new byte[] { 1, 2, 3 });
             UploadPrj upload = null;
-            string[] boxes = Ui.Answer(() => upload = Upload(form, ip, port == "closed" ? FreePort().ToString() : port), new[] { DialogResult.OK });
+            string[] boxes = Ui.Answer(() => upload = Upload(ed, ip, port == "closed" ? FreePort().ToString() : port), new[] { DialogResult.OK });
 
             Assert.Contains(message, Assert.Single(boxes));
             upload.Close();
-            Directory.Delete(Folder, true);
-            StaticVar.PProject.prjName = "";
-            form.Close();
         }
     }
 
@@ -139,11 +120,10 @@ public class UploadFeedbackTests
     [Fact]
     public void AFeedbackEntryIsSavedWithTheProjectAndCompiled()
     {
-        using (MainForm form = Ui.Start())
+        using (Editor ed = new Editor("主页"))
         {
-            CompileTests.NewProject("");
+            Place(16, 20, 30);
             StaticVar.datList.Clear();
-            StaticVar.propertyView.Show(form.dockPanel);
             Button opener = StaticVar.propertyView.Controls.OfType<Button>().Single(b => b.Text == "反馈事件");
             Form opened = null;
             // save() first: closing unsaved asks, and a box inside the answer would wait for ever.
@@ -156,7 +136,7 @@ public class UploadFeedbackTests
             Add(table, 0, "30", "ff fe 03 00 02 00");
             Assert.Equal(new[] { "页(1)控件(1)属性(3)值=20", "页(1)控件(1)属性(3)值=30" }, table.dataGridView2.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
             Ui.Answer(() => Call(table, "dataGridView2_CellClick", null, new DataGridViewCellEventArgs(3, 1)), new[] { DialogResult.Yes });
-            Call(table, "button1_Click", null, EventArgs.Empty);
+            Click(table, "button1_Click");
             StaticVar.PProject.SaveProject();
             StaticVar.PProject.pageList.Clear();
             StaticVar.datList.Clear();
@@ -165,13 +145,12 @@ public class UploadFeedbackTests
             ResProperty entry = Assert.Single(StaticVar.datList);
             Assert.Equal("Page(1).Control(1).Property(3)=20;", entry.img1);
             Assert.Equal("ff fe 03 00 01 00", entry.name);
-            form.threadSave();
+            ed.Form.threadSave();
             XmlDocument tasks = new XmlDocument();
             tasks.Load(Path.Combine(Folder, "comp", "Tasklib.xml"));
             XmlElement statement = (XmlElement)tasks.SelectSingleNode("/Project/tasklib/task[name='_0']/graphics/statement");
             Assert.Equal("1 1 3 20", string.Join(" ", statement.GetAttribute("pid"), statement.GetAttribute("eid"), statement.GetAttribute("cid"), statement.InnerText));
             StaticVar.datList.Clear();
-            Ui.Answer(form.Close, new[] { DialogResult.No });
         }
     }
 
