@@ -45,8 +45,13 @@ public sealed class Editor : IDisposable
         string dir = Path.Combine(Path.GetTempPath(), "project" + Guid.NewGuid().ToString("N"));
         folders.Add(dir);
         P.CloseProject();
+        P.HomePage = 1;
+        StaticVar.datList = new List<ResProperty>();
+        StaticVar.creatorValue = false;
+        StaticVar.creatorIP = StaticVar.creatorPort = "";
         P.InitProject(name, dir, "800x480", "me", "1.0", 800, 480);
         P.CreateNewProject();
+        Call(Form, "InitMenuToolbar");
         StaticVar.solutionView.CreateProjectTree();
         return Folder;
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -64,5 +65,16 @@ public static class Ui
     public static T Get<T>(object target, string field)
     {
         return (T)target.GetType().GetField(field, Any).GetValue(target);
+    }
+
+    /// <summary>Lets the window work until done holds, 15 s at most.</summary>
+    public static void Until(Func<bool> done)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 15000)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(20);
+        }
     }
 }

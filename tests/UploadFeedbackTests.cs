@@ -21,16 +21,6 @@ using static Ui;
 /// </summary>
 public class UploadFeedbackTests
 {
-    static void Until(Func<bool> done)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 15000)
-        {
-            Application.DoEvents();
-            Thread.Sleep(20);
-        }
-    }
-
     static int FreePort()
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
