@@ -209,6 +209,43 @@ namespace ZenviTo.Controls
         }
 
         /// <summary>
+        /// Appends this element to XRoot as a Compoenent: its PropertyList of (name, PropertyID, value)
+        /// items, then its ActionList, which comes second even when it is empty (the build reads
+        /// ChildNodes[1]). The save of 标签, 图片, 页容器 and 下拉框.
+        /// </summary>
+        protected void SaveComponent(XmlDocument xmlDoc, XmlElement XRoot, string[,] items)
+        {
+            XmlElement XComponent = xmlDoc.CreateElement("Compoenent");
+            XComponent.SetAttribute("类别", _Class.ToString());
+            XComponent.SetAttribute("名称", _Name);
+            XComponent.SetAttribute("ID", _ID.ToString());
+            XComponent.SetAttribute("值", _Value.ToString());
+
+            XmlElement XPropertyList = xmlDoc.CreateElement("PropertyList");
+            XComponent.AppendChild(XPropertyList);
+            for (int i = 0; i < items.GetLength(0); i++)
+            {
+                XmlElement XItem = xmlDoc.CreateElement("Item");
+                XItem.SetAttribute("Name", items[i, 0]);
+                XItem.SetAttribute("PropertyID", items[i, 1]);
+                XItem.InnerText = items[i, 2];
+                XPropertyList.AppendChild(XItem);
+            }
+
+            XmlElement XActionList = xmlDoc.CreateElement("ActionList");
+            foreach (EventBase e in eventList)
+            {
+                XmlElement XItem = xmlDoc.CreateElement("Item");
+                XItem.SetAttribute("Name", e.eventName);
+                XItem.SetAttribute("ActionID", e.ID.ToString());
+                XItem.InnerText = e.eventData;
+                XActionList.AppendChild(XItem);
+            }
+            XComponent.AppendChild(XActionList);
+            XRoot.AppendChild(XComponent);
+        }
+
+        /// <summary>
         /// Must right dispos unmanaged resource
         /// </summary>
         /// <param name="disposing"></param>

@@ -102,38 +102,10 @@ namespace ZenviTo.Controls
         public override void SaveXComponent(XmlDocument xmlDoc, XmlElement XRoot, string imagePath)
         {
             base.SaveXComponent(xmlDoc, XRoot, imagePath);
-            XmlElement XComponent = xmlDoc.CreateElement("Compoenent");
-            XComponent.SetAttribute("类别", _Class.ToString());
-            XComponent.SetAttribute("名称", _Name);
-            XComponent.SetAttribute("ID", _ID.ToString());
-            XComponent.SetAttribute("值", _Value.ToString());
-
-            XmlElement XPropertyList = xmlDoc.CreateElement("PropertyList");
-            XComponent.AppendChild(XPropertyList);
             string[,] items = { { "宽度", "3", 宽度.ToString() }, { "高度", "4", 高度.ToString() }, { "横坐标", "5", 横坐标.ToString() },
                 { "纵坐标", "6", 纵坐标.ToString() }, { "子页", "7", 子页.ToString() }, { "可视", "8", 可视.ToString() },
                 { "边框", "9", 边框.ToString() }, { "子页集合", "10", 子页集合 } };
-            for (int i = 0; i < items.GetLength(0); i++)
-            {
-                XmlElement XItem = xmlDoc.CreateElement("Item");
-                XItem.SetAttribute("Name", items[i, 0]);
-                XItem.SetAttribute("PropertyID", items[i, 1]);
-                XItem.InnerText = items[i, 2];
-                XPropertyList.AppendChild(XItem);
-            }
-
-            // The ActionList comes second even when it is empty: the build reads ChildNodes[1].
-            XmlElement XActionList = xmlDoc.CreateElement("ActionList");
-            foreach (EventBase e in eventList)
-            {
-                XmlElement XItem = xmlDoc.CreateElement("Item");
-                XItem.SetAttribute("Name", e.eventName);
-                XItem.SetAttribute("ActionID", e.ID.ToString());
-                XItem.InnerText = e.eventData;
-                XActionList.AppendChild(XItem);
-            }
-            XComponent.AppendChild(XActionList);
-            XRoot.AppendChild(XComponent);
+            SaveComponent(xmlDoc, XRoot, items);
         }
 
         #region 单件独享的属性
