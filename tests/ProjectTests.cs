@@ -148,15 +148,13 @@ public class ProjectTests : IDisposable
     public void AnExistingProjectIsKeptWhenOverwritingIsDeclined()
     {
         string dir = SavedProject("甲");
-        StaticVar.PProject.CloseProject();
-        string[] seen = Ui.Answer(() => Click(form, "新建项目_Click"), new[] { DialogResult.OK, DialogResult.No }, f =>
-        {
-            if (!(f is NewProject)) return;
-            Get<TextBox>(f, "textPrjName").Text = "甲";
-            Get<TextBox>(f, "textPosition").Text = root;
-            Get<Button>(f, "btnOK").PerformClick();
-        });
-        Assert.Contains("已经存在同名的项目", seen[1]);
+        SavedProject("乙");
+        // 否 leaves the dialog open, which the user then cancels.
+        string[] seen = NewProject("甲", DialogResult.Cancel, DialogResult.No);
+        Assert.Contains("已经存在同名的项目", seen.Single());
+        Assert.Equal("乙", StaticVar.PProject.prjName);
+        Assert.Equal(3, StaticVar.PProject.pageList.Count);
+        Ui.Answer(() => Click(form, "保存项目_Click"), OK);
         Assert.Equal(3, XmlOpen(Path.Combine(dir, "Prjoect.ECT")).SelectNodes("Project/PageList/Page").Count);
     }
 

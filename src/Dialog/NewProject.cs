@@ -68,6 +68,16 @@ namespace ZenviTo.Dialog
             }
             if (position.Length > 1)
                 position = position.TrimEnd('\\', '/');
+            // Answering No leaves the dialog open and changes nothing. Answering Yes keeps the existing
+            // folder and its files: CreateDirectory does nothing for folders that exist, and only
+            // func.js and the project file are replaced by CreateNewProject's copies.
+            if (Directory.Exists(Path.Combine(position, name)))
+            {
+                if (MessageBox.Show("已经存在同名的项目，是否覆盖？", "警告信息", MessageBoxButtons.YesNo) == DialogResult.No)
+                {
+                    return;
+                }
+            }
             // An open project is closed first, and the values it left behind are reset.
             if (StaticVar.PProject.prjName != "")
             {

@@ -71,16 +71,6 @@ namespace ZenviTo.SystemPara
 		/// </summary>
 		public void CreateNewProject()
 		{
-			// Answering No leaves the disk untouched. Answering Yes keeps the existing folder and
-			// its files: CreateDirectory does nothing for folders that exist, and only func.js and
-			// the project file are replaced by the copies below.
-			if (Directory.Exists(Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName)))
-			{
-				if (MessageBox.Show("已经存在同名的项目，是否覆盖？", "警告信息", MessageBoxButtons.YesNo) == DialogResult.No)
-				{
-					return;
-				}
-			}
 			// All folders are created under prjPosition and prjName. CreateDirectory also creates
 			// any missing parent folders, prjPosition included.
 			string path = Path.Combine(this.prjPosition, this.prjName);
