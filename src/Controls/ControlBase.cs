@@ -211,7 +211,7 @@ namespace ZenviTo.Controls
         /// <summary>
         /// Appends this element to XRoot as a Compoenent: its PropertyList of (name, PropertyID, value)
         /// items, then its ActionList, which comes second even when it is empty (the build reads
-        /// ChildNodes[1]). The save of 标签, 图片, 页容器 and 下拉框.
+        /// ChildNodes[1]). The save of 标签, 图片, 页容器, 下拉框 and 任务.
         /// </summary>
         protected void SaveComponent(XmlDocument xmlDoc, XmlElement XRoot, string[,] items)
         {

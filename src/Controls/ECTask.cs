@@ -82,35 +82,8 @@ namespace ZenviTo.Controls
         public override void SaveXComponent(XmlDocument xmlDoc, XmlElement XRoot, string imagePath)
         {
             base.SaveXComponent(xmlDoc, XRoot, imagePath);
-            XmlElement XCom = xmlDoc.CreateElement("Compoenent");
-            XCom.SetAttribute("类别", this._Class.ToString());
-            XCom.SetAttribute("名称", this._Name);
-            XCom.SetAttribute("ID", this._ID.ToString());
-            XCom.SetAttribute("值", this._Value.ToString());
-
-            XmlElement xpl = xmlDoc.CreateElement("PropertyList");
-            XCom.AppendChild(xpl);
             string[,] items = { { "触发", "3", 触发.ToString() }, { "使能", "4", 使能.ToString() }, { "横坐标", "5", 横坐标.ToString() }, { "纵坐标", "6", 纵坐标.ToString() } };
-            for (int i = 0; i < items.GetLength(0); i++)
-            {
-                XmlElement xp = xmlDoc.CreateElement("Item");
-                xp.SetAttribute("Name", items[i, 0]);
-                xp.SetAttribute("PropertyID", items[i, 1]);
-                xp.InnerText = items[i, 2];
-                xpl.AppendChild(xp);
-            }
-
-            XmlElement xal = xmlDoc.CreateElement("ActionList");
-            foreach (EventBase eb in this.eventList)
-            {
-                XmlElement xp = xmlDoc.CreateElement("Item");
-                xp.SetAttribute("Name", eb.eventName);
-                xp.SetAttribute("ActionID", eb.ID.ToString());
-                xp.InnerText = eb.eventData;
-                xal.AppendChild(xp);
-            }
-            XCom.AppendChild(xal);
-            XRoot.AppendChild(XCom);
+            SaveComponent(xmlDoc, XRoot, items);
         }
 
         private void pControl_Paint(object sender, PaintEventArgs e)
