@@ -99,7 +99,6 @@ namespace ZenviTo.Controls
         /// </summary>
         private void Init()
         {
-            InitializeComponent();
             // The base class works on pControl, so it has to point at the same button the
             // properties and handlers use.
             this.pControl = this.ppControl;

@@ -74,7 +74,6 @@ namespace ZenviTo.Controls
         }
         private void Init()
         {
-            InitializeComponent();
             this.pControl = this.ppControl;
 
         }

@@ -34,8 +34,6 @@ namespace ZenviTo.Controls
 
         private void Init()
         {
-            InitializeComponent();
-
             //重载控件属性
             pControl = ppControl;
 
@@ -447,8 +445,6 @@ namespace ZenviTo.Controls
 
         private void Init()
         {
-            InitializeComponent();
-
             //重载控件属性
             pControl = ppControl;
 

@@ -94,8 +94,6 @@ namespace ZenviTo.Controls
         /// </summary>
         private void Init()
         {
-            InitializeComponent();
-            
             // pControl is the handle the base class and the other controls use, for example in
             // group moves and in MouseUp. It must point to the same control as ppControl.
             pControl = ppControl;

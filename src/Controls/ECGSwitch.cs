@@ -62,7 +62,6 @@ namespace ZenviTo.Controls
 		}
 		private void  Init()
 		{
-			InitializeComponent();
 			Item.Text = "清除图像";
 			Item.Click += new EventHandler(ClearImage);
 			// The base class and other selected controls reach the visible control through

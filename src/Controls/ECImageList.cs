@@ -33,7 +33,6 @@ namespace ZenviTo.Controls
         }
         private void Init()
         {
-            InitializeComponent();
             // Shared code reaches the widget through pControl, so it has to refer to ppControl.
             this.pControl = ppControl;
         }

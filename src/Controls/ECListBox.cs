@@ -89,7 +89,6 @@ namespace ZenviTo.Controls
 
         private void Init()
         {
-            InitializeComponent();
             pControl = ppControl;
         }
 

@@ -33,7 +33,6 @@ namespace ZenviTo.Controls
         }
         private void Init()
         {
-            InitializeComponent();
             // Base-class code reaches the inner control through pControl, so it must point at
             // ppControl before the element is placed or cloned.
             pControl = ppControl;

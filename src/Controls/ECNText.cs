@@ -317,10 +317,6 @@ namespace ZenviTo.Controls
 
         private void Init()
         {
-            //
-            // Required for Windows Form Designer support
-            //
-            InitializeComponent();
             // Base-class code such as multi-drag and MaxBorder works through pControl, so it must
             // point at the same inner control.
             pControl = ppControl;

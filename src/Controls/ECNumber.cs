@@ -31,7 +31,6 @@ namespace ZenviTo.Controls
 
         private void Init()
         {
-            InitializeComponent();
             // Base-class code works through pControl, so it has to refer to ppControl before the
             // element is used.
             pControl = ppControl;

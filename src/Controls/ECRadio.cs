@@ -83,7 +83,6 @@ namespace ZenviTo.Controls
         /// </summary>
         private void Init()
         {
-            InitializeComponent();
             pControl = this.ppControl;
         }
 

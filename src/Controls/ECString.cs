@@ -24,7 +24,6 @@ namespace ZenviTo.Controls
 
         private void Init()
         {
-            this.InitializeComponent();
             // Points the base-class pControl at the designer-made ppControl, so code working
             // through ControlBase, such as the multi-select drag, moves this same control.
             this.pControl = ppControl;

@@ -51,7 +51,6 @@ namespace ZenviTo.Controls
         }
         void Init()
         {
-            InitializeComponent();           
             // pControl is the base-class handle, so shared ControlBase code acts on this same box.
             pControl = ppControl;
             // The 50x36 starting size replaces the designer's 100x25.

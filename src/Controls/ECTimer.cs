@@ -25,7 +25,6 @@ namespace ZenviTo.Controls
 
         public ECTimer()
         {
-            InitializeComponent();
             Init();
         }
 

@@ -30,7 +30,6 @@ namespace ZenviTo.Controls
 
         private void Init()
         {
-            InitializeComponent();
             // Shared code here reaches the widget through pControl (group moves, undo disposal),
             // so it has to refer to ppControl.
             this.pControl = ppControl;
