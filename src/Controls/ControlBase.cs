@@ -315,7 +315,10 @@ namespace ZenviTo.Controls
             sf.Alignment = StringAlignment.Far;
             if (bSelected)
             {
-                e.Graphics.DrawRectangle(new Pen(Brushes.Red, 2), 1, 1, pControl.Width - 2, pControl.Height - 2);
+                using (Pen pen = new Pen(Brushes.Red, 2))
+                {
+                    e.Graphics.DrawRectangle(pen, 1, 1, pControl.Width - 2, pControl.Height - 2);
+                }
             }
             if (bLocked)
             {
@@ -329,6 +332,8 @@ namespace ZenviTo.Controls
             {
                 e.Graphics.DrawString(_Value.ToString(), tipFont, Brushes.Green, new PointF(pControl.Width - 2, pControl.Height - 2 - 10), sf);
             }
+            tipFont.Dispose();
+            sf.Dispose();
         }
 
         protected void pControl_Click(object sender, EventArgs e)

@@ -561,6 +561,9 @@ namespace ZenviTo.Controls
                 myPoint.Y = (int)this.ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(this._Value.ToString(), myfont, Brushes.Green, myPoint, myTf);
             }
+            myPen.Dispose();
+            myfont.Dispose();
+            myTf.Dispose();
         }
 
         private void pControl_Click(object sender, EventArgs e)

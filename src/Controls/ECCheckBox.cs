@@ -423,6 +423,9 @@ namespace ZenviTo.Controls
                 e.Graphics.DrawString(this._Value.ToString(), font, Brushes.Green, point, sf);
             }
 
+            pen.Dispose();
+            font.Dispose();
+            sf.Dispose();
         }
         private void pControl_Click(object sender, System.EventArgs e)
         {

@@ -240,6 +240,9 @@ namespace ZenviTo.Controls
             // The name is drawn last, over the markers, at the top-left corner.
             e.Graphics.DrawString(名称, ppControl.Font, Brushes.White, new Point(0, 0));
 
+            pen.Dispose();
+            mfont.Dispose();
+            strFormat.Dispose();
         }
 
         private void pControl_Click(object sender, EventArgs e)
@@ -806,6 +809,9 @@ namespace ZenviTo.Controls
 
             }
 
+            pen.Dispose();
+            mfont.Dispose();
+            strFormat.Dispose();
         }
         private void pControl_Click(object sender, EventArgs e)
         {

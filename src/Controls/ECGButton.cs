@@ -695,6 +695,9 @@ namespace ZenviTo.Controls
                 p.Y = (float)(ppControl.Height - 2 - 10);
                 e.Graphics.DrawString(_Value.ToString(), font, Brushes.Green, p, sf);
             }
+            pen.Dispose();
+            font.Dispose();
+            sf.Dispose();
         }
 
         /// <summary>

@@ -640,6 +640,9 @@ namespace ZenviTo.Controls
 				pt.Y = ppControl.Height - 2 -10;
 				e.Graphics.DrawString(_Value.ToString(), f, Brushes.Green, pt, sf);
 			}
+			p.Dispose();
+			f.Dispose();
+			sf.Dispose();
 		}
 		
 		private void pControl_Click(object sender, EventArgs e)

@@ -243,6 +243,9 @@ namespace ZenviTo.Controls
             }
             // The name is drawn last, in white at the top-left, over the "L" lock marker.
             e.Graphics.DrawString(this.名称, this.ppControl.Font, Brushes.White, new Point(0, 0));
+            pen.Dispose();
+            f.Dispose();
+            sf.Dispose();
         }
 
         private void pControl_Click(object sender, EventArgs e)

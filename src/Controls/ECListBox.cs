@@ -497,6 +497,9 @@ namespace ZenviTo.Controls
                 e.Graphics.DrawString(this._Value.ToString(),
                     pfont, Brushes.Green, curPoint, psf);
             }
+            ppen.Dispose();
+            pfont.Dispose();
+            psf.Dispose();
         }
 
         private void pControl_Click(object sender, EventArgs e)

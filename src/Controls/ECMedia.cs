@@ -362,6 +362,9 @@ namespace ZenviTo.Controls
                 pointF.Y = ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(_Value.ToString(), myFont, Brushes.Green, pointF, sf);
             }
+            SelectPen.Dispose();
+            myFont.Dispose();
+            sf.Dispose();
         }
         private void pControl_Click(object sender, EventArgs e)
         {

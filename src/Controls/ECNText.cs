@@ -575,6 +575,9 @@ namespace ZenviTo.Controls
                 pp.Y = ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(_Value.ToString(), ft, Brushes.Green, pp, sf);
             }
+            p.Dispose();
+            sf.Dispose();
+            ft.Dispose();
         }
 
         //控件的点击函数

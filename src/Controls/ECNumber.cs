@@ -245,6 +245,9 @@ namespace ZenviTo.Controls
             }
             // The name is drawn in white at the top-left, over the stretched background image.
             e.Graphics.DrawString(名称, ppControl.Font, Brushes.White, new Point(0, 0));
+            SelectPen.Dispose();
+            myFont.Dispose();
+            sf.Dispose();
         }
         private void pControl_Click(object sender, EventArgs e)
         {

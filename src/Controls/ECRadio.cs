@@ -533,6 +533,9 @@ namespace ZenviTo.Controls
                 e.Graphics.DrawString(this._Value.ToString(), rectFont, Brushes.Green, drawPoint, format);
             }
 
+            redPen.Dispose();
+            rectFont.Dispose();
+            format.Dispose();
         }
         /// <summary>
         /// Each click toggles selection. While Ctrl is held (tracked on the page by KeyDown/KeyUp),

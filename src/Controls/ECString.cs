@@ -234,6 +234,9 @@ namespace ZenviTo.Controls
                 e.Graphics.DrawString(this._Value.ToString(), font, Brushes.Green, point, format);
             }
             e.Graphics.DrawString(this.名称, this.ppControl.Font, Brushes.White, new Point(0, 0));
+            bpen.Dispose();
+            font.Dispose();
+            format.Dispose();
         }
 
         private void pControl_Click(object sender, System.EventArgs e)

@@ -93,7 +93,10 @@ namespace ZenviTo.Controls
             sf.Alignment = StringAlignment.Far;
             if (bSelected)
             {
-                e.Graphics.DrawRectangle(new Pen(Brushes.Red, 2.0F), 1, 1, ppControl.Width - 2, ppControl.Height - 2);
+                using (Pen pen = new Pen(Brushes.Red, 2.0F))
+                {
+                    e.Graphics.DrawRectangle(pen, 1, 1, ppControl.Width - 2, ppControl.Height - 2);
+                }
             }
             if (bLocked)
             {
@@ -108,6 +111,8 @@ namespace ZenviTo.Controls
                 e.Graphics.DrawString(this._Value.ToString(), f, Brushes.Green, new PointF(ppControl.Width - 2, ppControl.Height - 2 - 10), sf);
             }
             e.Graphics.DrawString(this.名称, ppControl.Font, Brushes.White, new Point(0, 0));
+            f.Dispose();
+            sf.Dispose();
         }
 
         private void pControl_MouseMove(object sender, MouseEventArgs e)

@@ -449,6 +449,9 @@ namespace ZenviTo.Controls
                 tipPoint.Y = ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(_Value.ToString(), tipFont, Brushes.Green, tipPoint, sf);
             }
+            Border.Dispose();
+            tipFont.Dispose();
+            sf.Dispose();
         }
 
         //鼠标单击事件

@@ -235,6 +235,7 @@ namespace ZenviTo.Controls
                 StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(this._ID.ToString(), f, Brushes.Blue, pf, sf);
+                sf.Dispose();
             }
             if (bShowValue)
             {
@@ -242,8 +243,11 @@ namespace ZenviTo.Controls
                 StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Far;
                 e.Graphics.DrawString(this._Value.ToString(), f, Brushes.Green, pf, sf);
+                sf.Dispose();
             }
             e.Graphics.DrawString(this.名称, ppControl.Font, Brushes.White, new Point(0, 0));
+            pen.Dispose();
+            f.Dispose();
         }
 
         /// <summary>

@@ -324,6 +324,9 @@ namespace ZenviTo.Controls
                 p1.Y = this.ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(this._Value.ToString(), f, Brushes.Green, p1, sf);
             }
+            pen.Dispose();
+            f.Dispose();
+            sf.Dispose();
         }
         /// <summary>
         /// Each click toggles selection. With Ctrl held, the widget is added to or removed from the
