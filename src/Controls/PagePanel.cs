@@ -565,6 +565,7 @@ namespace ZenviTo.Controls
                 // The +1 keeps a one-pixel box visible with no drag. Example: anchor (10,20) and
                 // pointer (5,40) draw at (5,20) with size 6 by 21.
                 g.DrawRectangle(Pens.Red, Math.Min(this.bX, e.X), Math.Min(this.bY, e.Y), Math.Abs(this.bX - e.X) + 1, Math.Abs(e.Y - this.bY) + 1);
+                g.Dispose();
             }
             
         }
