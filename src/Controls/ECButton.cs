@@ -90,6 +90,7 @@ namespace ZenviTo.Controls
             InitializeComponent();
 
             Init();
+            this.ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
 
         #region 自定义函数及属性

@@ -71,6 +71,7 @@ namespace ZenviTo.Controls
 
             InitializeComponent();
             Init();
+            ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
         private void Init()
         {

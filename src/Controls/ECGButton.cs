@@ -85,6 +85,7 @@ namespace ZenviTo.Controls
             container.Add(this);
             InitializeComponent();
             Init();
+            this.ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
 
 

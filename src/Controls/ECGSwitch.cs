@@ -59,6 +59,7 @@ namespace ZenviTo.Controls
 			container.Add(this);
 			InitializeComponent();
 			Init();
+			ppControl.SizeChanged+=new EventHandler(ppControl_SizeChanged);
 		}
 		private void  Init()
 		{

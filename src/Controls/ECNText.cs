@@ -313,6 +313,8 @@ namespace ZenviTo.Controls
 
             //文本控件属性
             Init();
+            //注册大小变化事件
+            ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
 
         private void Init()

@@ -49,7 +49,7 @@ namespace ZenviTo.Controls
         {
             InitializeComponent();
             Init();
-            // Only this constructor hooks the minimum-size clamp.
+            // Both constructors hook the minimum-size clamp.
             ppControl.SizeChanged += new System.EventHandler(this.ppControl_SizeChanged);
         }
 
@@ -75,6 +75,7 @@ namespace ZenviTo.Controls
             container.Add(this);
             InitializeComponent();
             Init();
+            ppControl.SizeChanged += new System.EventHandler(this.ppControl_SizeChanged);
         }
 
         /// <summary>

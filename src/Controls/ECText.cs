@@ -48,6 +48,7 @@ namespace ZenviTo.Controls
 
             InitializeComponent();
             Init();
+            ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
         void Init()
         {
