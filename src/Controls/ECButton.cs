@@ -280,6 +280,7 @@ namespace ZenviTo.Controls
                 imageFsPath = System.IO.Path.Combine(imageFsPath, pNode.InnerText);
 
                 Bitmap tmpBitmap = new Bitmap(this.图片, new Size(this.宽度, this.高度));
+                tmpBitmap.Dispose();
 
                 // The image is written in its own RawFormat and at its original size.
                 this.图片.Save(imageFsPath, this.图片.RawFormat);
