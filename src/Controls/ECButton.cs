@@ -90,6 +90,7 @@ namespace ZenviTo.Controls
             InitializeComponent();
 
             Init();
+            this.ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
 
         #region 自定义函数及属性
@@ -99,7 +100,6 @@ namespace ZenviTo.Controls
         /// </summary>
         private void Init()
         {
-            InitializeComponent();
             // The base class works on pControl, so it has to point at the same button the
             // properties and handlers use.
             this.pControl = this.ppControl;
@@ -280,6 +280,7 @@ namespace ZenviTo.Controls
                 imageFsPath = System.IO.Path.Combine(imageFsPath, pNode.InnerText);
 
                 Bitmap tmpBitmap = new Bitmap(this.图片, new Size(this.宽度, this.高度));
+                tmpBitmap.Dispose();
 
                 // The image is written in its own RawFormat and at its original size.
                 this.图片.Save(imageFsPath, this.图片.RawFormat);
@@ -562,6 +563,9 @@ namespace ZenviTo.Controls
                 myPoint.Y = (int)this.ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(this._Value.ToString(), myfont, Brushes.Green, myPoint, myTf);
             }
+            myPen.Dispose();
+            myfont.Dispose();
+            myTf.Dispose();
         }
 
         private void pControl_Click(object sender, EventArgs e)

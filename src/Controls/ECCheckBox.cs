@@ -71,10 +71,10 @@ namespace ZenviTo.Controls
 
             InitializeComponent();
             Init();
+            ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
         private void Init()
         {
-            InitializeComponent();
             this.pControl = this.ppControl;
 
         }
@@ -424,6 +424,9 @@ namespace ZenviTo.Controls
                 e.Graphics.DrawString(this._Value.ToString(), font, Brushes.Green, point, sf);
             }
 
+            pen.Dispose();
+            font.Dispose();
+            sf.Dispose();
         }
         private void pControl_Click(object sender, System.EventArgs e)
         {

@@ -34,8 +34,6 @@ namespace ZenviTo.Controls
 
         private void Init()
         {
-            InitializeComponent();
-
             //重载控件属性
             pControl = ppControl;
 
@@ -242,6 +240,9 @@ namespace ZenviTo.Controls
             // The name is drawn last, over the markers, at the top-left corner.
             e.Graphics.DrawString(名称, ppControl.Font, Brushes.White, new Point(0, 0));
 
+            pen.Dispose();
+            mfont.Dispose();
+            strFormat.Dispose();
         }
 
         private void pControl_Click(object sender, EventArgs e)
@@ -447,8 +448,6 @@ namespace ZenviTo.Controls
 
         private void Init()
         {
-            InitializeComponent();
-
             //重载控件属性
             pControl = ppControl;
 
@@ -810,6 +809,9 @@ namespace ZenviTo.Controls
 
             }
 
+            pen.Dispose();
+            mfont.Dispose();
+            strFormat.Dispose();
         }
         private void pControl_Click(object sender, EventArgs e)
         {

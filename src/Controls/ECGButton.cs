@@ -85,6 +85,7 @@ namespace ZenviTo.Controls
             container.Add(this);
             InitializeComponent();
             Init();
+            this.ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
 
 
@@ -94,8 +95,6 @@ namespace ZenviTo.Controls
         /// </summary>
         private void Init()
         {
-            InitializeComponent();
-            
             // pControl is the handle the base class and the other controls use, for example in
             // group moves and in MouseUp. It must point to the same control as ppControl.
             pControl = ppControl;
@@ -697,6 +696,9 @@ namespace ZenviTo.Controls
                 p.Y = (float)(ppControl.Height - 2 - 10);
                 e.Graphics.DrawString(_Value.ToString(), font, Brushes.Green, p, sf);
             }
+            pen.Dispose();
+            font.Dispose();
+            sf.Dispose();
         }
 
         /// <summary>

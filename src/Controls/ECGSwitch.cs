@@ -59,10 +59,10 @@ namespace ZenviTo.Controls
 			container.Add(this);
 			InitializeComponent();
 			Init();
+			ppControl.SizeChanged+=new EventHandler(ppControl_SizeChanged);
 		}
 		private void  Init()
 		{
-			InitializeComponent();
 			Item.Text = "清除图像";
 			Item.Click += new EventHandler(ClearImage);
 			// The base class and other selected controls reach the visible control through
@@ -641,6 +641,9 @@ namespace ZenviTo.Controls
 				pt.Y = ppControl.Height - 2 -10;
 				e.Graphics.DrawString(_Value.ToString(), f, Brushes.Green, pt, sf);
 			}
+			p.Dispose();
+			f.Dispose();
+			sf.Dispose();
 		}
 		
 		private void pControl_Click(object sender, EventArgs e)

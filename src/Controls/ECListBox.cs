@@ -85,11 +85,11 @@ namespace ZenviTo.Controls
             container.Add(this);
             InitializeComponent();
             Init();
+            ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
 
         private void Init()
         {
-            InitializeComponent();
             pControl = ppControl;
         }
 
@@ -498,6 +498,9 @@ namespace ZenviTo.Controls
                 e.Graphics.DrawString(this._Value.ToString(),
                     pfont, Brushes.Green, curPoint, psf);
             }
+            ppen.Dispose();
+            pfont.Dispose();
+            psf.Dispose();
         }
 
         private void pControl_Click(object sender, EventArgs e)

@@ -33,7 +33,6 @@ namespace ZenviTo.Controls
         }
         private void Init()
         {
-            InitializeComponent();
             // Base-class code reaches the inner control through pControl, so it must point at
             // ppControl before the element is placed or cloned.
             pControl = ppControl;
@@ -363,6 +362,9 @@ namespace ZenviTo.Controls
                 pointF.Y = ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(_Value.ToString(), myFont, Brushes.Green, pointF, sf);
             }
+            SelectPen.Dispose();
+            myFont.Dispose();
+            sf.Dispose();
         }
         private void pControl_Click(object sender, EventArgs e)
         {

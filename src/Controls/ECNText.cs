@@ -313,14 +313,12 @@ namespace ZenviTo.Controls
 
             //文本控件属性
             Init();
+            //注册大小变化事件
+            ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
 
         private void Init()
         {
-            //
-            // Required for Windows Form Designer support
-            //
-            InitializeComponent();
             // Base-class code such as multi-drag and MaxBorder works through pControl, so it must
             // point at the same inner control.
             pControl = ppControl;
@@ -579,6 +577,9 @@ namespace ZenviTo.Controls
                 pp.Y = ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(_Value.ToString(), ft, Brushes.Green, pp, sf);
             }
+            p.Dispose();
+            sf.Dispose();
+            ft.Dispose();
         }
 
         //控件的点击函数

@@ -49,7 +49,7 @@ namespace ZenviTo.Controls
         {
             InitializeComponent();
             Init();
-            // Only this constructor hooks the minimum-size clamp.
+            // Both constructors hook the minimum-size clamp.
             ppControl.SizeChanged += new System.EventHandler(this.ppControl_SizeChanged);
         }
 
@@ -75,6 +75,7 @@ namespace ZenviTo.Controls
             container.Add(this);
             InitializeComponent();
             Init();
+            ppControl.SizeChanged += new System.EventHandler(this.ppControl_SizeChanged);
         }
 
         /// <summary>
@@ -83,7 +84,6 @@ namespace ZenviTo.Controls
         /// </summary>
         private void Init()
         {
-            InitializeComponent();
             pControl = this.ppControl;
         }
 
@@ -534,6 +534,9 @@ namespace ZenviTo.Controls
                 e.Graphics.DrawString(this._Value.ToString(), rectFont, Brushes.Green, drawPoint, format);
             }
 
+            redPen.Dispose();
+            rectFont.Dispose();
+            format.Dispose();
         }
         /// <summary>
         /// Each click toggles selection. While Ctrl is held (tracked on the page by KeyDown/KeyUp),

@@ -48,10 +48,10 @@ namespace ZenviTo.Controls
 
             InitializeComponent();
             Init();
+            ppControl.SizeChanged += new EventHandler(ppControl_SizeChanged);
         }
         void Init()
         {
-            InitializeComponent();           
             // pControl is the base-class handle, so shared ControlBase code acts on this same box.
             pControl = ppControl;
             // The 50x36 starting size replaces the designer's 100x25.
@@ -450,6 +450,9 @@ namespace ZenviTo.Controls
                 tipPoint.Y = ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(_Value.ToString(), tipFont, Brushes.Green, tipPoint, sf);
             }
+            Border.Dispose();
+            tipFont.Dispose();
+            sf.Dispose();
         }
 
         //鼠标单击事件
