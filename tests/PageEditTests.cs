@@ -35,6 +35,28 @@ public class PageEditTests
         }
     }
 
+    /// <summary>添加页 in the project tree: a group's node or a page's node gives the class; any other node, or none, adds nothing.</summary>
+    [Theory]
+    [InlineData("弹出页", 3)]
+    [InlineData("p1", 1)]
+    [InlineData("页面数据", 0)]
+    [InlineData(null, 0)]
+    public void AddPageFromTheProjectTree(string node, int cls)
+    {
+        using (Editor ed = new Editor())
+        {
+            Get<TreeView>(StaticVar.solutionView, "prjTree").SelectedNode = node == null ? null : ed.TreeNodes(node).Single();
+            string[] dialogs = Ui.Answer(() => Ui.Click(StaticVar.solutionView, "添加页ToolStripMenuItem_Click"), new[] { DialogResult.OK }, f =>
+            {
+                f.Controls.Find("textPageName", true)[0].Text = "new";
+                ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            Assert.Equal(cls > 0 ? 1 : 0, dialogs.Length);
+            Assert.Equal(cls > 0 ? "new" : "p1", Page.OperArea.名称);
+            Assert.Equal(cls > 0 ? cls : 1, Page.OperArea._Class);
+        }
+    }
+
     [Fact]
     public void AddPageRefusesAUsedNameAndStaysOpen()
     {
@@ -208,6 +230,30 @@ public class PageEditTests
         }
     }
 
+    /// <summary>A key pressed in a control as the message loop hands it on: to the command keys of the control's windows, then, unless one took it, to the control.</summary>
+    static void Press(Control c, Keys key)
+    {
+        Message msg = Message.Create(c.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+        if (!c.PreProcessMessage(ref msg))
+            typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { msg });
+    }
+
+    [Fact]
+    public void ToolWindowsLeaveTheirKeysToTheirControls()
+    {
+        using (Editor ed = new Editor())
+        {
+            Click(Place(16, 10, 10));
+            TreeView tree = Get<TreeView>(StaticVar.solutionView, "prjTree");
+            tree.SelectedNode = ed.TreeNodes("项目信息").Single();
+            Press(tree, Keys.Down);
+            Assert.Equal("页面数据", tree.SelectedNode.Text);
+            // The page's own keys still act from a tool window.
+            Press(tree, Keys.Escape);
+            Assert.Empty(P.SelectList);
+        }
+    }
+
     [Theory]
     [InlineData(10)]
     public void PropertyGridShowsAndEditsTheSelection(int code)
@@ -226,6 +272,32 @@ public class PageEditTests
             Assert.Contains(items, g => g.Label == "图片");
             // Keys reach the grid's editors: the window is not a ToolWindow, which takes every key.
             Assert.IsNotType<ZenviTo.浮动窗体.ToolWindow>(StaticVar.propertyView);
+        }
+    }
+
+    /// <summary>The grid's edit service: shows the editor's dialog as the grid does.</summary>
+    class EditorService : IServiceProvider, System.Windows.Forms.Design.IWindowsFormsEditorService
+    {
+        public object GetService(Type t) => t == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : null;
+        public void CloseDropDown() { }
+        public void DropDownControl(Control control) { }
+        public DialogResult ShowDialog(Form dialog) => dialog.ShowDialog();
+    }
+
+    [Fact]
+    public void SubPageListCancelledInTheGridKeepsTheValue()
+    {
+        using (Editor ed = new Editor())
+        {
+            ECPanel a = (ECPanel)Place(4, 10, 10), b = (ECPanel)Place(4, 300, 10);
+            a.子页集合 = "2";
+            b.子页集合 = "3";
+            Key(Keys.Control | Keys.A);
+            // Both containers are in the grid, which has no one value of 子页集合 to give; 取消 gives it back unchanged.
+            var editor = (System.Drawing.Design.UITypeEditor)System.ComponentModel.TypeDescriptor.GetProperties(b)["子页集合"].GetEditor(typeof(System.Drawing.Design.UITypeEditor));
+            object value = "";
+            Ui.Answer(() => value = editor.EditValue(new EditorService(), null), new[] { DialogResult.Cancel });
+            Assert.Null(value);
         }
     }
 

@@ -162,7 +162,7 @@ namespace ZenviTo.DockWindow
                     }
                 }
             }
-            else if(Convert.ToInt16(e.Node.Tag)==0)
+            else if(e.Node.Tag != null && Convert.ToInt16(e.Node.Tag)==0)
             {
                 // pageList must hold at least one page, or First() throws.
                 if (StaticVar.PProject.pageList.First().DockPanel == null)
@@ -183,7 +183,8 @@ namespace ZenviTo.DockWindow
         }
         public void DeleteOnePage(byte ID, byte byClass)
         {
-            // aN.Remove(): Mono's prjTree.Nodes.Remove leaves a node that is not a root in place.
+            // aN.Remove(): Mono's prjTree.Nodes.Remove leaves a node that is not a root in place. The break
+            // leaves the foreach at once, as the removal changes the collection it walks.
             switch (byClass)
             {
                 case 1:
@@ -192,6 +193,7 @@ namespace ZenviTo.DockWindow
                         if (Convert.ToByte(aN.Tag) == ID)
                         {
                             aN.Remove();
+                            break;
                         }
                     }
                     break;
@@ -201,6 +203,7 @@ namespace ZenviTo.DockWindow
                         if (Convert.ToByte(aN.Tag) == ID)
                         {
                             aN.Remove();
+                            break;
                         }
                     }
                     break;
@@ -210,6 +213,7 @@ namespace ZenviTo.DockWindow
                         if (Convert.ToByte(aN.Tag) == ID)
                         {
                             aN.Remove();
+                            break;
                         }
                     }
                     break;
@@ -249,7 +253,13 @@ namespace ZenviTo.DockWindow
         private void 添加页ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //从选择的不同节点对应增加不同的窗体
-            int count = prjTree.SelectedNode.Index;
+            // A page's node adds to its group; only the group nodes 页, 子页 and 弹出页 give a class.
+            TreeNode node = prjTree.SelectedNode;
+            if (node != null && node.Parent != null && node.Parent.Parent != null)
+            {
+                node = node.Parent;
+            }
+            int count = node == PageNode ? 1 : node == FrameNode ? 2 : node == DialogNode ? 3 : 0;
             if (count>0)
             {
                 NewPage aNewPage = new NewPage(Convert.ToByte(count));

@@ -21,14 +21,13 @@ namespace ZenviTo.浮动窗体
         /// </summary>
         private string ctrlKey="yes";  //ctrl 键是否有效
         /// <summary>
-        /// Every key goes to the overload below and is then reported as handled by returning true,
-        /// whatever the overload or the base class decided.
+        /// Every key goes to the overload below, which reports what the base class decided, so keys
+        /// that no menu takes still reach the focused child control.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)  //重写MYWindow继承自DockContent中的处理键盘事件处理函数 
         {
             Console.WriteLine(keyData.ToString());
-            ProcessCmdKey(msg, keyData);
-            return true;
+            return ProcessCmdKey(msg, keyData);
         }
         /// <summary>
         /// Matches on Keys.ToString(), which puts the key before its modifiers, e.g. "Up, Shift". A

@@ -21,17 +21,19 @@ namespace ZenviTo.全局和基类.NewFolder1
   (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
             //创建一个窗口对象
             AddChildsFrm myForm = new AddChildsFrm();
-            if (editorServices != null)
+            // Cancelled, closed, or with no editor service to show it, the dialog leaves the value as it was.
+            if (editorServices == null || editorServices.ShowDialog(myForm) != DialogResult.OK)
             {
-                editorServices.ShowDialog(myForm);
+                myForm.Dispose();
+                return value;
             }
             string value1 = "";
-            // listAdd is read even when no editor service showed the dialog.
             foreach (ListViewItem lv in myForm.listAdd.Items)
             {
                 // Every item in listAdd needs a non-null Tag, or ToString throws.
                 value1 += lv.Tag.ToString() + " ";
             }
+            myForm.Dispose();
             // Trim drops the trailing space, so tags 3 and 7 give "3 7"; an empty list gives an
             // empty string.
             return value1.Trim();
