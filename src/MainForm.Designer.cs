@@ -1504,6 +1504,14 @@ namespace ZenviTo
 		}
 		private void OpenItemProject(object sender, EventArgs e)
 		{
+			// The open project is left as the main window leaves it: with the question whether to save it.
+			if (StaticVar.PProject.prjName != "")
+			{
+				if (MessageBox.Show("离开前是否保存当前项目?", "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				{
+					StaticVar.PProject.SaveProject();
+				}
+			}
 			StaticVar.PProject.CloseProject();
 			string PrjPath = ((ToolStripMenuItem)sender).Text;
 			StaticVar.PProject.prjPosition = Path.GetDirectoryName(PrjPath);
@@ -1524,6 +1532,8 @@ namespace ZenviTo
 			else
 			{
 				MessageBox.Show("工程路径:[" + NewPos + "]不存在!", "提示信息");
+				// No project is open now: the menus are set as 关闭项目 sets them, and the missing path's name is cleared.
+				this.关闭项目_Click(sender, e);
 			}
 		}
 		private void 开启项目_Click(object sender, EventArgs e)
@@ -2161,7 +2171,7 @@ namespace ZenviTo
 				int num = Convert.ToInt16((SumWidthActual - SumWidth) / (StaticVar.PProject.SelectList.Count<ControlBase>() - 1));
 				int num2 = 0;
 				int num3 = 0;
-				foreach (ControlBase item in StaticVar.PProject.SelectList)
+				foreach (ControlBase item in StaticVar.PProject.SelectList.OrderBy(c => c.pControl.Left))
 				{
 					item.pControl.Left = MinLeft + num2 * num + num3;
 					num3 += item.pControl.Width;
@@ -2193,7 +2203,7 @@ namespace ZenviTo
 				int num = Convert.ToInt16((SumWidthActual - SumWidth) / (StaticVar.PProject.SelectList.Count<ControlBase>() - 1));
 				int num2 = 0;
 				int num3 = 0;
-				foreach (ControlBase item in StaticVar.PProject.SelectList)
+				foreach (ControlBase item in StaticVar.PProject.SelectList.OrderBy(c => c.pControl.Top))
 				{
 					item.pControl.Top = MinLeft + num2 * num + num3;
 					num3 += item.pControl.Height;

@@ -198,10 +198,21 @@ public class ProjectTests : IDisposable
         {
             ToolStripItemCollection items = Get<ToolStripMenuItem>(next, "最近项目").DropDownItems;
             Assert.Equal(new[] { b, a }, items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
-            items[1].PerformClick();
+            // 乙, opened from the list, is saved first when the user says so.
+            items[0].PerformClick();
+            File.Delete(Path.Combine(b, "Web", "index.html"));
+            string[] seen = Ui.Answer(() => items[1].PerformClick(), new[] { DialogResult.Yes });
+            Assert.Contains("离开前是否保存当前项目", seen.Single());
+            Assert.True(File.Exists(Path.Combine(b, "Web", "index.html")));
             Assert.Equal("甲", StaticVar.PProject.prjName);
             Assert.Equal(3, StaticVar.PProject.pageList.Count);
             Assert.Equal(new[] { a, b }, items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+            // A project whose folder is gone leaves no project open, and the menus as 关闭项目 leaves them.
+            Directory.Delete(b, true);
+            seen = Ui.Answer(() => items[1].PerformClick(), new[] { DialogResult.No, DialogResult.OK });
+            Assert.Contains("不存在", seen[1]);
+            Assert.Equal("", StaticVar.PProject.prjName);
+            Assert.False(Get<ToolStripMenuItem>(next, "保存项目").Enabled);
         }
     }
 

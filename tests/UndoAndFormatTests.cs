@@ -27,7 +27,8 @@ public class UndoAndFormatTests
         return all.SelectMany(c => new[] { c.pControl.Left, c.pControl.Top, c.pControl.Width, c.pControl.Height }).ToArray();
     }
 
-    /// <summary>Each 格式 item on a,b,c (50x40 at 10,10; 80x50 at 100,60; 60x60 at 200,150), and its undo.</summary>
+    /// <summary>Each 格式 item on a,b,c (50x40 at 10,10; 80x50 at 100,60; 60x60 at 200,150), and its undo; the spacings
+    /// keep the order on the page whatever the order of selection.</summary>
     [Theory]
     [InlineData("左对齐_Click", new[] { 10, 10, 50, 40, 10, 60, 80, 50, 10, 150, 60, 60 })]
     [InlineData("右对齐_Click", new[] { 210, 10, 50, 40, 180, 60, 80, 50, 200, 150, 60, 60 })]
@@ -38,15 +39,19 @@ public class UndoAndFormatTests
     [InlineData("两者_Click", new[] { 10, 10, 50, 40, 100, 60, 50, 40, 200, 150, 50, 40 })]
     [InlineData("水平间距_Click", new[] { 10, 10, 50, 40, 90, 60, 80, 50, 200, 150, 60, 60 })]
     [InlineData("垂直间距_Click", new[] { 10, 10, 50, 40, 100, 75, 80, 50, 200, 150, 60, 60 })]
+    [InlineData("水平间距_Click", new[] { 10, 10, 50, 40, 90, 60, 80, 50, 200, 150, 60, 60 }, true)]
+    [InlineData("垂直间距_Click", new[] { 10, 10, 50, 40, 100, 75, 80, 50, 200, 150, 60, 60 }, true)]
     [InlineData("垂直对齐_Click", new[] { 375, 10, 50, 40, 360, 60, 80, 50, 370, 150, 60, 60 })]
     [InlineData("水平对齐_Click", new[] { 10, 220, 50, 40, 100, 215, 80, 50, 200, 210, 60, 60 })]
     [InlineData("垂直对齐2_Click", new[] { 10, 10, 50, 40, -5, 60, 80, 50, 5, 150, 60, 60 })]
     [InlineData("水平对齐2_Click", new[] { 10, 10, 50, 40, 100, 5, 80, 50, 200, 0, 60, 60 })]
-    public void FormatMenuArithmeticAndItsUndo(string handler, int[] expected)
+    public void FormatMenuArithmeticAndItsUndo(string handler, int[] expected, bool selectedBackwards = false)
     {
         using (Editor ed = new Editor())
         {
             ControlBase[] all = ThreeSelected();
+            if (selectedBackwards)
+                P.SelectList.Reverse();
             int[] before = Bounds(all);
             ed.Menu(handler);
             Assert.Equal(expected, Bounds(all));
