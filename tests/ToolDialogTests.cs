@@ -184,6 +184,10 @@ public class ToolDialogTests
                 list.Items[0].Selected = true;
                 Click(rw, "生成控件_Click");
                 Assert.Equal(100, ((ECImage)Page.ControlList.Last()).图片.Width);
+                // 从组中删除 with no picture selected deletes nothing.
+                list.SelectedItems.Clear();
+                Click(rw, "从组中删除_Click");
+                Assert.Equal(2, list.Items.Count);
             }
         }));
     }

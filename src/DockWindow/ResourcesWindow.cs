@@ -117,7 +117,8 @@ namespace ZenviTo.DockWindow
         private void imageListView_ItemMouseHover(object sender, ListViewItemMouseHoverEventArgs e)
         {
             // Tag holds the optional second image, so it is previewed when present and the first
-            // image otherwise.
+            // image otherwise. The previous preview is disposed once replaced.
+            Image old = PreView.Image;
             if (e.Item.Tag != null)
             {
                 PreView.Visible = true;
@@ -137,6 +138,10 @@ namespace ZenviTo.DockWindow
                 img.Dispose();
             }
 
+            if (old != null)
+            {
+                old.Dispose();
+            }
             PreView.Location = point;
         }
 
@@ -145,9 +150,9 @@ namespace ZenviTo.DockWindow
         private void 重载资源库_Click(object sender, EventArgs e)
         {
             xmldoc.Load(Path.Combine(SystemPara.StaticVar.XmlFolder, "ImagePackage.xml"));
-            // The lists are only rebuilt when groups were already shown. With no groups,
+            // The lists are only rebuilt when the reloaded file holds groups. With no groups,
             // initListView would fail on Items[0].
-            if (groupList.Items.Count > 0)
+            if (xmldoc.SelectSingleNode("/GroupList").ChildNodes.Count > 0)
             {
                 InitGroupList();
                 initListView();
@@ -160,6 +165,10 @@ namespace ZenviTo.DockWindow
         //从文件中删除
         private void 从组中删除_Click(object sender, EventArgs e)
         {
+            if (imageListView.SelectedItems.Count == 0)
+            {
+                return;
+            }
             // Item text must contain '-', and the part before the first '-' must match the image's
             // Index attribute, e.g. "3-a.png" gives "3". Text without '-' makes Substring throw.
             int index = imageListView.SelectedItems[0].Text.IndexOf('-', 0);
@@ -230,24 +239,29 @@ namespace ZenviTo.DockWindow
                 case 10:
                     img = Image.FromFile(Path.Combine(workpath, groupList.SelectedItem.ToString()) + "/" + imageListView.SelectedItems[0].Text.ToString());
                     img2 = new Bitmap(img);
+                    img.Dispose();
                     ((Controls.ECGButton)newControl).图片 = img2;
 
                     img = Image.FromFile(Path.Combine(workpath, groupList.SelectedItem.ToString()) + "/" + imageListView.SelectedItems[0].Tag.ToString());
                     img2 = new Bitmap(img);
+                    img.Dispose();
                     ((Controls.ECGButton)newControl).按下图片 = img2;
                     break;
                 case 11:
                     img = Image.FromFile(Path.Combine(workpath, groupList.SelectedItem.ToString()) + "/" + imageListView.SelectedItems[0].Text.ToString());
                     img2 = new Bitmap(img);
+                    img.Dispose();
                     ((Controls.ECGSwitch)newControl).开的图片 = img2;
 
                     img = Image.FromFile(Path.Combine(workpath, groupList.SelectedItem.ToString()) + "/" + imageListView.SelectedItems[0].Tag.ToString());
                     img2 = new Bitmap(img);
+                    img.Dispose();
                     ((Controls.ECGSwitch)newControl).关的图片 = img2;
                     break;
                 case 12:
                     img = Image.FromFile(Path.Combine(workpath, groupList.SelectedItem.ToString()) + "/" + imageListView.SelectedItems[0].Text.ToString());
                     img2 = new Bitmap(img);
+                    img.Dispose();
                     ((Controls.ECImage)newControl).图片 = img2;
                     break;
                 case 13:
@@ -259,6 +273,7 @@ namespace ZenviTo.DockWindow
                 case 16:
                     img = Image.FromFile(Path.Combine(workpath, groupList.SelectedItem.ToString()) + "/" + imageListView.SelectedItems[0].Text.ToString());
                     img2 = new Bitmap(img);
+                    img.Dispose();
                     ((Controls.ECButton)newControl).图片 = img2;
                     break;
                 default:
