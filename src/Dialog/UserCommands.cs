@@ -355,6 +355,7 @@ namespace ZenviTo.Dialog
             {
                 deleteGroup(lboxGroup.SelectedItem.ToString());
                 getGroupType();
+                lboxComm.Items.Clear();
                 return;
             }
             if (txtCommFocused && lboxGroup.SelectedItem != null && lboxComm.SelectedItem != null)
@@ -404,6 +405,11 @@ namespace ZenviTo.Dialog
 
         private void lboxComm_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Clearing the list (another group, a deleted command) leaves nothing selected: nothing to show.
+            if (lboxComm.SelectedItem == null)
+            {
+                return;
+            }
             if (lboxGroup.SelectedItem != null && lboxComm.SelectedItem != null)
             {
                 XmlElement itemNode = xmldoc.SelectSingleNode("/CommandsList/Commads[@Name='自定义']/Group[@Name=" + XPathLiteral(lboxGroup.SelectedItem.ToString()) + "]/Item[@Name=" + XPathLiteral(lboxComm.SelectedItem.ToString()) + "]") as XmlElement;

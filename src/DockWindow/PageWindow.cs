@@ -93,6 +93,7 @@ namespace ZenviTo.DockWindow
                                     // The Web\Images folder must already exist. An existing file
                                     // of the same name is overwritten.
                                     bi.Save(fpath, System.Drawing.Imaging.ImageFormat.Png);
+                                    bi.Dispose();
                                 }
                                 if (((ECGButton)cb).按下图片 != null)
                                 {
@@ -102,6 +103,7 @@ namespace ZenviTo.DockWindow
                                     buttonStru.Pic2 = "Images/" + OperArea.ID + "_" + ((ECGButton)cb)._ID + "_2.png";
                                     fpath = Path.Combine(fpath, fname);
                                     bi.Save(fpath, System.Drawing.Imaging.ImageFormat.Png);
+                                    bi.Dispose();
                                 }
                                 buttonStru.LayerColor = ((ECGButton)cb).前景色;
                                 buttonStru.LayerFont = ((ECGButton)cb).字体;
@@ -116,6 +118,7 @@ namespace ZenviTo.DockWindow
                                     buttonStru.Pic1 = "Images/" + OperArea.ID + "_" + ((ECGSwitch)cb)._ID + "_1.png";
                                     fpath = Path.Combine(fpath, fname);
                                     bi.Save(fpath, System.Drawing.Imaging.ImageFormat.Png);
+                                    bi.Dispose();
                                 }
                                 if (((ECGSwitch)cb).关的图片 != null)
                                 {
@@ -125,6 +128,7 @@ namespace ZenviTo.DockWindow
                                     buttonStru.Pic2 = "Images/" + OperArea.ID + "_" + ((ECGSwitch)cb)._ID + "_2.png";
                                     fpath = Path.Combine(fpath, fname);
                                     bi.Save(fpath, System.Drawing.Imaging.ImageFormat.Png);
+                                    bi.Dispose();
                                 }
                                 buttonStru.LayerColor = ((ECGSwitch)cb).前景色;
                                 buttonStru.LayerFont = ((ECGSwitch)cb).字体;
@@ -139,6 +143,7 @@ namespace ZenviTo.DockWindow
                                     buttonStru.Pic1 = "Images/" + OperArea.ID + "_" + ((ECImage)cb)._ID + "_1.png";
                                     fpath = Path.Combine(fpath, fname);
                                     bi.Save(fpath, System.Drawing.Imaging.ImageFormat.Png);
+                                    bi.Dispose();
                                 }
                                 break;
                             case 13:
@@ -333,7 +338,7 @@ namespace ZenviTo.DockWindow
                         html += hr.HtmlBody + "\r\n";
                     }
                 }
-                html += "\r\n<div style=\"display: none;\"> <iframe name=\"postresult\"  ><iframe></div>\r\n";
+                html += "\r\n<div style=\"display: none;\"> <iframe name=\"postresult\"  ></iframe></div>\r\n";
                 html += "</body>\r\n</html>";
                 String resultSource = css + html;
                 String path = Path.Combine(StaticVar.PProject.prjPosition, StaticVar.PProject.prjName);

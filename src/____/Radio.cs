@@ -23,11 +23,17 @@ namespace ZenviTo.页面快照
             this.ImageAlign = ContentAlignment.MiddleLeft;
             if (check)
             {
-                this.Image = new Bitmap(Image.FromFile(Application.StartupPath + "/RES/Android_Image/radio1.jpg"), new Size(32, 30));
+                using (Image img = Image.FromFile(Application.StartupPath + "/RES/Android_Image/radio1.jpg"))
+                {
+                    this.Image = new Bitmap(img, new Size(32, 30));
+                }
             }
             else
             {
-                this.Image = new Bitmap(Image.FromFile(Application.StartupPath + "/RES/Android_Image/radio2.jpg"), new Size(32, 30));
+                using (Image img = Image.FromFile(Application.StartupPath + "/RES/Android_Image/radio2.jpg"))
+                {
+                    this.Image = new Bitmap(img, new Size(32, 30));
+                }
             }
         }
     }

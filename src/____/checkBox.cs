@@ -22,11 +22,17 @@ namespace ZenviTo.页面快照
             if (check)
             {
                 // The checked state shows checkBox2, scaled to 32x32 whatever the file's size.
-                this.Image = new Bitmap(Image.FromFile(Application.StartupPath + "/RES/Android_Image/checkBox2.jpg"), new Size(32, 32));
+                using (Image img = Image.FromFile(Application.StartupPath + "/RES/Android_Image/checkBox2.jpg"))
+                {
+                    this.Image = new Bitmap(img, new Size(32, 32));
+                }
             }
             else
             { 
-                 this.Image = new Bitmap(Image.FromFile(Application.StartupPath + "/RES/Android_Image/checkBox1.jpg"), new Size(32, 32));
+                 using (Image img = Image.FromFile(Application.StartupPath + "/RES/Android_Image/checkBox1.jpg"))
+                 {
+                     this.Image = new Bitmap(img, new Size(32, 32));
+                 }
             }
         }
     }
