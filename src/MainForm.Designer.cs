@@ -1505,13 +1505,7 @@ namespace ZenviTo
 		private void OpenItemProject(object sender, EventArgs e)
 		{
 			// The open project is left as the main window leaves it: with the question whether to save it.
-			if (StaticVar.PProject.prjName != "")
-			{
-				if (MessageBox.Show("离开前是否保存当前项目?", "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-				{
-					StaticVar.PProject.SaveProject();
-				}
-			}
+			this.MainForm_FormClosed(sender, null);
 			StaticVar.PProject.CloseProject();
 			string PrjPath = ((ToolStripMenuItem)sender).Text;
 			StaticVar.PProject.prjPosition = Path.GetDirectoryName(PrjPath);
