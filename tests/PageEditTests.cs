@@ -150,7 +150,26 @@ public class PageEditTests
             ed.Menu("重做_Click");
             Assert.IsType(type, Page.ControlList.Single());
             Assert.Equal(new Point(30, 40), Page.ControlList.Single().pControl.Location);
+            // A plain click adds no step; a drag of the right edge adds one, which gives the old bounds back.
+            c = Page.ControlList.Single();
+            Rectangle bounds = c.pControl.Bounds;
+            int steps = P.pageOperate.UndoStack.Count;
+            Click(c);
+            Assert.Equal(steps, P.pageOperate.UndoStack.Count);
+            DragRightEdge(c, 21);
+            ed.Menu("撤销_Click");
+            Assert.Equal(bounds, Page.ControlList.Single().pControl.Bounds);
         }
+    }
+
+    /// <summary>A left-button drag of an element's right edge by dx, as its mouse handlers get it.</summary>
+    static void DragRightEdge(ControlBase c, int dx)
+    {
+        int x = c.pControl.Width - 1, y = c.pControl.Height / 2;
+        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+        Call(c, "ppControl_MouseDown", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.Left, 0, x + dx, y, 0));
+        Call(c, "ppControl_MouseUp", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, x + dx, y, 0));
     }
 
     [Fact]

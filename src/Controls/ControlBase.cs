@@ -58,6 +58,7 @@ namespace ZenviTo.Controls
         public int bY;
         public int bL;
         public int bT;
+        public Size bSize;
 
         #endregion Fields
 
@@ -510,14 +511,15 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
 
         protected void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // A press that did not move the element drops the undo entry MouseDown pushed.
-            if (bL == pControl.Left && bT == pControl.Top && e.Button == MouseButtons.Left)
+            // A press that neither moved nor resized the element drops the undo entry MouseDown pushed.
+            if (bL == pControl.Left && bT == pControl.Top && bSize == pControl.Size && e.Button == MouseButtons.Left)
             {
                 PageWindow pagePop = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase cb in pagePop.ControlList)

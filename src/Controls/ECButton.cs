@@ -780,21 +780,22 @@ namespace ZenviTo.Controls
         {
             if (e.Button == MouseButtons.Left)
             {
-                // An undo snapshot is taken before any move, and bL and bT record the start
-                // position so MouseUp can tell whether the button moved.
+                // An undo snapshot is taken before any move, and bL, bT and bSize record the start
+                // position and size so MouseUp can tell whether the button moved or was resized.
                 StaticVar.PProject.pageOperate.UndoAdd();
                 this.bX = e.X;
                 this.bL = this.pControl.Left;
                 this.bT = this.pControl.Top;
+                this.bSize = this.pControl.Size;
                 this.bY = e.Y;
             }
         }
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && e.Button==System.Windows.Forms.MouseButtons.Left)
+            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && this.bSize == this.pControl.Size && e.Button==System.Windows.Forms.MouseButtons.Left)
             {
-                // Left and Top are unchanged since the press, so the snapshot that MouseDown
+                // Position and size are unchanged since the press, so the snapshot that MouseDown
                 // pushed is taken back off and disposed, and a plain click leaves no undo entry.
                 PageWindow page = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase control in page.ControlList)

@@ -628,23 +628,24 @@ namespace ZenviTo.Controls
             if (e.Button == MouseButtons.Left)
             {
                 // Every left press pushes an undo snapshot before the drag starts. MouseUp pops it
-                // again when the position did not change, so these two must stay paired.
+                // again when neither the position nor the size changed, so these two must stay paired.
                 SystemPara.StaticVar.PProject.pageOperate.UndoAdd();
                 bX = e.X;
                 bL = this.pControl.Left;
                 bT = this.pControl.Top;
+                bSize = this.pControl.Size;
                 bY = e.Y;
             }
 
         }
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // A left-button release where Left and Top still equal the values recorded at
+            // A left-button release where Left, Top and the size still equal the values recorded at
             // MouseDown pops the undo snapshot that MouseDown pushed and disposes its controls.
-            // This way a plain click leaves no undo entry. Only the position is compared here.
-            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && e.Button == MouseButtons.Left)
+            // This way a plain click leaves no undo entry.
+            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && this.bSize == this.pControl.Size && e.Button == MouseButtons.Left)
             {
-                //移动之前和移动之后位置一样
+                //移动之前和移动之后位置、大小一样
                 PageWindow page = SystemPara.StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase item in page.ControlList)
                 {

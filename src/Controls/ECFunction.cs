@@ -979,11 +979,12 @@ namespace ZenviTo.Controls
             {
                 // The snapshot is taken before any MouseMove changes position or size, so undo
                 // restores the state from before the drag. bX/bY hold the press point inside the
-                // control, and bL/bT hold its position, which MouseUp compares against.
+                // control, and bL/bT/bSize hold its position and size, which MouseUp compares against.
                 StaticVar.PProject.pageOperate.UndoAdd();
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
 
@@ -991,11 +992,10 @@ namespace ZenviTo.Controls
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // A left-button release with Left and Top still equal to the values stored at
+            // A left-button release with Left, Top and the size still equal to the values stored at
             // MouseDown counts as a plain click. The snapshot that MouseDown pushed is popped, and
-            // its page and controls are disposed, so a click leaves no undo step. Only the
-            // position is compared, not the size.
-            if ((bL == pControl.Left) && (bT == pControl.Top) && (e.Button == MouseButtons.Left))
+            // its page and controls are disposed, so a click leaves no undo step.
+            if ((bL == pControl.Left) && (bT == pControl.Top) && (bSize == pControl.Size) && (e.Button == MouseButtons.Left))
             {
                 PageWindow pg;
                 pg = StaticVar.PProject.pageOperate.UndoStack.Pop();

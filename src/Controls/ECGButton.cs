@@ -935,6 +935,7 @@ namespace ZenviTo.Controls
                 bX = e.X;//捕获鼠标按下的绝对位置X
                 bL = this.pControl.Left;
                 bT = this.pControl.Top;
+                bSize = this.pControl.Size;
                 bY = e.Y;//捕获鼠标按下的绝对位置Y
             }
             else if (e.Button == MouseButtons.Right)  //   鼠标右键           
@@ -986,10 +987,10 @@ namespace ZenviTo.Controls
         /// <param name="e"></param>
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // If the position did not change, the snapshot pushed in MouseDown is popped and
-            // disposed together with its controls. This way a plain click leaves no undo entry.
-            // Only Left and Top are compared.
-            if (bL == this.pControl.Left && bT == this.pControl.Top)
+            // If neither the position nor the size changed, the snapshot pushed in MouseDown is
+            // popped and disposed together with its controls. This way a plain click leaves no undo
+            // entry.
+            if (bL == this.pControl.Left && bT == this.pControl.Top && bSize == this.pControl.Size)
             {
                 if (e.Button == MouseButtons.Left && SystemPara.StaticVar.PProject.pageOperate.UndoStack.Count > 0)
                 {

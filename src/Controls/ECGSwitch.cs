@@ -837,11 +837,12 @@ namespace ZenviTo.Controls
 			if (e.Button == MouseButtons.Left)
 			{
 				// The page snapshot must be taken before any movement, because ppControl_MouseUp
-				// compares against bL and bT and may discard it.
+				// compares against bL, bT and bSize and may discard it.
 				StaticVar.PProject.pageOperate.UndoAdd();
 				bX = e.X;
 				bL = pControl.Left;
 				bT = pControl.Top;
+				bSize = pControl.Size;
 				bY = e.Y;
 			}
 			else if(e.Button==MouseButtons.Right)
@@ -877,10 +878,10 @@ namespace ZenviTo.Controls
 		
 		private void ppControl_MouseUp(object sender, MouseEventArgs e)
 		{
-			// A left press that ends with Left and Top unchanged pops the page snapshot pushed in
+			// A left press that ends with Left, Top and the size unchanged pops the page snapshot pushed in
 			// ppControl_MouseDown and disposes its copied controls. A plain click therefore leaves
 			// no undo entry.
-			if ((bL == pControl.Left) && (bT == pControl.Top) && e.Button == MouseButtons.Left)
+			if ((bL == pControl.Left) && (bT == pControl.Top) && (bSize == pControl.Size) && e.Button == MouseButtons.Left)
 			{
 				PageWindow page = StaticVar.PProject.pageOperate.UndoStack.Pop();
 				foreach (ControlBase c in page.ControlList)

@@ -697,16 +697,17 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = this.pControl.Left;
                 bT = this.pControl.Top;
+                bSize = this.pControl.Size;
                 bY = e.Y;
             }
         }
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            if (bL == this.pControl.Left && bT == this.pControl.Top && e.Button == MouseButtons.Left)
+            if (bL == this.pControl.Left && bT == this.pControl.Top && bSize == this.pControl.Size && e.Button == MouseButtons.Left)
             {
-                // A left press always pushes an undo snapshot, so if the element ends where it
-                // started, that snapshot is popped and its copied controls disposed. A plain click
+                // A left press always pushes an undo snapshot, so if the element ends where and as
+                // large as it started, that snapshot is popped and its copied controls disposed. A plain click
                 // therefore leaves no undo entry.
                 PageWindow page = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach(ControlBase component in page.ControlList)

@@ -572,16 +572,17 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // Only Left and Top are compared. When both are unchanged, the snapshot from mouse
-            // down is popped and its controls disposed, so a click that does not move the control
-            // leaves no undo entry.
-            if (bL == pControl.Left && bT == pControl.Top && e.Button == MouseButtons.Left)
+            // Left, Top and the size are compared. When all are unchanged, the snapshot from mouse
+            // down is popped and its controls disposed, so a click that does not move or resize the
+            // control leaves no undo entry.
+            if (bL == pControl.Left && bT == pControl.Top && bSize == pControl.Size && e.Button == MouseButtons.Left)
             {
                 PageWindow da = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase cb in da.ControlList)

@@ -819,6 +819,7 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
@@ -827,7 +828,7 @@ namespace ZenviTo.Controls
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
             //判断是否操作失败,如果是则将撤销缓冲区最近一次操作记录释放
-            if ((bL == pControl.Left) && (bT == pControl.Top) && (e.Button == MouseButtons.Left))
+            if ((bL == pControl.Left) && (bT == pControl.Top) && (bSize == pControl.Size) && (e.Button == MouseButtons.Left))
             {
                 PageWindow page = SystemPara.StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase cb in page.ControlList)

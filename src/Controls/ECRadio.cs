@@ -738,18 +738,19 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
 
         /// <summary>
-        /// A left click that leaves Left and Top where MouseDown recorded them drops the undo
+        /// A left click that leaves Left, Top and the size as MouseDown recorded them drops the undo
         /// snapshot that MouseDown pushed, so a plain click leaves no undo entry. The snapshot's
         /// controls are disposed first, then its list is cleared, then the page itself is disposed.
         /// </summary>
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            if (bL == pControl.Left && bT == pControl.Top && e.Button == MouseButtons.Left)
+            if (bL == pControl.Left && bT == pControl.Top && bSize == pControl.Size && e.Button == MouseButtons.Left)
             {
                 PageWindow pageRecover = SystemPara.StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase cb in pageRecover.ControlList)

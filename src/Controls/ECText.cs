@@ -665,19 +665,19 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
 
         /// <summary>
-        /// Undo is judged only on Left and Top. If the press left both unchanged, the snapshot
+        /// Undo is judged on Left, Top and the size. If the press left them unchanged, the snapshot
         /// pushed in MouseDown is popped and its copied controls and their inner panels are
-        /// disposed, so a plain click adds no undo step. A drag that changes only Width or Height
-        /// also matches this test.
+        /// disposed, so a plain click adds no undo step.
         /// </summary>
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            if (bL == pControl.Left && bT == pControl.Top)
+            if (bL == pControl.Left && bT == pControl.Top && bSize == pControl.Size)
             {
                 if (e.Button == MouseButtons.Left)
                 {

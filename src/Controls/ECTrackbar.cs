@@ -524,16 +524,17 @@ namespace ZenviTo.Controls
                 this.bX = e.X;
                 this.bL = this.pControl.Left;
                 this.bT = this.pControl.Top;
+                this.bSize = this.pControl.Size;
                 this.bY = e.Y;
             }
         }
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // Only Left and Top are compared. A press that left them unchanged counts as a click:
+            // Left, Top and the size are compared. A press that left them unchanged counts as a click:
             // its snapshot is popped and its controls disposed, so a plain click adds no undo
             // step.
-            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && e.Button == MouseButtons.Left)
+            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && this.bSize == this.pControl.Size && e.Button == MouseButtons.Left)
             {
                 PageWindow pp = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase item in pp.ControlList)
