@@ -289,6 +289,20 @@ public class PageEditTests
             Assert.True(a.pControl.IsDisposed);
             Key(Keys.Control | Keys.D);
             Assert.Empty(Page.ControlList);
+            // The page menu: a cut element waits while a page takes none of its kind, then pastes twice.
+            ControlBase b = Place(16, 10, 10);
+            Click(b);
+            Ui.Click(Page.OperArea, "CutItems_Click");
+            ed.Menu("系统窗口_Click");
+            Ui.Click(Page.OperArea, "PasteItems_Click");
+            Assert.False(b.pControl.IsDisposed);
+            Call(StaticVar.solutionView, "prjTree_NodeMouseDoubleClick", null,
+                new TreeNodeMouseClickEventArgs(new TreeNode { Tag = (byte)2 }, MouseButtons.Left, 2, 0, 0));
+            Ui.Click(Page.OperArea, "PasteItems_Click");
+            Ui.Click(Page.OperArea, "PasteItems_Click");
+            Assert.Equal(2, Page.ControlList.Count);
+            Assert.True(b.pControl.IsDisposed);
+            Assert.DoesNotContain(P.CopyList, c => c.pControl.IsDisposed);
         }
     }
 

@@ -1034,11 +1034,12 @@ namespace ZenviTo.Controls
 			// The old selection is cleared so that only the pasted clones end up selected.
 			StaticVar.PProject.currPage.ClearAllSeleted(null);
 			
-			foreach (ControlBase tempControl in StaticVar.PProject.CopyList)
+			foreach (ControlBase tempControl in StaticVar.PProject.CopyList.ToArray())
 			{
 				// A fresh ID is requested for each source. 0 skips that widget, and the page ID
 				// rules are the same as when adding from the toolbox.
 				byte ID = StaticVar.PProject.currPage.getVaildControlID();
+				int pasted = StaticVar.PProject.SelectList.Count;
 				switch (tempControl._Class)
 				{
 				     case 4:
@@ -1299,9 +1300,12 @@ namespace ZenviTo.Controls
 				
 				// A source that is still hidden and disabled was cut rather than copied. It is
 				// removed and disposed only after its clone exists, because Clone reads from it.
-				// Moving this block above the switch would clone a disposed widget.
-				if ((tempControl.pControl.Visible == false) && (tempControl.pControl.Enabled == false))
+				// Moving this block above the switch would clone a disposed widget. A cut source
+				// that got no clone (no free ID, or the wrong page kind) stays cut; one that got a
+				// clone is replaced by it in CopyList, so the next paste copies the clone.
+				if ((tempControl.pControl.Visible == false) && (tempControl.pControl.Enabled == false) && (StaticVar.PProject.SelectList.Count > pasted))
 				{
+					StaticVar.PProject.CopyList[StaticVar.PProject.CopyList.IndexOf(tempControl)] = StaticVar.PProject.SelectList[StaticVar.PProject.SelectList.Count - 1];
 					StaticVar.PProject.currPage.ControlList.Remove(tempControl);
 					// The cut source is removed from its own page's panel through OwverPage. That
 					// page can differ from currPage when pasting onto another page.
