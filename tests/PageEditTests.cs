@@ -306,6 +306,31 @@ public class PageEditTests
         }
     }
 
+    /// <summary>A switch pasted on another page stays in its interlock group; a pasted 图集 has a list of its own.</summary>
+    [Fact]
+    public void PastedSwitchKeepsItsGroupAndPastedImageListItsOwnList()
+    {
+        using (Editor ed = new Editor())
+        {
+            ECGSwitch s = (ECGSwitch)Place(11, 10, 10);
+            s.组名 = "g1";
+            Click(s);
+            Key(Keys.Control | Keys.C);
+            P.CreateNewPage(2, "p2", 1, 800, 480);
+            Page.Show(ed.Form.dockPanel);
+            Key(Keys.Control | Keys.V);
+            Assert.Equal("g1", ((ECGSwitch)Page.ControlList.Single()).组名);
+            ed.Menu("系统窗口_Click");
+            ECImageList list = (ECImageList)Place(202, 10, 10);
+            list.图片 = new Bitmap(4, 4);
+            Click(list);
+            Key(Keys.Control | Keys.C);
+            Key(Keys.Control | Keys.V);
+            ((ECImageList)Page.ControlList.Last()).图片 = new Bitmap(4, 4);
+            Assert.Single(list.图集);
+        }
+    }
+
     [Fact]
     public void SaveAndReopenBringsEveryElementBack()
     {

@@ -145,6 +145,7 @@ namespace ZenviTo.Controls
 			关的图片 = source.关的图片;
 			标题横坐标 = source.标题横坐标;
 			标题纵坐标 = source.标题纵坐标;
+			组名 = source.组名;
 			OwverPage.ControlList.Add(this);
 			// Each action is copied into a new EventBase, so later edits to the clone's entries do
 			// not touch the source's list.

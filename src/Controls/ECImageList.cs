@@ -72,9 +72,9 @@ namespace ZenviTo.Controls
             this._Class = soucPage._Class;
             this.横坐标 = soucPage.横坐标;
             this.纵坐标 = soucPage.纵坐标;
-            // The list object itself is assigned, so the clone and its source share one list and
-            // the same Image objects.
-            this.图集 = soucPage.图集;
+            // The clone gets a list of its own holding the same Image objects, so adding or removing
+            // images on one leaves the other's list as it is.
+            this.图集 = new List<Image>(soucPage.图集);
             OwverPage.ControlList.Add(this);
 
             this.eventList.Clear();
