@@ -331,6 +331,24 @@ public class PageEditTests
         }
     }
 
+    /// <summary>The page menu offers 清除图像 for a focused graphic button or switch until it loses the focus.</summary>
+    [Theory]
+    [InlineData(10)]
+    [InlineData(11)]
+    public void ClearImageItemLeavesThePageMenuWithTheFocus(int code)
+    {
+        using (Editor ed = new Editor())
+        {
+            ControlBase a = Place(code, 10, 10);
+            int items = Page.OperArea.ppMenu.Items.Count;
+            a.pControl.Focus();
+            Call(a, "ppControl_MouseDown", a.pControl, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Assert.Equal(items + 1, Page.OperArea.ppMenu.Items.Count);
+            Call(a, "ppControl_Leave", a.pControl, EventArgs.Empty);
+            Assert.Equal(items, Page.OperArea.ppMenu.Items.Count);
+        }
+    }
+
     [Fact]
     public void SaveAndReopenBringsEveryElementBack()
     {

@@ -943,8 +943,7 @@ namespace ZenviTo.Controls
                 if (ppControl.ContextMenuStrip != null)
                 {
                     // The clear-image item goes into the page's shared menu only while this
-                    // control has focus. Leave removes it again, but only when the control is
-                    // selected.
+                    // control has focus. Leave removes it again.
                     if (ppControl.Focused)
                     {
                         ppControl.ContextMenuStrip.Items.Add(Item);
@@ -960,12 +959,9 @@ namespace ZenviTo.Controls
         /// <param name="e"></param>
         private void ppControl_Leave(object sender, EventArgs e)
         {
-            if (bSelected)
+            if (ppControl.ContextMenuStrip != null)
             {
-                if (ppControl.ContextMenuStrip != null)
-                {
-                    ppControl.ContextMenuStrip.Items.Remove(Item);
-                }
+                ppControl.ContextMenuStrip.Items.Remove(Item);
             }
         }
 

@@ -860,12 +860,9 @@ namespace ZenviTo.Controls
 		
 		private void ppControl_Leave(object sender, EventArgs e)
 		{
-			if (bSelected)
+			if (ppControl.ContextMenuStrip != null)
 			{
-				if (ppControl.ContextMenuStrip != null)
-				{
-					ppControl.ContextMenuStrip.Items.Remove(Item);
-				}
+				ppControl.ContextMenuStrip.Items.Remove(Item);
 			}
 		}
 		
