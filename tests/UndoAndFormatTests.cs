@@ -55,6 +55,27 @@ public class UndoAndFormatTests
         }
     }
 
+    /// <summary>Magnify and Reduce scale the font of a graphic button, a switch and a label in its own typeface.</summary>
+    [Theory]
+    [InlineData(10)]
+    [InlineData(11)]
+    [InlineData(13)]
+    public void MagnifyAndReduceKeepTheTypeface(int code)
+    {
+        using (Editor ed = new Editor())
+        {
+            ControlBase c = Place(code, 10, 10);
+            System.Reflection.PropertyInfo font = c.GetType().GetProperty("字体");
+            font.SetValue(c, new Font("DejaVu Serif", 10));
+            c.Magnify(2);
+            Font f = (Font)font.GetValue(c);
+            Assert.Equal("DejaVu Serif 20", f.Name + " " + f.Size);
+            c.Reduce(4);
+            f = (Font)font.GetValue(c);
+            Assert.Equal("DejaVu Serif 5", f.Name + " " + f.Size);
+        }
+    }
+
     [Fact]
     public void StepRestoresPageElementsOrderFlagsAndEvents()
     {

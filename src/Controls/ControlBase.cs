@@ -120,14 +120,14 @@ namespace ZenviTo.Controls
                 case 10:
                     {
                         ECGButton ppControl1 = this as ECGButton;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
                 case 11:
                     {
                         ECGSwitch ppControl1 = this as ECGSwitch;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
@@ -136,7 +136,7 @@ namespace ZenviTo.Controls
                 case 13:
                     {
                         ECLabel ppControl1 = this as ECLabel;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
@@ -162,14 +162,14 @@ namespace ZenviTo.Controls
                 case 10:
                     {
                         ECGButton ppControl1 = this as ECGButton;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
                 case 11:
                     {
                         ECGSwitch ppControl1 = this as ECGSwitch;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
@@ -178,7 +178,7 @@ namespace ZenviTo.Controls
                 case 13:
                     {
                         ECLabel ppControl1 = this as ECLabel;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
