@@ -443,6 +443,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:
+                            if (bLocked) break;
                             pControl.Top += e.Y;
                             pControl.Left += e.X;
                             pControl.Height -= e.Y;
@@ -453,16 +454,19 @@ namespace ZenviTo.Controls
                             pControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             pControl.Left += e.X;
                             pControl.Height = e.Y;
                             pControl.Width -= e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             pControl.Top += e.Y;
                             pControl.Height -= e.Y;
                             pControl.Width = e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             pControl.Top += e.Y;
                             pControl.Height -= e.Y;
                             break;
@@ -470,6 +474,7 @@ namespace ZenviTo.Controls
                             pControl.Height = e.Y;
                             break;
                         case 7:
+                            if (bLocked) break;
                             pControl.Left += e.X;
                             pControl.Width -= e.X;
                             break;

@@ -699,6 +699,7 @@ namespace ZenviTo.Controls
                         //改变控件大小
                         //左上角
                         case 1:
+                            if (bLocked) break;
                             // When the cursor passes the top-left edge, e.X and e.Y go negative.
                             // For example, e.X = -5 moves Left by -5 and adds 5 to Width, so the
                             // right edge stays where it was.
@@ -716,18 +717,21 @@ namespace ZenviTo.Controls
                             break;
                         //左下角
                         case 3:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         //右上角
                         case 4:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         //左边
                         case 7:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Width -= e.X;
                             break;
@@ -737,6 +741,7 @@ namespace ZenviTo.Controls
                             break;
                         //上边
                         case 5:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             break;

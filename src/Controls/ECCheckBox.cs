@@ -555,6 +555,7 @@ namespace ZenviTo.Controls
                             }
                              break;
                         case 1:
+                            if (bLocked) break;
                             // Dragging the top-left corner outward gives negative e.X/e.Y.
                             // Shifting Top/Left by them and shrinking Height/Width by the same
                             // amount keeps the opposite edges fixed. Example: Top 50, Height 20,
@@ -571,16 +572,19 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             this.ppControl.Top = this.ppControl.Top + e.Y;
                             this.ppControl.Height = this.ppControl.Height - e.Y;
                             this.ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             this.ppControl.Left = this.ppControl.Left + e.X;
                             this.ppControl.Height = e.Y;
                             this.ppControl.Width = this.ppControl.Width - e.X;
                             break;
                         case 7:
+                            if (bLocked) break;
                             this.ppControl.Left = this.ppControl.Left + e.X;
                             this.ppControl.Width = this.ppControl.Width - e.X;
                             break;
@@ -588,6 +592,7 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             this.ppControl.Top = this.ppControl.Top + e.Y;
                             this.ppControl.Height = this.ppControl.Height - e.Y;
                             break;

@@ -911,6 +911,7 @@ namespace ZenviTo.Controls
                         // example, with e.X = -5, Left drops by 5 and Width grows by 5. Right and
                         // bottom handles set the size straight from the pointer position.
                         case 1:		//左上角调整大小
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Left += e.X;
                             ppControl.Height -= e.Y;
@@ -921,16 +922,19 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:		//右上角调整大小
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:		//左下角调整大小
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         case 7:		//左中2调整大小
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Width -= e.X;
                             break;
@@ -938,6 +942,7 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 5:		//上中调整大小
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             break;

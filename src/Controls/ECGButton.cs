@@ -834,6 +834,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:
+                            if (bLocked) break;
                             // e.X and e.Y are relative to the control, so moving the top-left by e
                             // and shrinking by e keeps the opposite edges fixed. For example, with
                             // Top 100 and Height 60, e.Y = -5 gives Top 95 and Height 65.
@@ -849,16 +850,19 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             ppControl.Top = ppControl.Top + e.Y;
                             ppControl.Height = ppControl.Height - e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             ppControl.Left = ppControl.Left + e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width = ppControl.Width - e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             ppControl.Top = ppControl.Top + e.Y;
                             ppControl.Height = ppControl.Height - e.Y;
                             break;
@@ -866,6 +870,7 @@ namespace ZenviTo.Controls
                             ppControl.Height = e.Y;
                             break;
                         case 7:
+                            if (bLocked) break;
                             ppControl.Left = ppControl.Left + e.X;
                             ppControl.Width = ppControl.Width - e.X;
                             break;

@@ -767,6 +767,7 @@ namespace ZenviTo.Controls
 							}
 							break;
 							case 1:
+							if (bLocked) break;
 							// e.X and e.Y are relative to the control. Moving Top/Left by the
 							// offset and shrinking Height/Width by the same amount keeps the
 							// opposite edge fixed. Example: Top 100, Height 60, pointer at y = -5
@@ -784,16 +785,19 @@ namespace ZenviTo.Controls
 							ppControl.Width = e.X;
 							break;
 							case 3:
+							if (bLocked) break;
 							ppControl.Left += e.X;
 							ppControl.Height = e.Y;
 							ppControl.Width -= e.X;
 							break;
 							case 4:
+							if (bLocked) break;
 							ppControl.Top += e.Y;
 							ppControl.Height -= e.Y;
 							ppControl.Width = e.X;
 							break;
 							case 5:
+							if (bLocked) break;
 							ppControl.Top += e.Y;
 							ppControl.Height -= e.Y;
 							break;
@@ -801,6 +805,7 @@ namespace ZenviTo.Controls
 							ppControl.Height = e.Y;
 							break;
 							case 7:
+							if (bLocked) break;
 							ppControl.Left += e.X;
 							ppControl.Width -= e.X;
 							break;

@@ -622,6 +622,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:
+                            if (bLocked) break;
                             // Top-left corner: the origin shifts by the pointer offset and the
                             // size shrinks by the same amount, so the bottom-right corner stays
                             // put. A pointer at y = -4 raises Top by 4 and adds 4 to Height.
@@ -637,16 +638,19 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         case 7:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Width -= e.X;
                             break;
@@ -654,6 +658,7 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             break;

@@ -732,6 +732,7 @@ namespace ZenviTo.Controls
                         // or left of the control. With e.Y = -5, Top drops by 5 and Height grows
                         // by 5, so the bottom edge stays put.
                         case 1:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Left += e.X;
                             ppControl.Height -= e.Y;
@@ -744,17 +745,20 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
 
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         case 7:
+                            if (bLocked) break;
 
                             ppControl.Left += e.X;
 
@@ -766,6 +770,7 @@ namespace ZenviTo.Controls
 
                             break;
                         case 5:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
 
                             ppControl.Height -= e.Y;

@@ -663,6 +663,7 @@ namespace ZenviTo.Controls
                         // amount, so the opposite edge stays put. If e.Y is -6 when dragged
                         // outward, Top goes up 6 and Height grows by 6.
                         case 1://左上角
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Left += e.X;
                             this.ppControl.Height -= e.Y;
@@ -675,16 +676,19 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 3://左下角
+                            if (bLocked) break;
                             this.ppControl.Left += e.X;
                             this.ppControl.Height = e.Y;
                             this.ppControl.Width -= e.X;
                             break;
                         case 4://右上角
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Height -= e.Y;
                             this.ppControl.Width = e.X;
                             break;
                         case 7://左边
+                            if (bLocked) break;
                             this.ppControl.Left += e.X;
                             this.ppControl.Width -= e.X;
                             break;
@@ -692,6 +696,7 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 5://上边
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Height -= e.Y;
                             break;

@@ -585,6 +585,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:  //左上角
+                            if (bLocked) break;
                             // e.X and e.Y are relative to the control, so moving the left or top
                             // edge by them and shrinking the size by the same amount keeps the
                             // opposite edges fixed. For example, with e.X = -4, Left drops by 4
@@ -602,16 +603,19 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:  //右上角
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:  //左下角
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         case 7:  //左边框
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Width -= e.X;
                             break;
@@ -619,6 +623,7 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 5:  //上边框
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             break;

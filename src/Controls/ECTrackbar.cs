@@ -448,6 +448,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:
+                            if (bLocked) break;
                             // Left and top edges shift the origin by the pointer offset and shrink
                             // by the same amount, so the opposite edge stays put. E.g. Left 100,
                             // Width 120, e.X -5 gives Left 95, Width 125, and the right edge stays
@@ -464,16 +465,19 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Height -= e.Y;
                             this.ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             this.ppControl.Left += e.X;
                             this.ppControl.Height = e.Y;
                             this.ppControl.Width -= e.X;
                             break;
                         case 7:
+                            if (bLocked) break;
                             this.ppControl.Left += e.X;
                             this.ppControl.Width -= e.X;
                             break;
@@ -481,6 +485,7 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Height -= e.Y;
                             break;
