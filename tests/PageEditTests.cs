@@ -172,7 +172,26 @@ public class PageEditTests
             ed.Menu("重做_Click");
             Assert.IsType(type, Page.ControlList.Single());
             Assert.Equal(new Point(30, 40), Page.ControlList.Single().pControl.Location);
+            // A plain click adds no step; a drag of the right edge adds one, which gives the old bounds back.
+            c = Page.ControlList.Single();
+            Rectangle bounds = c.pControl.Bounds;
+            int steps = P.pageOperate.UndoStack.Count;
+            Click(c);
+            Assert.Equal(steps, P.pageOperate.UndoStack.Count);
+            DragRightEdge(c, 21);
+            ed.Menu("撤销_Click");
+            Assert.Equal(bounds, Page.ControlList.Single().pControl.Bounds);
         }
+    }
+
+    /// <summary>A left-button drag of an element's right edge by dx, as its mouse handlers get it.</summary>
+    static void DragRightEdge(ControlBase c, int dx)
+    {
+        int x = c.pControl.Width - 1, y = c.pControl.Height / 2;
+        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+        Call(c, "ppControl_MouseDown", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.Left, 0, x + dx, y, 0));
+        Call(c, "ppControl_MouseUp", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, x + dx, y, 0));
     }
 
     [Fact]
@@ -342,6 +361,63 @@ public class PageEditTests
             Assert.True(a.pControl.IsDisposed);
             Key(Keys.Control | Keys.D);
             Assert.Empty(Page.ControlList);
+            // The page menu: a cut element waits while a page takes none of its kind, then pastes twice.
+            ControlBase b = Place(16, 10, 10);
+            Click(b);
+            Ui.Click(Page.OperArea, "CutItems_Click");
+            ed.Menu("系统窗口_Click");
+            Ui.Click(Page.OperArea, "PasteItems_Click");
+            Assert.False(b.pControl.IsDisposed);
+            Call(StaticVar.solutionView, "prjTree_NodeMouseDoubleClick", null,
+                new TreeNodeMouseClickEventArgs(new TreeNode { Tag = (byte)2 }, MouseButtons.Left, 2, 0, 0));
+            Ui.Click(Page.OperArea, "PasteItems_Click");
+            Ui.Click(Page.OperArea, "PasteItems_Click");
+            Assert.Equal(2, Page.ControlList.Count);
+            Assert.True(b.pControl.IsDisposed);
+            Assert.DoesNotContain(P.CopyList, c => c.pControl.IsDisposed);
+        }
+    }
+
+    /// <summary>A switch pasted on another page stays in its interlock group; a pasted 图集 has a list of its own.</summary>
+    [Fact]
+    public void PastedSwitchKeepsItsGroupAndPastedImageListItsOwnList()
+    {
+        using (Editor ed = new Editor())
+        {
+            ECGSwitch s = (ECGSwitch)Place(11, 10, 10);
+            s.组名 = "g1";
+            Click(s);
+            Key(Keys.Control | Keys.C);
+            P.CreateNewPage(2, "p2", 1, 800, 480);
+            Page.Show(ed.Form.dockPanel);
+            Key(Keys.Control | Keys.V);
+            Assert.Equal("g1", ((ECGSwitch)Page.ControlList.Single()).组名);
+            ed.Menu("系统窗口_Click");
+            ECImageList list = (ECImageList)Place(202, 10, 10);
+            list.图片 = new Bitmap(4, 4);
+            Click(list);
+            Key(Keys.Control | Keys.C);
+            Key(Keys.Control | Keys.V);
+            ((ECImageList)Page.ControlList.Last()).图片 = new Bitmap(4, 4);
+            Assert.Single(list.图集);
+        }
+    }
+
+    /// <summary>The page menu offers 清除图像 for a focused graphic button or switch until it loses the focus.</summary>
+    [Theory]
+    [InlineData(10)]
+    [InlineData(11)]
+    public void ClearImageItemLeavesThePageMenuWithTheFocus(int code)
+    {
+        using (Editor ed = new Editor())
+        {
+            ControlBase a = Place(code, 10, 10);
+            int items = Page.OperArea.ppMenu.Items.Count;
+            a.pControl.Focus();
+            Call(a, "ppControl_MouseDown", a.pControl, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Assert.Equal(items + 1, Page.OperArea.ppMenu.Items.Count);
+            Call(a, "ppControl_Leave", a.pControl, EventArgs.Empty);
+            Assert.Equal(items, Page.OperArea.ppMenu.Items.Count);
         }
     }
 

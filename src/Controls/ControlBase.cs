@@ -58,6 +58,7 @@ namespace ZenviTo.Controls
         public int bY;
         public int bL;
         public int bT;
+        public Size bSize;
 
         #endregion Fields
 
@@ -119,14 +120,14 @@ namespace ZenviTo.Controls
                 case 10:
                     {
                         ECGButton ppControl1 = this as ECGButton;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
                 case 11:
                     {
                         ECGSwitch ppControl1 = this as ECGSwitch;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
@@ -135,7 +136,7 @@ namespace ZenviTo.Controls
                 case 13:
                     {
                         ECLabel ppControl1 = this as ECLabel;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
@@ -161,14 +162,14 @@ namespace ZenviTo.Controls
                 case 10:
                     {
                         ECGButton ppControl1 = this as ECGButton;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
                 case 11:
                     {
                         ECGSwitch ppControl1 = this as ECGSwitch;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
@@ -177,7 +178,7 @@ namespace ZenviTo.Controls
                 case 13:
                     {
                         ECLabel ppControl1 = this as ECLabel;
-                        nfont = new Font(ppControl1.字体.SystemFontName, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
+                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
                         ppControl1.字体 = nfont;
                         break;
                     }
@@ -447,6 +448,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:
+                            if (bLocked) break;
                             pControl.Top += e.Y;
                             pControl.Left += e.X;
                             pControl.Height -= e.Y;
@@ -457,16 +459,19 @@ namespace ZenviTo.Controls
                             pControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             pControl.Left += e.X;
                             pControl.Height = e.Y;
                             pControl.Width -= e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             pControl.Top += e.Y;
                             pControl.Height -= e.Y;
                             pControl.Width = e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             pControl.Top += e.Y;
                             pControl.Height -= e.Y;
                             break;
@@ -474,6 +479,7 @@ namespace ZenviTo.Controls
                             pControl.Height = e.Y;
                             break;
                         case 7:
+                            if (bLocked) break;
                             pControl.Left += e.X;
                             pControl.Width -= e.X;
                             break;
@@ -515,14 +521,15 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
 
         protected void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // A press that did not move the element drops the undo entry MouseDown pushed.
-            if (bL == pControl.Left && bT == pControl.Top && e.Button == MouseButtons.Left)
+            // A press that neither moved nor resized the element drops the undo entry MouseDown pushed.
+            if (bL == pControl.Left && bT == pControl.Top && bSize == pControl.Size && e.Button == MouseButtons.Left)
             {
                 PageWindow pagePop = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase cb in pagePop.ControlList)

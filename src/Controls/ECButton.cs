@@ -703,6 +703,7 @@ namespace ZenviTo.Controls
                         //改变控件大小
                         //左上角
                         case 1:
+                            if (bLocked) break;
                             // When the cursor passes the top-left edge, e.X and e.Y go negative.
                             // For example, e.X = -5 moves Left by -5 and adds 5 to Width, so the
                             // right edge stays where it was.
@@ -720,18 +721,21 @@ namespace ZenviTo.Controls
                             break;
                         //左下角
                         case 3:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         //右上角
                         case 4:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         //左边
                         case 7:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Width -= e.X;
                             break;
@@ -741,6 +745,7 @@ namespace ZenviTo.Controls
                             break;
                         //上边
                         case 5:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             break;
@@ -784,21 +789,22 @@ namespace ZenviTo.Controls
         {
             if (e.Button == MouseButtons.Left)
             {
-                // An undo snapshot is taken before any move, and bL and bT record the start
-                // position so MouseUp can tell whether the button moved.
+                // An undo snapshot is taken before any move, and bL, bT and bSize record the start
+                // position and size so MouseUp can tell whether the button moved or was resized.
                 StaticVar.PProject.pageOperate.UndoAdd();
                 this.bX = e.X;
                 this.bL = this.pControl.Left;
                 this.bT = this.pControl.Top;
+                this.bSize = this.pControl.Size;
                 this.bY = e.Y;
             }
         }
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && e.Button==System.Windows.Forms.MouseButtons.Left)
+            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && this.bSize == this.pControl.Size && e.Button==System.Windows.Forms.MouseButtons.Left)
             {
-                // Left and Top are unchanged since the press, so the snapshot that MouseDown
+                // Position and size are unchanged since the press, so the snapshot that MouseDown
                 // pushed is taken back off and disposed, and a plain click leaves no undo entry.
                 PageWindow page = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase control in page.ControlList)

@@ -558,6 +558,7 @@ namespace ZenviTo.Controls
                             }
                              break;
                         case 1:
+                            if (bLocked) break;
                             // Dragging the top-left corner outward gives negative e.X/e.Y.
                             // Shifting Top/Left by them and shrinking Height/Width by the same
                             // amount keeps the opposite edges fixed. Example: Top 50, Height 20,
@@ -574,16 +575,19 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             this.ppControl.Top = this.ppControl.Top + e.Y;
                             this.ppControl.Height = this.ppControl.Height - e.Y;
                             this.ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             this.ppControl.Left = this.ppControl.Left + e.X;
                             this.ppControl.Height = e.Y;
                             this.ppControl.Width = this.ppControl.Width - e.X;
                             break;
                         case 7:
+                            if (bLocked) break;
                             this.ppControl.Left = this.ppControl.Left + e.X;
                             this.ppControl.Width = this.ppControl.Width - e.X;
                             break;
@@ -591,6 +595,7 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             this.ppControl.Top = this.ppControl.Top + e.Y;
                             this.ppControl.Height = this.ppControl.Height - e.Y;
                             break;
@@ -631,23 +636,24 @@ namespace ZenviTo.Controls
             if (e.Button == MouseButtons.Left)
             {
                 // Every left press pushes an undo snapshot before the drag starts. MouseUp pops it
-                // again when the position did not change, so these two must stay paired.
+                // again when neither the position nor the size changed, so these two must stay paired.
                 SystemPara.StaticVar.PProject.pageOperate.UndoAdd();
                 bX = e.X;
                 bL = this.pControl.Left;
                 bT = this.pControl.Top;
+                bSize = this.pControl.Size;
                 bY = e.Y;
             }
 
         }
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // A left-button release where Left and Top still equal the values recorded at
+            // A left-button release where Left, Top and the size still equal the values recorded at
             // MouseDown pops the undo snapshot that MouseDown pushed and disposes its controls.
-            // This way a plain click leaves no undo entry. Only the position is compared here.
-            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && e.Button == MouseButtons.Left)
+            // This way a plain click leaves no undo entry.
+            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && this.bSize == this.pControl.Size && e.Button == MouseButtons.Left)
             {
-                //移动之前和移动之后位置一样
+                //移动之前和移动之后位置、大小一样
                 PageWindow page = SystemPara.StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase item in page.ControlList)
                 {

@@ -913,6 +913,7 @@ namespace ZenviTo.Controls
                         // example, with e.X = -5, Left drops by 5 and Width grows by 5. Right and
                         // bottom handles set the size straight from the pointer position.
                         case 1:		//左上角调整大小
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Left += e.X;
                             ppControl.Height -= e.Y;
@@ -923,16 +924,19 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:		//右上角调整大小
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:		//左下角调整大小
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         case 7:		//左中2调整大小
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Width -= e.X;
                             break;
@@ -940,6 +944,7 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 5:		//上中调整大小
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             break;
@@ -981,11 +986,12 @@ namespace ZenviTo.Controls
             {
                 // The snapshot is taken before any MouseMove changes position or size, so undo
                 // restores the state from before the drag. bX/bY hold the press point inside the
-                // control, and bL/bT hold its position, which MouseUp compares against.
+                // control, and bL/bT/bSize hold its position and size, which MouseUp compares against.
                 StaticVar.PProject.pageOperate.UndoAdd();
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
 
@@ -993,11 +999,10 @@ namespace ZenviTo.Controls
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // A left-button release with Left and Top still equal to the values stored at
+            // A left-button release with Left, Top and the size still equal to the values stored at
             // MouseDown counts as a plain click. The snapshot that MouseDown pushed is popped, and
-            // its page and controls are disposed, so a click leaves no undo step. Only the
-            // position is compared, not the size.
-            if ((bL == pControl.Left) && (bT == pControl.Top) && (e.Button == MouseButtons.Left))
+            // its page and controls are disposed, so a click leaves no undo step.
+            if ((bL == pControl.Left) && (bT == pControl.Top) && (bSize == pControl.Size) && (e.Button == MouseButtons.Left))
             {
                 PageWindow pg;
                 pg = StaticVar.PProject.pageOperate.UndoStack.Pop();

@@ -836,6 +836,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:
+                            if (bLocked) break;
                             // e.X and e.Y are relative to the control, so moving the top-left by e
                             // and shrinking by e keeps the opposite edges fixed. For example, with
                             // Top 100 and Height 60, e.Y = -5 gives Top 95 and Height 65.
@@ -851,16 +852,19 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             ppControl.Top = ppControl.Top + e.Y;
                             ppControl.Height = ppControl.Height - e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             ppControl.Left = ppControl.Left + e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width = ppControl.Width - e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             ppControl.Top = ppControl.Top + e.Y;
                             ppControl.Height = ppControl.Height - e.Y;
                             break;
@@ -868,6 +872,7 @@ namespace ZenviTo.Controls
                             ppControl.Height = e.Y;
                             break;
                         case 7:
+                            if (bLocked) break;
                             ppControl.Left = ppControl.Left + e.X;
                             ppControl.Width = ppControl.Width - e.X;
                             break;
@@ -937,6 +942,7 @@ namespace ZenviTo.Controls
                 bX = e.X;//捕获鼠标按下的绝对位置X
                 bL = this.pControl.Left;
                 bT = this.pControl.Top;
+                bSize = this.pControl.Size;
                 bY = e.Y;//捕获鼠标按下的绝对位置Y
             }
             else if (e.Button == MouseButtons.Right)  //   鼠标右键           
@@ -944,8 +950,7 @@ namespace ZenviTo.Controls
                 if (ppControl.ContextMenuStrip != null)
                 {
                     // The clear-image item goes into the page's shared menu only while this
-                    // control has focus. Leave removes it again, but only when the control is
-                    // selected.
+                    // control has focus. Leave removes it again.
                     if (ppControl.Focused)
                     {
                         ppControl.ContextMenuStrip.Items.Add(Item);
@@ -961,12 +966,9 @@ namespace ZenviTo.Controls
         /// <param name="e"></param>
         private void ppControl_Leave(object sender, EventArgs e)
         {
-            if (bSelected)
+            if (ppControl.ContextMenuStrip != null)
             {
-                if (ppControl.ContextMenuStrip != null)
-                {
-                    ppControl.ContextMenuStrip.Items.Remove(Item);
-                }
+                ppControl.ContextMenuStrip.Items.Remove(Item);
             }
         }
 
@@ -988,10 +990,10 @@ namespace ZenviTo.Controls
         /// <param name="e"></param>
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // If the position did not change, the snapshot pushed in MouseDown is popped and
-            // disposed together with its controls. This way a plain click leaves no undo entry.
-            // Only Left and Top are compared.
-            if (bL == this.pControl.Left && bT == this.pControl.Top)
+            // If neither the position nor the size changed, the snapshot pushed in MouseDown is
+            // popped and disposed together with its controls. This way a plain click leaves no undo
+            // entry.
+            if (bL == this.pControl.Left && bT == this.pControl.Top && bSize == this.pControl.Size)
             {
                 if (e.Button == MouseButtons.Left && SystemPara.StaticVar.PProject.pageOperate.UndoStack.Count > 0)
                 {

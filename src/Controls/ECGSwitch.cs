@@ -145,6 +145,7 @@ namespace ZenviTo.Controls
 			关的图片 = source.关的图片;
 			标题横坐标 = source.标题横坐标;
 			标题纵坐标 = source.标题纵坐标;
+			组名 = source.组名;
 			OwverPage.ControlList.Add(this);
 			// Each action is copied into a new EventBase, so later edits to the clone's entries do
 			// not touch the source's list.
@@ -769,6 +770,7 @@ namespace ZenviTo.Controls
 							}
 							break;
 							case 1:
+							if (bLocked) break;
 							// e.X and e.Y are relative to the control. Moving Top/Left by the
 							// offset and shrinking Height/Width by the same amount keeps the
 							// opposite edge fixed. Example: Top 100, Height 60, pointer at y = -5
@@ -786,16 +788,19 @@ namespace ZenviTo.Controls
 							ppControl.Width = e.X;
 							break;
 							case 3:
+							if (bLocked) break;
 							ppControl.Left += e.X;
 							ppControl.Height = e.Y;
 							ppControl.Width -= e.X;
 							break;
 							case 4:
+							if (bLocked) break;
 							ppControl.Top += e.Y;
 							ppControl.Height -= e.Y;
 							ppControl.Width = e.X;
 							break;
 							case 5:
+							if (bLocked) break;
 							ppControl.Top += e.Y;
 							ppControl.Height -= e.Y;
 							break;
@@ -803,6 +808,7 @@ namespace ZenviTo.Controls
 							ppControl.Height = e.Y;
 							break;
 							case 7:
+							if (bLocked) break;
 							ppControl.Left += e.X;
 							ppControl.Width -= e.X;
 							break;
@@ -840,11 +846,12 @@ namespace ZenviTo.Controls
 			if (e.Button == MouseButtons.Left)
 			{
 				// The page snapshot must be taken before any movement, because ppControl_MouseUp
-				// compares against bL and bT and may discard it.
+				// compares against bL, bT and bSize and may discard it.
 				StaticVar.PProject.pageOperate.UndoAdd();
 				bX = e.X;
 				bL = pControl.Left;
 				bT = pControl.Top;
+				bSize = pControl.Size;
 				bY = e.Y;
 			}
 			else if(e.Button==MouseButtons.Right)
@@ -861,12 +868,9 @@ namespace ZenviTo.Controls
 		
 		private void ppControl_Leave(object sender, EventArgs e)
 		{
-			if (bSelected)
+			if (ppControl.ContextMenuStrip != null)
 			{
-				if (ppControl.ContextMenuStrip != null)
-				{
-					ppControl.ContextMenuStrip.Items.Remove(Item);
-				}
+				ppControl.ContextMenuStrip.Items.Remove(Item);
 			}
 		}
 		
@@ -880,10 +884,10 @@ namespace ZenviTo.Controls
 		
 		private void ppControl_MouseUp(object sender, MouseEventArgs e)
 		{
-			// A left press that ends with Left and Top unchanged pops the page snapshot pushed in
+			// A left press that ends with Left, Top and the size unchanged pops the page snapshot pushed in
 			// ppControl_MouseDown and disposes its copied controls. A plain click therefore leaves
 			// no undo entry.
-			if ((bL == pControl.Left) && (bT == pControl.Top) && e.Button == MouseButtons.Left)
+			if ((bL == pControl.Left) && (bT == pControl.Top) && (bSize == pControl.Size) && e.Button == MouseButtons.Left)
 			{
 				PageWindow page = StaticVar.PProject.pageOperate.UndoStack.Pop();
 				foreach (ControlBase c in page.ControlList)

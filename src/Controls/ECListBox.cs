@@ -625,6 +625,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:
+                            if (bLocked) break;
                             // Top-left corner: the origin shifts by the pointer offset and the
                             // size shrinks by the same amount, so the bottom-right corner stays
                             // put. A pointer at y = -4 raises Top by 4 and adds 4 to Height.
@@ -640,16 +641,19 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         case 7:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Width -= e.X;
                             break;
@@ -657,6 +661,7 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             break;
@@ -700,16 +705,17 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = this.pControl.Left;
                 bT = this.pControl.Top;
+                bSize = this.pControl.Size;
                 bY = e.Y;
             }
         }
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            if (bL == this.pControl.Left && bT == this.pControl.Top && e.Button == MouseButtons.Left)
+            if (bL == this.pControl.Left && bT == this.pControl.Top && bSize == this.pControl.Size && e.Button == MouseButtons.Left)
             {
-                // A left press always pushes an undo snapshot, so if the element ends where it
-                // started, that snapshot is popped and its copied controls disposed. A plain click
+                // A left press always pushes an undo snapshot, so if the element ends where and as
+                // large as it started, that snapshot is popped and its copied controls disposed. A plain click
                 // therefore leaves no undo entry.
                 PageWindow page = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach(ControlBase component in page.ControlList)

@@ -495,6 +495,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:
+                            if (bLocked) break;
                             // The grabbed edge follows the cursor while the opposite edge stays
                             // put. With Top 100, Height 240 and the cursor at y = -9, Top becomes
                             // 91 and Height 249, so the bottom stays at 340.
@@ -510,16 +511,19 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         case 7:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Width -= e.X;
                             break;
@@ -527,6 +531,7 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             break;
@@ -574,16 +579,17 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // Only Left and Top are compared. When both are unchanged, the snapshot from mouse
-            // down is popped and its controls disposed, so a click that does not move the control
-            // leaves no undo entry.
-            if (bL == pControl.Left && bT == pControl.Top && e.Button == MouseButtons.Left)
+            // Left, Top and the size are compared. When all are unchanged, the snapshot from mouse
+            // down is popped and its controls disposed, so a click that does not move or resize the
+            // control leaves no undo entry.
+            if (bL == pControl.Left && bT == pControl.Top && bSize == pControl.Size && e.Button == MouseButtons.Left)
             {
                 PageWindow da = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase cb in da.ControlList)

@@ -733,6 +733,7 @@ namespace ZenviTo.Controls
                         // or left of the control. With e.Y = -5, Top drops by 5 and Height grows
                         // by 5, so the bottom edge stays put.
                         case 1:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Left += e.X;
                             ppControl.Height -= e.Y;
@@ -745,17 +746,20 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
 
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         case 7:
+                            if (bLocked) break;
 
                             ppControl.Left += e.X;
 
@@ -767,6 +771,7 @@ namespace ZenviTo.Controls
 
                             break;
                         case 5:
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
 
                             ppControl.Height -= e.Y;
@@ -820,6 +825,7 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
@@ -828,7 +834,7 @@ namespace ZenviTo.Controls
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
             //判断是否操作失败,如果是则将撤销缓冲区最近一次操作记录释放
-            if ((bL == pControl.Left) && (bT == pControl.Top) && (e.Button == MouseButtons.Left))
+            if ((bL == pControl.Left) && (bT == pControl.Top) && (bSize == pControl.Size) && (e.Button == MouseButtons.Left))
             {
                 PageWindow page = SystemPara.StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase cb in page.ControlList)

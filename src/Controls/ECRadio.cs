@@ -666,6 +666,7 @@ namespace ZenviTo.Controls
                         // amount, so the opposite edge stays put. If e.Y is -6 when dragged
                         // outward, Top goes up 6 and Height grows by 6.
                         case 1://左上角
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Left += e.X;
                             this.ppControl.Height -= e.Y;
@@ -678,16 +679,19 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 3://左下角
+                            if (bLocked) break;
                             this.ppControl.Left += e.X;
                             this.ppControl.Height = e.Y;
                             this.ppControl.Width -= e.X;
                             break;
                         case 4://右上角
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Height -= e.Y;
                             this.ppControl.Width = e.X;
                             break;
                         case 7://左边
+                            if (bLocked) break;
                             this.ppControl.Left += e.X;
                             this.ppControl.Width -= e.X;
                             break;
@@ -695,6 +699,7 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 5://上边
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Height -= e.Y;
                             break;
@@ -741,18 +746,19 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
 
         /// <summary>
-        /// A left click that leaves Left and Top where MouseDown recorded them drops the undo
+        /// A left click that leaves Left, Top and the size as MouseDown recorded them drops the undo
         /// snapshot that MouseDown pushed, so a plain click leaves no undo entry. The snapshot's
         /// controls are disposed first, then its list is cleared, then the page itself is disposed.
         /// </summary>
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            if (bL == pControl.Left && bT == pControl.Top && e.Button == MouseButtons.Left)
+            if (bL == pControl.Left && bT == pControl.Top && bSize == pControl.Size && e.Button == MouseButtons.Left)
             {
                 PageWindow pageRecover = SystemPara.StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase cb in pageRecover.ControlList)

@@ -588,6 +588,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:  //左上角
+                            if (bLocked) break;
                             // e.X and e.Y are relative to the control, so moving the left or top
                             // edge by them and shrinking the size by the same amount keeps the
                             // opposite edges fixed. For example, with e.X = -4, Left drops by 4
@@ -605,16 +606,19 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 4:  //右上角
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             ppControl.Width = e.X;
                             break;
                         case 3:  //左下角
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Height = e.Y;
                             ppControl.Width -= e.X;
                             break;
                         case 7:  //左边框
+                            if (bLocked) break;
                             ppControl.Left += e.X;
                             ppControl.Width -= e.X;
                             break;
@@ -622,6 +626,7 @@ namespace ZenviTo.Controls
                             ppControl.Width = e.X;
                             break;
                         case 5:  //上边框
+                            if (bLocked) break;
                             ppControl.Top += e.Y;
                             ppControl.Height -= e.Y;
                             break;
@@ -668,19 +673,19 @@ namespace ZenviTo.Controls
                 bX = e.X;
                 bL = pControl.Left;
                 bT = pControl.Top;
+                bSize = pControl.Size;
                 bY = e.Y;
             }
         }
 
         /// <summary>
-        /// Undo is judged only on Left and Top. If the press left both unchanged, the snapshot
+        /// Undo is judged on Left, Top and the size. If the press left them unchanged, the snapshot
         /// pushed in MouseDown is popped and its copied controls and their inner panels are
-        /// disposed, so a plain click adds no undo step. A drag that changes only Width or Height
-        /// also matches this test.
+        /// disposed, so a plain click adds no undo step.
         /// </summary>
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            if (bL == pControl.Left && bT == pControl.Top)
+            if (bL == pControl.Left && bT == pControl.Top && bSize == pControl.Size)
             {
                 if (e.Button == MouseButtons.Left)
                 {

@@ -450,6 +450,7 @@ namespace ZenviTo.Controls
                             }
                             break;
                         case 1:
+                            if (bLocked) break;
                             // Left and top edges shift the origin by the pointer offset and shrink
                             // by the same amount, so the opposite edge stays put. E.g. Left 100,
                             // Width 120, e.X -5 gives Left 95, Width 125, and the right edge stays
@@ -466,16 +467,19 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 4:
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Height -= e.Y;
                             this.ppControl.Width = e.X;
                             break;
                         case 3:
+                            if (bLocked) break;
                             this.ppControl.Left += e.X;
                             this.ppControl.Height = e.Y;
                             this.ppControl.Width -= e.X;
                             break;
                         case 7:
+                            if (bLocked) break;
                             this.ppControl.Left += e.X;
                             this.ppControl.Width -= e.X;
                             break;
@@ -483,6 +487,7 @@ namespace ZenviTo.Controls
                             this.ppControl.Width = e.X;
                             break;
                         case 5:
+                            if (bLocked) break;
                             this.ppControl.Top += e.Y;
                             this.ppControl.Height -= e.Y;
                             break;
@@ -526,16 +531,17 @@ namespace ZenviTo.Controls
                 this.bX = e.X;
                 this.bL = this.pControl.Left;
                 this.bT = this.pControl.Top;
+                this.bSize = this.pControl.Size;
                 this.bY = e.Y;
             }
         }
 
         private void ppControl_MouseUp(object sender, MouseEventArgs e)
         {
-            // Only Left and Top are compared. A press that left them unchanged counts as a click:
+            // Left, Top and the size are compared. A press that left them unchanged counts as a click:
             // its snapshot is popped and its controls disposed, so a plain click adds no undo
             // step.
-            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && e.Button == MouseButtons.Left)
+            if (this.bL == this.pControl.Left && this.bT == this.pControl.Top && this.bSize == this.pControl.Size && e.Button == MouseButtons.Left)
             {
                 PageWindow pp = StaticVar.PProject.pageOperate.UndoStack.Pop();
                 foreach (ControlBase item in pp.ControlList)
