@@ -1721,9 +1721,10 @@ namespace ZenviTo
 			byte ID;
 			StaticVar.PProject.pageOperate.UndoAdd();
 			StaticVar.PProject.currPage.ClearAllSeleted(null);
-			foreach (ControlBase item in StaticVar.PProject.CopyList)
+			foreach (ControlBase item in StaticVar.PProject.CopyList.ToArray())
 			{
 				ID = StaticVar.PProject.currPage.getVaildControlID();
+				int pasted = StaticVar.PProject.SelectList.Count;
 				switch (item._Class)
 				{
 				case 4:
@@ -1937,8 +1938,10 @@ namespace ZenviTo
 					}
 					break;
 				}
-				if (!item.pControl.Visible && !item.pControl.Enabled)
+				// A cut source that got a clone is replaced by it in CopyList; one that got none stays cut.
+				if (!item.pControl.Visible && !item.pControl.Enabled && StaticVar.PProject.SelectList.Count > pasted)
 				{
+					StaticVar.PProject.CopyList[StaticVar.PProject.CopyList.IndexOf(item)] = StaticVar.PProject.SelectList[StaticVar.PProject.SelectList.Count - 1];
 					StaticVar.PProject.currPage.ControlList.Remove(item);
 					item.OwverPage.OperArea.OperPanel.Controls.Remove(item.pControl);
 					item.pControl.Dispose();

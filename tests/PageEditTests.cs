@@ -359,6 +359,12 @@ public class PageEditTests
             ed.Menu("粘贴_Click");
             Assert.Equal("普通按钮1", Page.ControlList.Single().名称);
             Assert.True(a.pControl.IsDisposed);
+            Assert.DoesNotContain(a, P.pageList.Single(pg => pg.OperArea.ID == 1).ControlList);
+            // A second paste copies the first one's copy.
+            Assert.DoesNotContain(P.CopyList, c => c.pControl.IsDisposed);
+            ed.Menu("粘贴_Click");
+            Assert.Equal(2, Page.ControlList.Count);
+            Key(Keys.Control | Keys.A);
             Key(Keys.Control | Keys.D);
             Assert.Empty(Page.ControlList);
             // The page menu: a cut element waits while a page takes none of its kind, then pastes twice.
