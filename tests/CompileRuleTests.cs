@@ -55,6 +55,15 @@ public class CompileRuleTests
         Assert.Equal(message == null ? new string[0] : new[] { message }, ActEditVal.listMessage);
     }
 
+    /// <summary>The lists the check reads: a command set's actions by the set's name, and the functions of no known class.</summary>
+    [Fact]
+    public void TheCheckReadsTheListsOfACommandSetAndOfAnUnknownClass()
+    {
+        ActEditVal check = new ActEditVal("");
+        Assert.Equal(new[] { "1 跳页", "2 播放音效一" }, check.getActionList("系统", "1").Select(a => a.id + " " + a.name));
+        Assert.Empty(check.getFunctionList(-1));
+    }
+
     /// <summary>Builds the project as 编译 does after the check (save, then createXml) and returns Tasklib.xml.</summary>
     static XmlDocument Compile()
     {
@@ -106,14 +115,17 @@ public class CompileRuleTests
         {
             string width = "Page(\"主页\").Control(\"普通按钮1\").Property(\"宽度\")";
             ControlBase button = Place(16, 20, 30);
+            Place(13, 200, 30);
             button.eventList[0].eventData = string.Join("\r\n",
                 "for(i=0;i<10;i++)", "{", "break;", "}",
                 "while(" + width + "<100)", "{", "continue;", "}",
                 "do", "{", "delay(100)", "}", "while(" + width + "<5);",
-                "if(" + width + "==1)", "{", "label(\"L1\")", "}", "else", "{", "goto(\"L1\")", "}",
+                "if(" + width + ">2)", "{", "break;", "}",
+                "if(Page(\"主页\").Control(2).Property(\"标题\")==1)", "{", "label(\"L1\")", "}", "else // otherwise", "{", "goto(\"L1\")", "}",
                 "open(\"t1\")", "close(\"t1\")", "enable(\"t1\")", "disable(\"t1\")", "suspend(\"t1\")", "resume(\"t1\")", "call(\"t1\")",
                 width + "=Page(\"主页\").Control(\"普通按钮1\").Property(\"高度\")*2+1;",
                 width + "=300;",
+                width + "=(2+3)*Page(\"主页\").Control(\"普通按钮1\").Property(\"高度\");",
                 "Page(\"主页\").Control(\"普通按钮1\").Property(\"标题\")=\"abc\";",
                 "Page(\"系统功能\").Control(\"功能\").Function(\"播报声音\")(1)",
                 CompileTests.Send);
@@ -125,10 +137,11 @@ public class CompileRuleTests
                 "for 255 0 0 2 [10]", "exptrue{break 255 0 0 7 []}",
                 "while 255 0 0 3 [Page(1).Control(1).Property(3) 100 <]", "exptrue{continue 255 0 0 8 []}",
                 "dowhile 255 0 0 4 [Page(1).Control(1).Property(3) 5 <]", "exptrue{delay 255 0 0 9 [100]}",
-                "if 255 0 0 1 [Page(1).Control(1).Property(3) 1 =]", "exptrue{label 255 0 0 5 [L1]}", "expfalse{goto 255 0 0 6 [\"L1\"]}",
+                "if 255 0 0 1 [Page(1).Control(1).Property(3) 2 >]", "exptrue{break 255 0 0 7 []}", "expfalse{}",
+                "if 255 0 0 1 [Page(1).Control(2).Property(10) 1 =]", "exptrue{label 255 0 0 5 [L1]}", "expfalse{goto 255 0 0 6 [\"L1\"]}",
                 "open 255 0 1 0 [t1]", "close 255 0 1 1 [t1]", "enable 255 0 1 2 [t1]", "disable 255 0 1 3 [t1]",
                 "suspend 255 0 1 4 [t1]", "resume 255 0 1 5 [t1]", "call 255 0 1 11 [t1]",
-                " 16 1 1 3 [Page(1).Control(1).Property(4) 2 * 1 +]", " 16 1 1 3 [300]", " 16 1 1 12 [abc]",
+                " 16 1 1 3 [Page(1).Control(1).Property(4) 2 * 1 +]", " 16 1 1 3 [300]", " 16 1 1 3 [2 3 + Page(1).Control(1).Property(4) *]", " 16 1 1 12 [abc]",
                 " 253 253 0 203 []", " 253 253 0 203 [Page(253).Control(0).Function(203)]", " 252 252 1 1 [ff fe 01]"), Render(graphics));
         }
     }

@@ -54,6 +54,27 @@ public class CompileTests
     }
 
     [Fact]
+    public void ImagesWithTheSameGifCopyItIntoThePackage()
+    {
+        using (Editor ed = new Editor("主页"))
+        {
+            Place(12, 20, 30);
+            Place(12, 200, 30);
+            StaticVar.PProject.SaveProject();
+            string project = Path.Combine(Folder, "Prjoect.ECT");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(project);
+            foreach (XmlElement picture in doc.SelectNodes("//Compoenent[@类别='12']/PropertyList/Item[@PropertyID='10']"))
+                picture.InnerText = "bg.gif";
+            doc.Save(project);
+            File.WriteAllBytes(Path.Combine(Folder, "Image", "bg.gif"), new byte[] { 71, 73, 70 });
+
+            new CreatPrjXml().createXml();
+            Assert.Equal(new byte[] { 71, 73, 70 }, File.ReadAllBytes(Path.Combine(Folder, "comp", "bg.gif")));
+        }
+    }
+
+    [Fact]
     public void CodeWithAMistakeIsListedAndNothingIsZipped()
     {
         using (Editor ed = new Editor("主页"))

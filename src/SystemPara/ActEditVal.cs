@@ -278,7 +278,7 @@ namespace ZenviTo.SystemPara
                                         string elseText = actionString[i].Trim();
                                         if (commentIndex > 0)
                                         {
-                                            elseText = actionString[i].Trim().Substring(0, commentIndex);
+                                            elseText = actionString[i].Trim().Substring(0, commentIndex).TrimEnd();
                                         }
                                         if (elseText != "else")
                                         {
@@ -1061,6 +1061,9 @@ namespace ZenviTo.SystemPara
             // Every child element yields one entry. Those without a FunctionID get id 999.
             List<ResProperty> myFunctionList = new List<ResProperty>();
             XmlElement xmlFunctionList = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + classid + "']/FunctionList") as XmlElement;
+            // A class without a FunctionList, or -1 for no class, gives an empty list.
+            if (xmlFunctionList == null)
+                return myFunctionList;
             foreach (XmlElement xeFunction in xmlFunctionList.ChildNodes)
             {
                 ResProperty rFunc = new ResProperty();
@@ -1234,13 +1237,17 @@ namespace ZenviTo.SystemPara
                 }
                 if (Convert.ToInt32(id_temp) >= 250 && Convert.ToInt32(id_temp) <= 255)
                 {
-                    XmlElement xml = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pid + "']/Group[@eID='" + conid + "']") as XmlElement;
-                    foreach (XmlElement xe in xml.ChildNodes)
+                    // The set is looked up by the ID its name resolved to.
+                    XmlElement xml = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + id_temp + "']/Group[@eID='" + conid + "']") as XmlElement;
+                    if (xml != null)
                     {
-                        ResProperty reso = new ResProperty();
-                        reso.id = Convert.ToInt32(xe.GetAttribute("cID"));
-                        reso.name = xe.GetAttribute("Name");
-                        myActionList.Add(reso);
+                        foreach (XmlElement xe in xml.ChildNodes)
+                        {
+                            ResProperty reso = new ResProperty();
+                            reso.id = Convert.ToInt32(xe.GetAttribute("cID"));
+                            reso.name = xe.GetAttribute("Name");
+                            myActionList.Add(reso);
+                        }
                     }
                 }
                 else

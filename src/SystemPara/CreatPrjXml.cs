@@ -27,7 +27,8 @@ namespace ZenviTo.SystemPara
         /// <summary>
         /// These three are written as side effects by replaceID, getControlID and getBrackValue,
         /// and read afterwards. getCProperID looks up the class by tid, so tid must come from
-        /// getControlID before a property or function ID is resolved.
+        /// getControlID (or getBrackValue, for a control number) before a property or function ID
+        /// is resolved.
         /// </summary>
         public string pid, cid, tid;//pid为文本页面ID,cid为文本对象ID,tid为文本对象类型
         //根据ClassID,tid在Compoonents.xml里找到对应的节点
@@ -128,9 +129,9 @@ namespace ZenviTo.SystemPara
                             // the control size.
                             if (BackGroundImade != null && BackGroundImade.InnerText!="" && BackGroundImade.InnerText.LastIndexOf(".gif")>0)
                             {
-                                // The copy does not overwrite, so a gif name can be copied only
-                                // once per build.
-                                File.Copy(path + "/Image/" + BackGroundImade.InnerText, path + "/comp/" + BackGroundImade.InnerText);
+                                // The copy overwrites, so elements that share a gif copy it once
+                                // each without failing.
+                                File.Copy(path + "/Image/" + BackGroundImade.InnerText, path + "/comp/" + BackGroundImade.InnerText, true);
                             }
                             else if(BackGroundImade != null && BackGroundImade.InnerText!="")
                             {
@@ -387,10 +388,12 @@ namespace ZenviTo.SystemPara
                         //查找if后对应的else对应的 { 和 } 括号
                         int elBeg = 0;
                         int elEnd = 0;
-                        // The else search starts at the row of the if block's closing "}".
-                        for (int j = End; j < end; j++)
+                        // The else belongs to this if only when it is the first row after the if
+                        // block's closing "}" that is neither blank nor a comment. A trailing
+                        // comment on the else row is allowed, as the check allows it.
+                        for (int j = End + 1; j < end; j++)
                         {
-                            if (actionString[j].Trim() == "else")
+                            if (clearString(actionString[j].Trim()).Trim() == "else")
                             {
                                 for (int n = j; n < end; n++)
                                 {
@@ -403,6 +406,8 @@ namespace ZenviTo.SystemPara
                                 }
                                 break;
                             }
+                            if (actionString[j].Trim() != "" && actionString[j].Trim().IndexOf("//") != 0)
+                                break;
                         }
 
                         string exp = replaceToID(clearString(actionString[i].Trim().Substring(2)));//去掉if(){}
@@ -966,7 +971,9 @@ namespace ZenviTo.SystemPara
                 {
                     newTxt += txtLast[i].ToString();
                 }
-                if (txtLast[i].ToString() == ")")
+                // Only the ")" that closes a quoted name is added here, since the copy above
+                // skipped it; every other ")" was copied already.
+                if (txtLast[i].ToString() == ")" && bl == "false")
                 {
                     newTxt += ")";
                     k++;
@@ -1200,7 +1207,22 @@ namespace ZenviTo.SystemPara
                     string BrackValue = ZenviTo.Dialog.ActionEditor.SubString(s, start + 1, i - 1);
                     if (isNum(BrackValue))
                     {
-                        pid = BrackValue; return;
+                        // A number is already the ID of its own part: a page number sets pid, a
+                        // control number sets cid and, from that element's 类别 (or the page's for
+                        // control 0), the tid that a following property name is looked up by.
+                        if (type == "Page")
+                        {
+                            pid = BrackValue;
+                        }
+                        else if (type == "Control")
+                        {
+                            cid = BrackValue;
+                            XmlElement con = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pid + "']" +
+                                (cid == "0" ? "" : "/ComponentList/Compoenent[@ID='" + cid + "']")) as XmlElement;
+                            if (con != null)
+                                tid = con.GetAttribute("类别");
+                        }
+                        return;
                     }
                     else
                     {
