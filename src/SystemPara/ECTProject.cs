@@ -1114,11 +1114,10 @@ namespace ZenviTo.SystemPara
 										// picture to null rather than leaving it unchanged.
 										if (File.Exists(stringPicture))
 										{
-											FileStream tmpfile = new FileStream(stringPicture, FileMode.OpenOrCreate);
-											Bitmap bm = new Bitmap(tmpfile);
+											// The bitmap reads from a memory copy of the file that
+											// lives as long as it does, and the file is not held open.
+											Bitmap bm = new Bitmap(new MemoryStream(File.ReadAllBytes(stringPicture)));
 											newCtrl.图片 = bm;
-											tmpfile.Close();
-											tmpfile.Dispose();
 										}
 										else
 										{
@@ -2371,13 +2370,10 @@ namespace ZenviTo.SystemPara
 										stringPicture = Path.Combine(stringPicture, "0_" + newCtrl._ID.ToString() + "_" + index.ToString() + ".Image" );
 										if (File.Exists(stringPicture))
 										{
-											// File.Exists was checked first, so OpenOrCreate opens
-											// the existing file here.
-											FileStream tmpfile = new FileStream(stringPicture, FileMode.OpenOrCreate);
-											Bitmap bm = new Bitmap(tmpfile);
+											// The bitmap reads from a memory copy of the file that
+											// lives as long as it does, and the file is not held open.
+											Bitmap bm = new Bitmap(new MemoryStream(File.ReadAllBytes(stringPicture)));
 											newCtrl.图集.Add(bm);
-											tmpfile.Close();
-											tmpfile.Dispose();
 										}
 									}
 									break;
