@@ -91,6 +91,24 @@ public class UploadFeedbackTests
         }
     }
 
+    /// <summary>The panel server (SocketServer) listens again after an earlier one has stopped; each is stopped by closing its socket.</summary>
+    [Fact]
+    public void ThePanelServerListensAgainAfterItStopped()
+    {
+        for (int n = 0; n < 2; n++)
+        {
+            Socket before = SocketServer.serverSocket;
+            Thread server = new Thread(() => { try { new SocketServer(FreePort()); } catch (SocketException) { } catch (ObjectDisposedException) { } });
+            server.Start();
+            Until(() => !server.IsAlive || (SocketServer.serverSocket != before && SocketServer.serverSocket.IsBound));
+            Thread.Sleep(100);
+            bool listening = server.IsAlive;
+            SocketServer.serverSocket.Close();
+            Assert.True(server.Join(5000));
+            Assert.True(listening);
+        }
+    }
+
     /// <summary>添加 in row rowIndex: 主页's 普通按钮1, its property 宽度 = value, feedback code code.</summary>
     static void Add(FeedbackEventFrm table, int rowIndex, string value, string code)
     {

@@ -9,7 +9,8 @@ namespace ZenviTo.SystemPara
     public class SocketServer
     {
         public static IPEndPoint serverEndPoint;
-        public  static Socket serverSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        /// <summary>The listening socket of the latest server; each new server opens its own.</summary>
+        public  static Socket serverSocket;
         public SocketServer(int port)
         {
 
@@ -17,27 +18,36 @@ namespace ZenviTo.SystemPara
             // Prefer an IPv4 address, because the listening socket is InterNetwork.
             IPAddress ip = addresses.FirstOrDefault(address => address.AddressFamily == AddressFamily.InterNetwork) ?? addresses[0];
             serverEndPoint = new IPEndPoint(ip, port);
-            //绑定监听端口
-            serverSocket.Bind(serverEndPoint);
-            serverSocket.Listen(0);
-            Console.WriteLine("开始监听");
-            //接收客户端连接
-            Socket clientSocket = serverSocket.Accept();
-            String recStr = "";
-            byte[] recByte = new byte[1024];
-            // A single read of at most 1024 bytes; anything longer stays unread, and zero bytes
-            // logs an empty message.
-            int bytes = clientSocket.Receive(recByte, recByte.Length, 0);
-            recStr += Encoding.ASCII.GetString(recByte, 0, bytes);
-            Console.WriteLine("server get message:{0}", recStr);
-            //服务器端回复客户端消息
-            string sendStr = "ok!Client send message successful!";
-            byte[] sendBytes = Encoding.ASCII.GetBytes(sendStr);
-            clientSocket.Send(sendBytes, sendBytes.Length, 0);//返回信息给客户端
-            //关闭连接
-            clientSocket.Close();
-            // The listener closes after the first client.
-            serverSocket.Close();
+            serverSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            Socket clientSocket = null;
+            try
+            {
+                //绑定监听端口
+                serverSocket.Bind(serverEndPoint);
+                serverSocket.Listen(0);
+                Console.WriteLine("开始监听");
+                //接收客户端连接
+                clientSocket = serverSocket.Accept();
+                String recStr = "";
+                byte[] recByte = new byte[1024];
+                // A single read of at most 1024 bytes; anything longer stays unread, and zero bytes
+                // logs an empty message.
+                int bytes = clientSocket.Receive(recByte, recByte.Length, 0);
+                recStr += Encoding.ASCII.GetString(recByte, 0, bytes);
+                Console.WriteLine("server get message:{0}", recStr);
+                //服务器端回复客户端消息
+                string sendStr = "ok!Client send message successful!";
+                byte[] sendBytes = Encoding.ASCII.GetBytes(sendStr);
+                clientSocket.Send(sendBytes, sendBytes.Length, 0);//返回信息给客户端
+            }
+            finally
+            {
+                //关闭连接
+                if (clientSocket != null)
+                    clientSocket.Close();
+                // The listener closes after the first client.
+                serverSocket.Close();
+            }
         }
     }
 }
