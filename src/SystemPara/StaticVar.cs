@@ -153,10 +153,10 @@ namespace ZenviTo.SystemPara
                 return false;
             try
             {
-                if (System.Text.RegularExpressions.Regex.IsMatch(ip, @"[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}"))
+                if (System.Text.RegularExpressions.Regex.IsMatch(ip, @"^[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}$"))
                 {
                     string[] strs = ip.Split('.');
-                    if (strs.Length != 4 && strs.Length != 6)
+                    if (strs.Length != 4)
                         return false;
                     if (int.Parse(strs[0]) < 256 && int.Parse(strs[1]) < 256 & int.Parse(strs[2]) < 256 & int.Parse(strs[3]) < 256)
                         return true;
