@@ -133,9 +133,8 @@ namespace ZenviTo.Controls
             // 数值 is written as PropertyID 3, and position keeps IDs 5 and 6. The numbers and names
             // are part of the saved format.
             childElement.SetAttribute("PropertyID", "3");
-            // double.ToString uses the current culture, so the decimal separator follows the
-            // machine's settings.
-            childElement.InnerText = 数值.ToString();
+            // The invariant culture writes a '.' separator whatever the machine's settings.
+            childElement.InnerText = 数值.ToString(System.Globalization.CultureInfo.InvariantCulture);
             ucElement.AppendChild(childElement);
             childElement = xmlDoc.CreateElement("Item");
             childElement.SetAttribute("Name", "横坐标");

@@ -2183,8 +2183,8 @@ namespace ZenviTo.SystemPara
                             switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
                             {
                                 case 3:
-                                    // double.Parse uses the current culture.
-                                    newCtrl.数值 = double.Parse(item.InnerText);
+                                    // Read in the invariant culture it is written in.
+                                    newCtrl.数值 = double.Parse(item.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                                     break;
                                 case 5:
                                     newCtrl.横坐标 = Convert.ToInt16(item.InnerText);
