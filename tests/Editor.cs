@@ -101,13 +101,13 @@ public sealed class Editor : IDisposable
         c.OwverPage._Ctrl = false;
     }
 
-    /// <summary>A left-button drag on an element from (5, 5) by (dx, dy), as its mouse handlers get it.</summary>
-    public static void Drag(ControlBase c, int dx, int dy)
+    /// <summary>A left-button drag on an element from (x, y), (5, 5) unless given, by (dx, dy), as its mouse handlers get it.</summary>
+    public static void Drag(ControlBase c, int dx, int dy, int x = 5, int y = 5)
     {
-        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
-        Call(c, "ppControl_MouseDown", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.Left, 0, 5 + dx, 5 + dy, 0));
-        Call(c, "ppControl_MouseUp", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, 5 + dx, 5 + dy, 0));
+        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+        Call(c, "ppControl_MouseDown", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.Left, 0, x + dx, y + dy, 0));
+        Call(c, "ppControl_MouseUp", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, x + dx, y + dy, 0));
     }
 
     public void Dispose()

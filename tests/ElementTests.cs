@@ -165,6 +165,10 @@ public class ElementTests : IDisposable
         });
         Assert.Equal("2", value);
         panel.子页集合 = (string)value;
+        // With a second container, whose list differs, the grid has no one value to give; 取消 gives none back.
+        StaticVar.propertyView.propertyGrid1.SelectedObjects = new object[] { panel, Place(4, 300, 20) };
+        Ui.Answer(() => value = editor.EditValue(new EditorService(), null), new[] { DialogResult.Cancel });
+        Assert.Null(value);
         panel.边框 = BorderStyle.FixedSingle;
         panel.高度 = 170;
         Rectangle bounds = panel.pControl.Bounds;

@@ -178,20 +178,10 @@ public class PageEditTests
             int steps = P.pageOperate.UndoStack.Count;
             Click(c);
             Assert.Equal(steps, P.pageOperate.UndoStack.Count);
-            DragRightEdge(c, 21);
+            Drag(c, 21, 0, c.pControl.Width - 1, c.pControl.Height / 2);
             ed.Menu("撤销_Click");
             Assert.Equal(bounds, Page.ControlList.Single().pControl.Bounds);
         }
-    }
-
-    /// <summary>A left-button drag of an element's right edge by dx, as its mouse handlers get it.</summary>
-    static void DragRightEdge(ControlBase c, int dx)
-    {
-        int x = c.pControl.Width - 1, y = c.pControl.Height / 2;
-        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
-        Call(c, "ppControl_MouseDown", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
-        Call(c, "pControl_MouseMove", c.pControl, new MouseEventArgs(MouseButtons.Left, 0, x + dx, y, 0));
-        Call(c, "ppControl_MouseUp", c.pControl, new MouseEventArgs(MouseButtons.Left, 1, x + dx, y, 0));
     }
 
     [Fact]
@@ -291,32 +281,6 @@ public class PageEditTests
             Assert.Contains(items, g => g.Label == "图片");
             // Keys reach the grid's editors: the window is not a ToolWindow, which takes every key.
             Assert.IsNotType<ZenviTo.浮动窗体.ToolWindow>(StaticVar.propertyView);
-        }
-    }
-
-    /// <summary>The grid's edit service: shows the editor's dialog as the grid does.</summary>
-    class EditorService : IServiceProvider, System.Windows.Forms.Design.IWindowsFormsEditorService
-    {
-        public object GetService(Type t) => t == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : null;
-        public void CloseDropDown() { }
-        public void DropDownControl(Control control) { }
-        public DialogResult ShowDialog(Form dialog) => dialog.ShowDialog();
-    }
-
-    [Fact]
-    public void SubPageListCancelledInTheGridKeepsTheValue()
-    {
-        using (Editor ed = new Editor())
-        {
-            ECPanel a = (ECPanel)Place(4, 10, 10), b = (ECPanel)Place(4, 300, 10);
-            a.子页集合 = "2";
-            b.子页集合 = "3";
-            Key(Keys.Control | Keys.A);
-            // Both containers are in the grid, which has no one value of 子页集合 to give; 取消 gives it back unchanged.
-            var editor = (System.Drawing.Design.UITypeEditor)System.ComponentModel.TypeDescriptor.GetProperties(b)["子页集合"].GetEditor(typeof(System.Drawing.Design.UITypeEditor));
-            object value = "";
-            Ui.Answer(() => value = editor.EditValue(new EditorService(), null), new[] { DialogResult.Cancel });
-            Assert.Null(value);
         }
     }
 
