@@ -2107,18 +2107,18 @@ namespace ZenviTo
 			{
 				item.pControl.BringToFront();
 				List<ControlBase> NewList = new List<ControlBase>();
-				foreach (ControlBase item1 in StaticVar.PProject.currPage.ControlList)
+				foreach (ControlBase other in StaticVar.PProject.currPage.ControlList)
 				{
-					if (item1 != item)
+					if (other != item)
 					{
-						NewList.Add(item1);
+						NewList.Add(other);
 					}
 				}
 				NewList.Add(item);
 				StaticVar.PProject.currPage.ControlList.Clear();
-				foreach (ControlBase item2 in NewList)
+				foreach (ControlBase control in NewList)
 				{
-					StaticVar.PProject.currPage.ControlList.Add(item2);
+					StaticVar.PProject.currPage.ControlList.Add(control);
 				}
 			}
 		}
@@ -2130,17 +2130,17 @@ namespace ZenviTo
 				item.pControl.SendToBack();
 				List<ControlBase> NewList = new List<ControlBase>();
 				NewList.Add(item);
-				foreach (ControlBase item1 in StaticVar.PProject.currPage.ControlList)
+				foreach (ControlBase other in StaticVar.PProject.currPage.ControlList)
 				{
-					if (item1 != item)
+					if (other != item)
 					{
-						NewList.Add(item1);
+						NewList.Add(other);
 					}
 				}
 				StaticVar.PProject.currPage.ControlList.Clear();
-				foreach (ControlBase item2 in NewList)
+				foreach (ControlBase control in NewList)
 				{
-					StaticVar.PProject.currPage.ControlList.Add(item2);
+					StaticVar.PProject.currPage.ControlList.Add(control);
 				}
 			}
 		}
@@ -2165,46 +2165,46 @@ namespace ZenviTo
 			SumWidthActual -= MinLeft;
 			if (SumWidthActual > SumWidth)
 			{
-				int num = Convert.ToInt16((SumWidthActual - SumWidth) / (StaticVar.PProject.SelectList.Count<ControlBase>() - 1));
-				int num2 = 0;
-				int num3 = 0;
+				int gap = Convert.ToInt16((SumWidthActual - SumWidth) / (StaticVar.PProject.SelectList.Count<ControlBase>() - 1));
+				int index = 0;
+				int widthBefore = 0;
 				foreach (ControlBase item in StaticVar.PProject.SelectList.OrderBy(c => c.pControl.Left))
 				{
-					item.pControl.Left = MinLeft + num2 * num + num3;
-					num3 += item.pControl.Width;
-					num2++;
+					item.pControl.Left = MinLeft + index * gap + widthBefore;
+					widthBefore += item.pControl.Width;
+					index++;
 				}
 			}
 		}
 		private void 垂直间距_Click(object sender, EventArgs e)
 		{
 			StaticVar.PProject.pageOperate.UndoAdd();
-			int SumWidth = 0;
-			int SumWidthActual = 0;
-			int MinLeft = 65536;
+			int SumHeight = 0;
+			int SumHeightActual = 0;
+			int MinTop = 65536;
 			foreach (ControlBase item in StaticVar.PProject.SelectList)
 			{
-				if (MinLeft > item.pControl.Top)
+				if (MinTop > item.pControl.Top)
 				{
-					MinLeft = item.pControl.Top;
+					MinTop = item.pControl.Top;
 				}
-				if (item.pControl.Top + item.pControl.Height > SumWidthActual)
+				if (item.pControl.Top + item.pControl.Height > SumHeightActual)
 				{
-					SumWidthActual = item.pControl.Top + item.pControl.Height;
+					SumHeightActual = item.pControl.Top + item.pControl.Height;
 				}
-				SumWidth += item.pControl.Height;
+				SumHeight += item.pControl.Height;
 			}
-			SumWidthActual -= MinLeft;
-			if (SumWidthActual > SumWidth)
+			SumHeightActual -= MinTop;
+			if (SumHeightActual > SumHeight)
 			{
-				int num = Convert.ToInt16((SumWidthActual - SumWidth) / (StaticVar.PProject.SelectList.Count<ControlBase>() - 1));
-				int num2 = 0;
-				int num3 = 0;
+				int gap = Convert.ToInt16((SumHeightActual - SumHeight) / (StaticVar.PProject.SelectList.Count<ControlBase>() - 1));
+				int index = 0;
+				int heightBefore = 0;
 				foreach (ControlBase item in StaticVar.PProject.SelectList.OrderBy(c => c.pControl.Top))
 				{
-					item.pControl.Top = MinLeft + num2 * num + num3;
-					num3 += item.pControl.Height;
-					num2++;
+					item.pControl.Top = MinTop + index * gap + heightBefore;
+					heightBefore += item.pControl.Height;
+					index++;
 				}
 			}
 		}
@@ -2346,10 +2346,6 @@ namespace ZenviTo
 			bool bCurrPage = false;
 			bool bMulitSeleted = false;
 			bool bCopy = false;
-			bSeleted = false;
-			bCurrPage = false;
-			bMulitSeleted = false;
-			bCopy = false;
 			if (StaticVar.PProject.prjName != "")
 			{
 				this.输出状态.Text = "当前项目：" + StaticVar.PProject.prjName;
@@ -2416,11 +2412,11 @@ namespace ZenviTo
 		private void 水平对齐2_Click(object sender, EventArgs e)
 		{
 			StaticVar.PProject.pageOperate.UndoAdd();
-			int xLocation = StaticVar.PProject.SelectList[0].pControl.Top;
-			int xLength = StaticVar.PProject.SelectList[0].pControl.Height;
+			int yLocation = StaticVar.PProject.SelectList[0].pControl.Top;
+			int yLength = StaticVar.PProject.SelectList[0].pControl.Height;
 			foreach (ControlBase item in StaticVar.PProject.SelectList)
 			{
-				item.pControl.Top = xLocation + xLength / 2 - item.pControl.Height / 2;
+				item.pControl.Top = yLocation + yLength / 2 - item.pControl.Height / 2;
 			}
 		}
 
@@ -2539,9 +2535,9 @@ namespace ZenviTo
                         {
                             control.BackgroundImage = new Bitmap(item.OperArea.背景图);
                         }
-                        foreach (var item1 in item.ControlList)
+                        foreach (var child in item.ControlList)
                         {
-                            Control c = ControlFactory.CreateControl(item1);
+                            Control c = ControlFactory.CreateControl(child);
                             controlList.Add(c);
                             control.Controls.Add(c);
                             if (c != null) c.BringToFront();
