@@ -57,10 +57,9 @@ namespace ZenviTo.DockWindow
                         buttonStru.LayerLeft = cb.pControl.Left;
                         buttonStru.LayerWidth = cb.pControl.Width;
                         buttonStru.LayerHeight = cb.pControl.Height;
-                        HtmlResult hr = new HtmlResult();
                         HtmlFactory hf = new HtmlFactory();
                         buttonStru.LabelText = ((ECPanel)cb).子页 + ".html";
-                        hr = hf.GetHtmlCode(buttonStru);
+                        HtmlResult hr = hf.GetHtmlCode(buttonStru);
                         css += hr.LayerCSS + "\r\n";
                         html += hr.HtmlBody + "\r\n";
                     }
@@ -166,8 +165,8 @@ namespace ZenviTo.DockWindow
                                     // Lines are split on CRLF only. An empty piece still adds a
                                     // command with CommandID 255, so the command count follows the
                                     // line count.
-                                    String[] ccc = Regex.Split(eventString, "\r\n");
-                                    foreach (String line in ccc)
+                                    String[] lines = Regex.Split(eventString, "\r\n");
+                                    foreach (String line in lines)
                                     {
                                         HtmlCommandStru hCommand = new HtmlCommandStru();
                                         if (line.Length > 0)
@@ -294,8 +293,7 @@ namespace ZenviTo.DockWindow
                                         // Windows. Only bytes 5 and 6 change below.
                                         byte[] btarr = BitConverter.GetBytes(0x8000010A0DDD431BUL);
 
-                                        byte[] arr = new byte[2];
-                                        arr = BitConverter.GetBytes(cb._Value);
+                                        byte[] arr = BitConverter.GetBytes(cb._Value);
                                         //切换值
                                         btarr[5] = arr[0];
                                         btarr[6] = arr[1];
@@ -331,9 +329,8 @@ namespace ZenviTo.DockWindow
                                 }
                             }
                         }
-                        HtmlResult hr = new HtmlResult();
                         HtmlFactory hf = new HtmlFactory();
-                        hr = hf.GetHtmlCode(buttonStru);
+                        HtmlResult hr = hf.GetHtmlCode(buttonStru);
                         css += hr.LayerCSS + "\r\n";
                         html += hr.HtmlBody + "\r\n";
                     }
@@ -448,19 +445,19 @@ namespace ZenviTo.DockWindow
         /// </summary>
         public byte getVaildControlID()
         {
-            bool bl = false;
+            bool used = false;
             for (byte i = 1; i <= 255; i++)
             {
-                bl = false;
+                used = false;
                 foreach (ControlBase cb in ControlList)
                 {
                     if (cb._ID == i)
                     {
-                        bl = true;
+                        used = true;
                         break;
                     }
                 }
-                if (!bl)
+                if (!used)
                 {
                     return i;
                 }

@@ -172,10 +172,10 @@ namespace ZenviTo.DockWindow
             // Item text must contain '-', and the part before the first '-' must match the image's
             // Index attribute, e.g. "3-a.png" gives "3". Text without '-' makes Substring throw.
             int index = imageListView.SelectedItems[0].Text.IndexOf('-', 0);
-            string index1 = imageListView.SelectedItems[0].Text.ToString().Substring(0, index);
+            string imageIndex = imageListView.SelectedItems[0].Text.ToString().Substring(0, index);
             // The XML entry is removed and saved before the file is deleted, and the list item is
             // removed last, while SelectedItems[0] still refers to it.
-            deleteXmlImgItem(groupList.SelectedItem.ToString(), index1);
+            deleteXmlImgItem(groupList.SelectedItem.ToString(), imageIndex);
 
             File.Delete(Path.Combine(workpath, groupList.SelectedItem.ToString()) + "/" + imageListView.SelectedItems[0].Text);
             imageListView.Items.Remove(imageListView.SelectedItems[0]);

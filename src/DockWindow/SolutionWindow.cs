@@ -259,10 +259,10 @@ namespace ZenviTo.DockWindow
             {
                 node = node.Parent;
             }
-            int count = node == PageNode ? 1 : node == FrameNode ? 2 : node == DialogNode ? 3 : 0;
-            if (count>0)
+            int pageClass = node == PageNode ? 1 : node == FrameNode ? 2 : node == DialogNode ? 3 : 0;
+            if (pageClass>0)
             {
-                NewPage aNewPage = new NewPage(Convert.ToByte(count));
+                NewPage aNewPage = new NewPage(Convert.ToByte(pageClass));
                 if (aNewPage.ShowDialog() == DialogResult.OK)
                 {
                     StaticVar.PProject.currPage.Show(DockPanel);
