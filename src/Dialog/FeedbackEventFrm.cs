@@ -39,8 +39,8 @@ namespace ZenviTo.Dialog
                 if (res.img1.Trim() != "" && res.img1.Trim().IndexOf("Property") > 0)
                 {
                     string[] strArray = getDataRowID(res.img1.Trim());
-                    string str1 = "页(" + strArray[0] + ")" + "控件(" + strArray[1] + ")" + "属性(" + strArray[2] + ")" + "值=" + strArray[3];
-                    string[] row = new string[] { str1, res.name };
+                    string task = "页(" + strArray[0] + ")" + "控件(" + strArray[1] + ")" + "属性(" + strArray[2] + ")" + "值=" + strArray[3];
+                    string[] row = new string[] { task, res.name };
                     // ii equals the rows inserted so far, so rows keep the order of datList.
                     dataGridView2.Rows.Insert(ii, row);
                     ii++;
@@ -48,8 +48,8 @@ namespace ZenviTo.Dialog
                 else if (res.img1.Trim() != "" && res.img1.Trim().IndexOf("Function") > 0)
                 {
                     string[] strArray = getDataRowID2(res.img1);
-                    string str1 = "页(" + strArray[0] + ")" + "控件(" + strArray[1] + ")" + "函数(" + strArray[2] + ")" + "值=" + strArray[3];
-                    string[] row = new string[] { str1, res.name };
+                    string task = "页(" + strArray[0] + ")" + "控件(" + strArray[1] + ")" + "函数(" + strArray[2] + ")" + "值=" + strArray[3];
+                    string[] row = new string[] { task, res.name };
                     dataGridView2.Rows.Insert(ii, row);
                     ii++;
                 }

@@ -27,16 +27,16 @@ namespace ZenviTo.全局和基类.NewFolder1
                 myForm.Dispose();
                 return value;
             }
-            string value1 = "";
+            string ids = "";
             foreach (ListViewItem lv in myForm.listAdd.Items)
             {
                 // Every item in listAdd needs a non-null Tag, or ToString throws.
-                value1 += lv.Tag.ToString() + " ";
+                ids += lv.Tag.ToString() + " ";
             }
             myForm.Dispose();
             // Trim drops the trailing space, so tags 3 and 7 give "3 7"; an empty list gives an
             // empty string.
-            return value1.Trim();
+            return ids.Trim();
         }
         public override bool GetPaintValueSupported(ITypeDescriptorContext context)
         {
