@@ -116,11 +116,11 @@ namespace ZenviTo.Controls
             this.OwverPage = page;
             // The value starts out equal to the ID.
             _Name = sName;
-            _ID = (byte)iID;
-            _Value = (short)this.ID;
+            _ID = iID;
+            _Value = this.ID;
             _Class = byClass;
-            this.ppControl.Top = (int)pTop;
-            this.ppControl.Left = (int)pLeft;
+            this.ppControl.Top = pTop;
+            this.ppControl.Left = pLeft;
             // The parent has to be the page's operating panel for the button to show and move on
             // it.
             this.ppControl.Parent = OwverPage.OperArea.OperPanel;
@@ -544,7 +544,7 @@ namespace ZenviTo.Controls
             {
                 myPen.Width = 2;
                 // The 2-pixel frame is inset by 1 so it falls inside the button.
-                e.Graphics.DrawRectangle(myPen, 1, 1, (int)this.ppControl.Width - 2, (int)this.ppControl.Height - 2);
+                e.Graphics.DrawRectangle(myPen, 1, 1, this.ppControl.Width - 2, this.ppControl.Height - 2);
             }
             if (this.bLocked)
             {
@@ -554,13 +554,13 @@ namespace ZenviTo.Controls
             {
                 // The ID is right-aligned against the right edge at the top. The value below uses
                 // the same X, 12 pixels up from the bottom.
-                myPoint.X = (int)this.ppControl.Width - 2;
+                myPoint.X = this.ppControl.Width - 2;
                 e.Graphics.DrawString(this._ID.ToString(), myfont, Brushes.Blue, myPoint, myTf);
             }
             if (this.bShowValue)
             {
-                myPoint.X = (int)this.ppControl.Width - 2;
-                myPoint.Y = (int)this.ppControl.Height - 2 - 10;
+                myPoint.X = this.ppControl.Width - 2;
+                myPoint.Y = this.ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(this._Value.ToString(), myfont, Brushes.Green, myPoint, myTf);
             }
             myPen.Dispose();
@@ -621,42 +621,42 @@ namespace ZenviTo.Controls
                     //先判断鼠标的动作
                     iOperFX = 0;
                     //判断在左上角
-                    if (((int)e.X < 3) && ((int)e.Y < 3))
+                    if ((e.X < 3) && (e.Y < 3))
                     {
                         iOperFX = 1;
                         ppControl.Cursor = System.Windows.Forms.Cursors.SizeNWSE;
                     }
-                    else if ((e.X >= (int)ppControl.Width - 3) && (e.Y >= (int)ppControl.Height - 3))
+                    else if ((e.X >= ppControl.Width - 3) && (e.Y >= ppControl.Height - 3))
                     {
                         iOperFX = 2;
                         ppControl.Cursor = System.Windows.Forms.Cursors.SizeNWSE;
                     }
-                    else if ((e.X < 3) && (e.Y >= (int)ppControl.Height - 3))
+                    else if ((e.X < 3) && (e.Y >= ppControl.Height - 3))
                     {
                         iOperFX = 3;
                         ppControl.Cursor = System.Windows.Forms.Cursors.SizeNESW;
                     }
-                    else if ((e.X >= (int)ppControl.Width - 3) && (e.Y < 3))
+                    else if ((e.X >= ppControl.Width - 3) && (e.Y < 3))
                     {
                         iOperFX = 4;
                         ppControl.Cursor = System.Windows.Forms.Cursors.SizeNESW;
                     }
-                    else if ((e.X >= 3) && (e.X < (int)ppControl.Width - 3) && (e.Y < 3))
+                    else if ((e.X >= 3) && (e.X < ppControl.Width - 3) && (e.Y < 3))
                     {
                         iOperFX = 5;
                         ppControl.Cursor = System.Windows.Forms.Cursors.SizeNS;
                     }
-                    else if ((e.X >= 3) && (e.X < (int)ppControl.Width - 3) && (e.Y >= (int)ppControl.Height - 3))
+                    else if ((e.X >= 3) && (e.X < ppControl.Width - 3) && (e.Y >= ppControl.Height - 3))
                     {
                         iOperFX = 6;
                         ppControl.Cursor = System.Windows.Forms.Cursors.SizeNS;
                     }
-                    else if ((e.X < 3) && (e.Y >= 3) && (e.Y < (int)ppControl.Height - 3))
+                    else if ((e.X < 3) && (e.Y >= 3) && (e.Y < ppControl.Height - 3))
                     {
                         iOperFX = 7;
                         ppControl.Cursor = System.Windows.Forms.Cursors.SizeWE;
                     }
-                    else if ((e.X >= (int)ppControl.Width - 3) && (e.Y >= 3) && (e.Y < (int)ppControl.Height - 3))
+                    else if ((e.X >= ppControl.Width - 3) && (e.Y >= 3) && (e.Y < ppControl.Height - 3))
                     {
                         iOperFX = 8;
                         ppControl.Cursor = System.Windows.Forms.Cursors.SizeWE;

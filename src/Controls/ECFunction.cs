@@ -64,7 +64,7 @@ namespace ZenviTo.Controls
             this.ppControl.Left = pLeft;
 
             // Placed on the page's operating panel with the page's shared context menu.
-            ppControl.Parent = (Control)OwverPage.OperArea.OperPanel;
+            ppControl.Parent = OwverPage.OperArea.OperPanel;
             this.ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
 
         }
@@ -78,7 +78,7 @@ namespace ZenviTo.Controls
             ECFunction source = (ECFunction)soucControl;
             OwverPage = page;
 
-            ppControl.Parent = (Control)OwverPage.OperArea.OperPanel;
+            ppControl.Parent = OwverPage.OperArea.OperPanel;
             this.ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
 
 
@@ -480,7 +480,7 @@ namespace ZenviTo.Controls
             this.ppControl.Left = pLeft;
 
             // Placed on the page's operating panel with the page's shared context menu.
-            ppControl.Parent = (Control)OwverPage.OperArea.OperPanel;
+            ppControl.Parent = OwverPage.OperArea.OperPanel;
             this.ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
 
         }
@@ -496,7 +496,7 @@ namespace ZenviTo.Controls
 
             // Parent and the shared context menu are set first, so the copied size and position
             // apply to a control already placed on the page's operating panel.
-            ppControl.Parent = (Control)OwverPage.OperArea.OperPanel;
+            ppControl.Parent = OwverPage.OperArea.OperPanel;
             this.ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
 
 

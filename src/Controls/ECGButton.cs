@@ -116,7 +116,7 @@ namespace ZenviTo.Controls
             ppControl.Left = pLeft;
             // Setting Parent puts the button on the page's panel. The panel, not this component,
             // hosts the visible control.
-            ppControl.Parent = (Control)OwverPage.OperArea.OperPanel;
+            ppControl.Parent = OwverPage.OperArea.OperPanel;
             ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
         }
 
@@ -155,7 +155,7 @@ namespace ZenviTo.Controls
             ECGButton srcControl = (ECGButton)soucControl;
             #region 属性
             OwverPage = page;
-            ppControl.Parent = (Control)OwverPage.OperArea.OperPanel;
+            ppControl.Parent = OwverPage.OperArea.OperPanel;
             ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
             // The source ID is kept when the page accepts it; otherwise the page assigns a new
             // one.
@@ -686,14 +686,14 @@ namespace ZenviTo.Controls
             {
                 // StringAlignment.Far right-aligns the text at X, so the ID ends 2 pixels from the
                 // right edge. The value sits 12 pixels above the bottom edge.
-                p.X = (float)(ppControl.Width - 2);
+                p.X = ppControl.Width - 2;
                 e.Graphics.DrawString(_ID.ToString(), font, Brushes.Blue, p, sf);
             }
 
             if (bShowValue)
             {
-                p.X = (float)(ppControl.Width - 2);
-                p.Y = (float)(ppControl.Height - 2 - 10);
+                p.X = ppControl.Width - 2;
+                p.Y = ppControl.Height - 2 - 10;
                 e.Graphics.DrawString(_Value.ToString(), font, Brushes.Green, p, sf);
             }
             pen.Dispose();

@@ -51,7 +51,7 @@ namespace ZenviTo.Controls
         }
         public override void Clone(PageWindow page, ControlBase soucControl)
         {
-            ECImageList soucPage = (ECImageList)(object)soucControl;
+            ECImageList soucPage = (ECImageList)soucControl;
             this.OwverPage = page;
             this.ppControl.Parent = this.OwverPage.OperArea.OperPanel;
             this.ppControl.ContextMenuStrip = this.OwverPage.OperArea.ppMenu;

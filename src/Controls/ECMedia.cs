@@ -73,7 +73,7 @@ namespace ZenviTo.Controls
         public override void Clone(PageWindow page, ControlBase soucControl)
         {
             // Throws InvalidCastException when the source is not an ECMedia.
-            ECMedia soucECMedia = (ECMedia)(object)soucControl;
+            ECMedia soucECMedia = (ECMedia)soucControl;
             OwverPage = page;
             ppControl.Parent = OwverPage.OperArea.OperPanel;
             ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
@@ -242,7 +242,7 @@ namespace ZenviTo.Controls
             }
             set
             {
-                ppControl.Width = (int)value;
+                ppControl.Width = value;
             }
         }
         /// <summary>
@@ -257,7 +257,7 @@ namespace ZenviTo.Controls
             }
             set
             {
-                ppControl.Height = (int)value;
+                ppControl.Height = value;
             }
         }
         /// <summary>

@@ -69,7 +69,7 @@ namespace ZenviTo.Controls
         public override void Clone(PageWindow page, ControlBase soucControl)
         {
             // Throws InvalidCastException when the source is not an ECNumber.
-            ECNumber soucECNumber = (ECNumber)(object)soucControl;
+            ECNumber soucECNumber = (ECNumber)soucControl;
             OwverPage = page;
             ppControl.Parent = OwverPage.OperArea.OperPanel;
             ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;

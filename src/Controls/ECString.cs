@@ -45,7 +45,7 @@ namespace ZenviTo.Controls
             this._Name = sName;
             this._ID = iID;
             // The value starts equal to the ID.
-            this._Value = (byte)this.ID;
+            this._Value = this.ID;
             this._Class = byClass;
             this.ppControl.Top = pTop;
             this.ppControl.Left = pLeft;

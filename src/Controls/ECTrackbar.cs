@@ -52,7 +52,7 @@ namespace ZenviTo.Controls
         }
         public override void Clone(PageWindow page, ControlBase soucControl)
         {
-            ECTrackbar soucPage = (ECTrackbar)(object)soucControl;
+            ECTrackbar soucPage = (ECTrackbar)soucControl;
             this.OwverPage = page;
             this.ppControl.Parent = this.OwverPage.OperArea.OperPanel;
             this.ppControl.ContextMenuStrip = this.OwverPage.OperArea.ppMenu;

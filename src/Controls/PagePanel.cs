@@ -585,7 +585,7 @@ namespace ZenviTo.Controls
                 	// drag gives an empty box, selects nothing and clears the selection.
                 	if (ctrl.Left > Math.Min(e.X, this.bX) && ctrl.Left < Math.Max(e.X, this.bX) && ctrl.Top > Math.Min(e.Y, this.bY) && ctrl.Top < Math.Max(e.Y, this.bY))
                     {
-                    	StaticVar.PProject.SelectList.Add((ControlBase)item);                                            
+                    	StaticVar.PProject.SelectList.Add(item);                                            
 					    item.bSelected = true;
                 	}
                     else
