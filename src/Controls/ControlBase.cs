@@ -111,7 +111,6 @@ namespace ZenviTo.Controls
             this.pControl.Height = (int)(this.pControl.Height * percentWidth);
             this.pControl.Left = (int)(this.pControl.Left * percentWidth);
             this.pControl.Top = (int)(this.pControl.Top * percentWidth);
-            Font nfont = null;
 
             // The class code must match the concrete type, because the as-cast result is used
             // without a check. Code 12 and any unlisted code keep their font unchanged.
@@ -119,25 +118,22 @@ namespace ZenviTo.Controls
             {
                 case 10:
                     {
-                        ECGButton ppControl1 = this as ECGButton;
-                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
-                        ppControl1.字体 = nfont;
+                        ECGButton element = this as ECGButton;
+                        element.字体 = new Font(element.字体.FontFamily, element.字体.Size * percentWidth, element.字体.Style);
                         break;
                     }
                 case 11:
                     {
-                        ECGSwitch ppControl1 = this as ECGSwitch;
-                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
-                        ppControl1.字体 = nfont;
+                        ECGSwitch element = this as ECGSwitch;
+                        element.字体 = new Font(element.字体.FontFamily, element.字体.Size * percentWidth, element.字体.Style);
                         break;
                     }
                 case 12:
                     break;
                 case 13:
                     {
-                        ECLabel ppControl1 = this as ECLabel;
-                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size * percentWidth, ppControl1.字体.Style);
-                        ppControl1.字体 = nfont;
+                        ECLabel element = this as ECLabel;
+                        element.字体 = new Font(element.字体.FontFamily, element.字体.Size * percentWidth, element.字体.Style);
                         break;
                     }
             }
@@ -155,31 +151,27 @@ namespace ZenviTo.Controls
             this.pControl.Height = (int)(this.pControl.Height / percentWidth);
             this.pControl.Left = (int)(this.pControl.Left / percentWidth);
             this.pControl.Top = (int)(this.pControl.Top / percentWidth);
-            Font nfont = null;
 
             switch (this._Class)
             {
                 case 10:
                     {
-                        ECGButton ppControl1 = this as ECGButton;
-                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
-                        ppControl1.字体 = nfont;
+                        ECGButton element = this as ECGButton;
+                        element.字体 = new Font(element.字体.FontFamily, element.字体.Size / percentWidth, element.字体.Style);
                         break;
                     }
                 case 11:
                     {
-                        ECGSwitch ppControl1 = this as ECGSwitch;
-                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
-                        ppControl1.字体 = nfont;
+                        ECGSwitch element = this as ECGSwitch;
+                        element.字体 = new Font(element.字体.FontFamily, element.字体.Size / percentWidth, element.字体.Style);
                         break;
                     }
                 case 12:
                     break;
                 case 13:
                     {
-                        ECLabel ppControl1 = this as ECLabel;
-                        nfont = new Font(ppControl1.字体.FontFamily, ppControl1.字体.Size / percentWidth, ppControl1.字体.Style);
-                        ppControl1.字体 = nfont;
+                        ECLabel element = this as ECLabel;
+                        element.字体 = new Font(element.字体.FontFamily, element.字体.Size / percentWidth, element.字体.Style);
                         break;
                     }
             }
