@@ -74,29 +74,29 @@ namespace ZenviTo.Controls
 
         public override void Clone(PageWindow page, ControlBase soucControl)
         {
-            ECComboBox temp = (ECComboBox)soucControl;
+            ECComboBox source = (ECComboBox)soucControl;
             OwverPage = page;
             ppControl.Parent = OwverPage.OperArea.OperPanel;
             ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
-            _ID = OwverPage.CheckVaildControlID(temp._ID) ? temp._ID : OwverPage.getVaildControlID();
-            _Name = OwverPage.CheckVaildControlName(temp.名称) ? temp._Name : temp._Name + Convert.ToString(new Random().Next());
-            _Value = temp._Value;
-            _Class = temp._Class;
-            使能 = temp.使能;
-            可视 = temp.可视;
-            横坐标 = temp.横坐标;
-            纵坐标 = temp.纵坐标;
-            宽度 = temp.宽度;
-            高度 = temp.高度;
-            字体 = temp.字体;
-            前景色 = temp.前景色;
-            背景色 = temp.背景色;
+            _ID = OwverPage.CheckVaildControlID(source._ID) ? source._ID : OwverPage.getVaildControlID();
+            _Name = OwverPage.CheckVaildControlName(source.名称) ? source._Name : source._Name + Convert.ToString(new Random().Next());
+            _Value = source._Value;
+            _Class = source._Class;
+            使能 = source.使能;
+            可视 = source.可视;
+            横坐标 = source.横坐标;
+            纵坐标 = source.纵坐标;
+            宽度 = source.宽度;
+            高度 = source.高度;
+            字体 = source.字体;
+            前景色 = source.前景色;
+            背景色 = source.背景色;
             // The items go in before the index, which must lie within them.
-            列表集合 = temp.列表集合;
-            选择 = temp.选择;
+            列表集合 = source.列表集合;
+            选择 = source.选择;
             OwverPage.ControlList.Add(this);
             eventList.Clear();
-            foreach (EventBase e in temp.eventList)
+            foreach (EventBase e in source.eventList)
             {
                 eventList.Add(new EventBase { ID = e.ID, eventName = e.eventName, eventData = e.eventData });
             }

@@ -68,26 +68,26 @@ namespace ZenviTo.Controls
 
         public override void Clone(PageWindow page, ControlBase soucControl)
         {
-            ECImage temp = (ECImage)soucControl;
+            ECImage source = (ECImage)soucControl;
             OwverPage = page;
             ppControl.Parent = OwverPage.OperArea.OperPanel;
             ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
-            _ID = OwverPage.CheckVaildControlID(temp._ID) ? temp._ID : OwverPage.getVaildControlID();
-            _Name = OwverPage.CheckVaildControlName(temp.名称) ? temp._Name : temp._Name + Convert.ToString(new Random().Next());
-            _Value = temp._Value;
-            _Class = temp._Class;
-            使能 = temp.使能;
-            可视 = temp.可视;
-            横坐标 = temp.横坐标;
-            纵坐标 = temp.纵坐标;
-            宽度 = temp.宽度;
-            高度 = temp.高度;
-            边框 = temp.边框;
-            图片 = temp.图片;
-            背景色 = temp.背景色;
+            _ID = OwverPage.CheckVaildControlID(source._ID) ? source._ID : OwverPage.getVaildControlID();
+            _Name = OwverPage.CheckVaildControlName(source.名称) ? source._Name : source._Name + Convert.ToString(new Random().Next());
+            _Value = source._Value;
+            _Class = source._Class;
+            使能 = source.使能;
+            可视 = source.可视;
+            横坐标 = source.横坐标;
+            纵坐标 = source.纵坐标;
+            宽度 = source.宽度;
+            高度 = source.高度;
+            边框 = source.边框;
+            图片 = source.图片;
+            背景色 = source.背景色;
             OwverPage.ControlList.Add(this);
             eventList.Clear();
-            foreach (EventBase e in temp.eventList)
+            foreach (EventBase e in source.eventList)
             {
                 eventList.Add(new EventBase { ID = e.ID, eventName = e.eventName, eventData = e.eventData });
             }

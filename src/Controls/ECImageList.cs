@@ -51,34 +51,34 @@ namespace ZenviTo.Controls
         }
         public override void Clone(PageWindow page, ControlBase soucControl)
         {
-            ECImageList soucPage = (ECImageList)soucControl;
+            ECImageList soucECImageList = (ECImageList)soucControl;
             this.OwverPage = page;
             this.ppControl.Parent = this.OwverPage.OperArea.OperPanel;
             this.ppControl.ContextMenuStrip = this.OwverPage.OperArea.ppMenu;
             // The source ID is kept only if it is free on the target page; otherwise a fresh one
             // is taken.
-            if (OwverPage.CheckVaildControlID(soucPage._ID))
-                this._ID = soucPage._ID;
+            if (OwverPage.CheckVaildControlID(soucECImageList._ID))
+                this._ID = soucECImageList._ID;
             else
                 this._ID = OwverPage.getVaildControlID();
             Random random = new Random();
-            if (OwverPage.CheckVaildControlName(soucPage.名称))
-                this._Name = soucPage._Name;
+            if (OwverPage.CheckVaildControlName(soucECImageList.名称))
+                this._Name = soucECImageList._Name;
             else
-                this._Name = soucPage._Name + Convert.ToString(random.Next());
+                this._Name = soucECImageList._Name + Convert.ToString(random.Next());
 
-            this._Value = soucPage._Value;
-            this._Class = soucPage._Class;
-            this.横坐标 = soucPage.横坐标;
-            this.纵坐标 = soucPage.纵坐标;
+            this._Value = soucECImageList._Value;
+            this._Class = soucECImageList._Class;
+            this.横坐标 = soucECImageList.横坐标;
+            this.纵坐标 = soucECImageList.纵坐标;
             // The clone gets a list of its own holding the same Image objects, so adding or removing
             // images on one leaves the other's list as it is.
-            this.图集 = new List<Image>(soucPage.图集);
+            this.图集 = new List<Image>(soucECImageList.图集);
             OwverPage.ControlList.Add(this);
 
             this.eventList.Clear();
             EventBase eb = null;
-            foreach (EventBase item in soucPage.eventList)
+            foreach (EventBase item in soucECImageList.eventList)
             {
                 eb = new EventBase();
                 eb.ID = item.ID;

@@ -76,51 +76,51 @@ namespace ZenviTo.Controls
 
         public override void Clone(PageWindow page, ControlBase soucControl)
         {         
-            ECText temp = (ECText)soucControl;
+            ECText source = (ECText)soucControl;
             OwverPage = page;
             ppControl.Parent = OwverPage.OperArea.OperPanel;
             ppControl.ContextMenuStrip = OwverPage.OperArea.ppMenu;
-            this.字体 = temp.字体;
+            this.字体 = source.字体;
             // The source ID is reused only when the page accepts it. Otherwise the page supplies a
             // fresh one.
-            if (OwverPage.CheckVaildControlID(temp._ID))
+            if (OwverPage.CheckVaildControlID(source._ID))
             {
-                this._ID = temp._ID;
+                this._ID = source._ID;
             }
             else
             {
                 this._ID = OwverPage.getVaildControlID();
             }
             Random random = new Random();
-            if (OwverPage.CheckVaildControlName(temp.名称))
+            if (OwverPage.CheckVaildControlName(source.名称))
             {
-                this._Name = temp._Name;
+                this._Name = source._Name;
             }
             else
             {
                 // A name the page rejects gets a random non-negative number appended.
-                this._Name = temp._Name + Convert.ToString(random.Next());
+                this._Name = source._Name + Convert.ToString(random.Next());
             }
-            this._Value = temp._Value;
-            this._Class = temp._Class;
-            this.使能 = temp.使能;
-            this.可视 = temp.可视;
-            this.横坐标 = temp.横坐标;
-            this.纵坐标 = temp.纵坐标;
-            this.宽度 = temp.宽度;
-            this.高度 = temp.高度;
-            this.边框 = temp.边框;
-            this.前景色 = temp.前景色;
-            this.背景色 = temp.背景色;
-            this.标题 = temp.标题;
-            this.密码显示 = temp.密码显示;
+            this._Value = source._Value;
+            this._Class = source._Class;
+            this.使能 = source.使能;
+            this.可视 = source.可视;
+            this.横坐标 = source.横坐标;
+            this.纵坐标 = source.纵坐标;
+            this.宽度 = source.宽度;
+            this.高度 = source.高度;
+            this.边框 = source.边框;
+            this.前景色 = source.前景色;
+            this.背景色 = source.背景色;
+            this.标题 = source.标题;
+            this.密码显示 = source.密码显示;
             // The clone registers itself in the page's list before its events are copied.
             OwverPage.ControlList.Add(this);
             eventList.Clear();
             EventBase eb = null;
             // Each event is copied into a new EventBase, so edits to the clone's entries leave the
             // source's untouched.
-            foreach (EventBase e in temp.eventList)
+            foreach (EventBase e in source.eventList)
             {
                 eb = new EventBase();
                 eb.ID = e.ID;

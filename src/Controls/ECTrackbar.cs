@@ -52,47 +52,47 @@ namespace ZenviTo.Controls
         }
         public override void Clone(PageWindow page, ControlBase soucControl)
         {
-            ECTrackbar soucPage = (ECTrackbar)soucControl;
+            ECTrackbar soucECTrackbar = (ECTrackbar)soucControl;
             this.OwverPage = page;
             this.ppControl.Parent = this.OwverPage.OperArea.OperPanel;
             this.ppControl.ContextMenuStrip = this.OwverPage.OperArea.ppMenu;
             // The source ID is kept only if it is still free on the target page; otherwise a fresh
             // one is taken so IDs stay unique per page.
-            if (OwverPage.CheckVaildControlID(soucPage._ID))
-                this._ID = soucPage._ID;
+            if (OwverPage.CheckVaildControlID(soucECTrackbar._ID))
+                this._ID = soucECTrackbar._ID;
             else
                 this._ID = OwverPage.getVaildControlID();
             // A clashing name gets a random non-negative suffix, e.g. "Slider" becomes
             // "Slider183472915".
             Random random = new Random();
-            if (OwverPage.CheckVaildControlName(soucPage.名称))
-                this._Name = soucPage._Name;
+            if (OwverPage.CheckVaildControlName(soucECTrackbar.名称))
+                this._Name = soucECTrackbar._Name;
             else
-                this._Name = soucPage._Name + Convert.ToString(random.Next());
+                this._Name = soucECTrackbar._Name + Convert.ToString(random.Next());
 
-            this._Value = soucPage._Value;
-            this._Class = soucPage._Class;
-            this.使能 = soucPage.使能;
-            this.可视 = soucPage.可视;
-            this.横坐标 = soucPage.横坐标;
-            this.纵坐标 = soucPage.纵坐标;
-            this.宽度 = soucPage.宽度;
-            this.高度 = soucPage.高度;
+            this._Value = soucECTrackbar._Value;
+            this._Class = soucECTrackbar._Class;
+            this.使能 = soucECTrackbar.使能;
+            this.可视 = soucECTrackbar.可视;
+            this.横坐标 = soucECTrackbar.横坐标;
+            this.纵坐标 = soucECTrackbar.纵坐标;
+            this.宽度 = soucECTrackbar.宽度;
+            this.高度 = soucECTrackbar.高度;
             // Order matters: Minimum, then Maximum, then the current value. TrackBar throws if
             // Value falls outside Minimum..Maximum, so copying 状态 before the range would fail for
             // a value like 80 while this control still has a narrower range.
-            this.最小值 = soucPage.最小值;
-            this.最大值 = soucPage.最大值;
-            this.背景色 = soucPage.背景色;
-            this.方向 = soucPage.方向;
-            this.状态 = soucPage.状态;
+            this.最小值 = soucECTrackbar.最小值;
+            this.最大值 = soucECTrackbar.最大值;
+            this.背景色 = soucECTrackbar.背景色;
+            this.方向 = soucECTrackbar.方向;
+            this.状态 = soucECTrackbar.状态;
             OwverPage.ControlList.Add(this);
 
             // Events are rebuilt as new EventBase objects, so editing the clone's actions leaves
             // the source's list untouched.
             this.eventList.Clear();
             EventBase eb = null;
-            foreach (EventBase item in soucPage.eventList)
+            foreach (EventBase item in soucECTrackbar.eventList)
             {
                 eb = new EventBase();
                 eb.ID = item.ID;
