@@ -166,50 +166,50 @@ namespace ZenviTo.Controls
             xmlItemComponent.SetAttribute("ID", Convert.ToString(this._ID));
             xmlItemComponent.SetAttribute("值", Convert.ToString(this._Value));
 
-            XmlElement xmlItem1 = xmlDoc.CreateElement("PropertyList");
-            xmlItemComponent.AppendChild(xmlItem1);
+            XmlElement xmlPropertyList = xmlDoc.CreateElement("PropertyList");
+            xmlItemComponent.AppendChild(xmlPropertyList);
             XmlElement xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "宽度");
             xmlProperty.SetAttribute("PropertyID", "3");
             xmlProperty.InnerText = this.宽度.ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
 
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "高度");
             xmlProperty.SetAttribute("PropertyID", "4");
             xmlProperty.InnerText = this.高度.ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
 
 
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "横坐标");
             xmlProperty.SetAttribute("PropertyID", "5");
             xmlProperty.InnerText = this.横坐标.ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
 
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "纵坐标");
             xmlProperty.SetAttribute("PropertyID", "6");
             xmlProperty.InnerText = this.纵坐标.ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
 
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "使能");
             xmlProperty.SetAttribute("PropertyID", "7");
             // 使能 and 可视 are saved from the stored fields, not from the live checkbox.
             xmlProperty.InnerText = this.使能.ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
 
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "可视");
             xmlProperty.SetAttribute("PropertyID", "8");
             xmlProperty.InnerText = this.可视.ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "状态");
             xmlProperty.SetAttribute("PropertyID", "9");
             xmlProperty.InnerText =this.状态.ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
 
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "图片");
@@ -228,48 +228,48 @@ namespace ZenviTo.Controls
                 this.图片.Save(strpath, this.图片.RawFormat);
             }
             // The 图片 item is written even without a picture, with empty text.
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "图片位置");
             xmlProperty.SetAttribute("PropertyID", "11");
             xmlProperty.InnerText = this.ppControl.ImageAlign.ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "标题");
             xmlProperty.SetAttribute("PropertyID", "12");
             xmlProperty.InnerText = this.ppControl.Text;
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "字体");
             xmlProperty.SetAttribute("PropertyID", "13");
             // The font's ToString text is followed by its style names.
             xmlProperty.InnerText = this.字体.ToString()+" "+this.字体.Style.ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "前景色");
             xmlProperty.SetAttribute("PropertyID", "14");
             // The color is saved as a signed ARGB integer. Opaque red, for example, is -65536.
             xmlProperty.InnerText = this.前景色.ToArgb().ToString();
-            xmlItem1.AppendChild(xmlProperty);
+            xmlPropertyList.AppendChild(xmlProperty);
             xmlProperty = xmlDoc.CreateElement("Item");
             xmlProperty.SetAttribute("Name", "开关位置");
             xmlProperty.SetAttribute("PropertyID", "15");
             xmlProperty.InnerText = this.ppControl.CheckAlign.ToString();
-            xmlItem1.AppendChild(xmlProperty);
-            xmlItemComponent.AppendChild(xmlItem1);
+            xmlPropertyList.AppendChild(xmlProperty);
+            xmlItemComponent.AppendChild(xmlPropertyList);
 
 
 
-            XmlElement xmlItem2 = xmlDoc.CreateElement("ActionList");
+            XmlElement xmlActionList = xmlDoc.CreateElement("ActionList");
             foreach (EventBase eb in this.eventList)
             {
                 xmlProperty = xmlDoc.CreateElement("Item");
                 xmlProperty.SetAttribute("Name", eb.eventName);
                 xmlProperty.SetAttribute("ActionID", eb.ID.ToString());
                 xmlProperty.InnerText = eb.eventData;
-                xmlItem2.AppendChild(xmlProperty);
+                xmlActionList.AppendChild(xmlProperty);
             }
-            xmlItemComponent.AppendChild(xmlItem2);
+            xmlItemComponent.AppendChild(xmlActionList);
             XRoot.AppendChild(xmlItemComponent);
 
         }

@@ -646,13 +646,13 @@ namespace ZenviTo.Controls
         /// <summary>
         /// 文字位置的定位方式
         /// </summary>
-        string youProperty;
+        string _TitlePosition;
         [Editor(typeof(ZenviTo.全局和基类.myeditor), typeof(System.Drawing.Design.UITypeEditor))]
         [Category("位置"), Description("标题位置以九宫格定位")]
         public string 标题定位
         {
-            get  { return youProperty; }
-            set  { youProperty = value; }
+            get  { return _TitlePosition; }
+            set  { _TitlePosition = value; }
         }
 
         #endregion

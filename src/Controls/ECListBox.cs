@@ -178,14 +178,14 @@ namespace ZenviTo.Controls
             // root.
             base.SaveXComponent(xmlDoc, XRoot, imagePath);
             //Component
-            XmlElement soucDataValue = xmlDoc.CreateElement("Compoenent");
-            soucDataValue.SetAttribute("类别", this._Class.ToString());
-            soucDataValue.SetAttribute("名称", this._Name);
-            soucDataValue.SetAttribute("ID", this._ID.ToString());
-            soucDataValue.SetAttribute("值", this._Value.ToString());
+            XmlElement XComponent = xmlDoc.CreateElement("Compoenent");
+            XComponent.SetAttribute("类别", this._Class.ToString());
+            XComponent.SetAttribute("名称", this._Name);
+            XComponent.SetAttribute("ID", this._ID.ToString());
+            XComponent.SetAttribute("值", this._Value.ToString());
 
             XmlElement PropertyList = xmlDoc.CreateElement("PropertyList");
-            soucDataValue.AppendChild(PropertyList);
+            XComponent.AppendChild(PropertyList);
             XmlElement PropertyItem = xmlDoc.CreateElement("Item");
             PropertyItem.SetAttribute("Name", "宽度");
             PropertyItem.SetAttribute("PropertyID", "3");
@@ -262,7 +262,7 @@ namespace ZenviTo.Controls
             PropertyItem.InnerText = this.选择.ToString();
             PropertyList.AppendChild(PropertyItem);
 
-            soucDataValue.AppendChild(PropertyList);
+            XComponent.AppendChild(PropertyList);
 
             XmlElement Action = xmlDoc.CreateElement("ActionList");
             foreach (EventBase E_ev in this.eventList)
@@ -273,8 +273,8 @@ namespace ZenviTo.Controls
                 PropertyItem.InnerText = E_ev.eventData;
                 Action.AppendChild(PropertyItem);
             }
-            soucDataValue.AppendChild(Action);
-            XRoot.AppendChild(soucDataValue);
+            XComponent.AppendChild(Action);
+            XRoot.AppendChild(XComponent);
         }
 
         [Browsable(true)]

@@ -359,14 +359,14 @@ namespace ZenviTo.Controls
             // a plain click leaves no undo entry.
             if (bL == pControl.Left && bT == pControl.Top && e.Button == MouseButtons.Left)
             {
-                PageWindow da = StaticVar.PProject.pageOperate.UndoStack.Pop();
-                foreach (ControlBase cb in da.ControlList)
+                PageWindow page = StaticVar.PProject.pageOperate.UndoStack.Pop();
+                foreach (ControlBase cb in page.ControlList)
                 {
                     cb.pControl.Dispose();
                     cb.Dispose();
                 }
-                da.ControlList.Clear();
-                da.Dispose();
+                page.ControlList.Clear();
+                page.Dispose();
             }
             MaxBorder(pControl, pControl.Parent);
         }

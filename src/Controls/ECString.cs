@@ -100,12 +100,12 @@ namespace ZenviTo.Controls
             
             // Each action is copied into a new EventBase, so later edits to the clone's list do
             // not touch the source's entries.
-            foreach (EventBase event1 in ppSoucControl.eventList)
+            foreach (EventBase evt in ppSoucControl.eventList)
             {
                 EventBase ppEvent = new EventBase();
-                ppEvent.ID = event1.ID;
-                ppEvent.eventName = event1.eventName;
-                ppEvent.eventData = event1.eventData;
+                ppEvent.ID = evt.ID;
+                ppEvent.eventName = evt.eventName;
+                ppEvent.eventData = evt.eventData;
                 this.eventList.Add(ppEvent);
             }
         }
@@ -280,15 +280,15 @@ namespace ZenviTo.Controls
                 }
                 if ((e.Button == System.Windows.Forms.MouseButtons.Left) && (StaticVar.PProject.SelectList.Count > 0))
                 {
-                    foreach (ControlBase ppControl in StaticVar.PProject.SelectList)
+                    foreach (ControlBase cb in StaticVar.PProject.SelectList)
                     {
-                        if (ppControl.bSelected == true && (ppControl.bLocked == false))
+                        if (cb.bSelected == true && (cb.bLocked == false))
                         {
                             // Every selected, unlocked control moves by the mouse's offset from
                             // the press point inside this control, so the whole group follows the
                             // drag.
-                            ppControl.pControl.Top += e.Y - this.bY;
-                            ppControl.pControl.Left += e.X - this.bX;
+                            cb.pControl.Top += e.Y - this.bY;
+                            cb.pControl.Left += e.X - this.bX;
                         }
                     }
                 }

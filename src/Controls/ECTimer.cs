@@ -146,11 +146,11 @@ namespace ZenviTo.Controls
             this.eventList.Clear();
             foreach (EventBase eb in timer.eventList)
             {
-                EventBase eb1 = new EventBase();
-                eb1.ID = eb.ID;
-                eb1.eventName = eb.eventName;
-                eb1.eventData = eb.eventData;
-                this.eventList.Add(eb1);
+                EventBase newEvent = new EventBase();
+                newEvent.ID = eb.ID;
+                newEvent.eventName = eb.eventName;
+                newEvent.eventData = eb.eventData;
+                this.eventList.Add(newEvent);
             }
         }
 

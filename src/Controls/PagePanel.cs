@@ -25,7 +25,7 @@ namespace ZenviTo.Controls
         /// <summary>
         /// Backing value of 特效方向. It stays "" unless the page class is 2.
         /// </summary>
-        private string state = "";
+        private string _EffectDirection = "";
         private string _Name;
         public byte _ID, _Class;
         private byte _Value;
@@ -217,7 +217,7 @@ namespace ZenviTo.Controls
                         xmlItem = xmlDoc.CreateElement("Item");
                         xmlItem.SetAttribute("Name", "特效方向");
                         xmlItem.SetAttribute("PropertyID", "10");
-                        xmlItem.InnerText = this.state.ToString();
+                        xmlItem.InnerText = this._EffectDirection.ToString();
                         xmlEleFmt.AppendChild(xmlItem);
                     }
 
@@ -420,14 +420,14 @@ namespace ZenviTo.Controls
         {
             get
             {
-                return this.state;
+                return this._EffectDirection;
             }
             set
             {
-                // Other classes drop the value, so state keeps "" on those pages.
+                // Other classes drop the value, so _EffectDirection keeps "" on those pages.
                 if (this._Class == 2)
                 {
-                    this.state = value;
+                    this._EffectDirection = value;
                 }
             }
         }
