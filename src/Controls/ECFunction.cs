@@ -110,17 +110,17 @@ namespace ZenviTo.Controls
             OwverPage.ControlList.Add(this);
 
             eventList.Clear();
-            EventBase value;
+            EventBase newEvent;
             // Each action is copied into a new EventBase, so editing the copy's actions does not
             // change the source's list.
             foreach (EventBase eBase in source.eventList)
             {
-                value = new EventBase();
-                value.ID = eBase.ID;
-                value.eventName = eBase.eventName;
-                value.eventData = eBase.eventData;
+                newEvent = new EventBase();
+                newEvent.ID = eBase.ID;
+                newEvent.eventName = eBase.eventName;
+                newEvent.eventData = eBase.eventData;
 
-                eventList.Add(value);
+                eventList.Add(newEvent);
             }
 
         }
@@ -538,17 +538,17 @@ namespace ZenviTo.Controls
             OwverPage.ControlList.Add(this);
 
             eventList.Clear();
-            EventBase value;
+            EventBase newEvent;
             // Each action is copied into a new EventBase, so editing the copy's actions does not
             // change the source's list.
             foreach (EventBase eBase in source.eventList)
             {
-                value = new EventBase();
-                value.ID = eBase.ID;
-                value.eventName = eBase.eventName;
-                value.eventData = eBase.eventData;
+                newEvent = new EventBase();
+                newEvent.ID = eBase.ID;
+                newEvent.eventName = eBase.eventName;
+                newEvent.eventData = eBase.eventData;
 
-                eventList.Add(value);
+                eventList.Add(newEvent);
             }
 
         }
