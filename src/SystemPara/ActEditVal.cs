@@ -454,8 +454,7 @@ namespace ZenviTo.SystemPara
             // Splits on every ".", so a dot inside the arguments also makes a segment. Fewer than
             // three segments, or a first or second segment without Page or Control, or a third
             // without Function, all return true unchecked.
-            string text = expre;
-            string[] property = text.Split('.');
+            string[] property = expre.Split('.');
             if (property.Length >= 3)
             {
                 //获取Page
@@ -1094,7 +1093,6 @@ namespace ZenviTo.SystemPara
             // Only the first page matching by name or id is searched. A control of "0", or one
             // naming the page itself, gives the page's own class. -1 means no page or no control
             // matched.
-            int ct;
             foreach (PageWindow page in StaticVar.PProject.pageList)
             {
                 if (page.OperArea.名称 == pname || page.OperArea._ID.ToString() == pname)
@@ -1103,15 +1101,13 @@ namespace ZenviTo.SystemPara
 
                     if (cname.Replace("\"", "") == "0" || page.OperArea.名称 == cname || page.OperArea._ID.ToString() == cname)
                     {
-                        ct = page.OperArea._Class;
-                        return ct;
+                        return page.OperArea._Class;
                     }
                     foreach (ControlBase ccc in page.ControlList)
                     {
                         if (ccc._Name == cname || ccc._ID.ToString() == cname)
                         {
-                            ct = ccc._Class;
-                            return ct;
+                            return ccc._Class;
                         }
                     }
                     break;
@@ -1235,7 +1231,7 @@ namespace ZenviTo.SystemPara
                 {
                     id_temp = Convert.ToInt32(xml3.GetAttribute("ID"));
                 }
-                if (Convert.ToInt32(id_temp) >= 250 && Convert.ToInt32(id_temp) <= 255)
+                if (id_temp >= 250 && id_temp <= 255)
                 {
                     // The set is looked up by the ID its name resolved to.
                     XmlElement xml = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + id_temp + "']/Group[@eID='" + conid + "']") as XmlElement;

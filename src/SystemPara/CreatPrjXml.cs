@@ -1261,10 +1261,9 @@ namespace ZenviTo.SystemPara
         //验证是否为数字
         public bool isNum(string s)
         {
-            string s1 = s;
             string pat = "^\\+?[0-9][0-9]*$";
             Regex r = new Regex(pat);
-            if (r.IsMatch(s1))
+            if (r.IsMatch(s))
             {
                 return true;
             }

@@ -344,7 +344,6 @@ namespace ZenviTo.SystemPara
 			PageWindow NewPage = new PageWindow();
 			NewPage.InitNewPage(iID, sName, byClass, 0, pWidth, pHeight);
 			this.pageList.Add(NewPage);
-			byte b = NewPage.OperArea._Class;
 			
 			this.currPage = NewPage;
 			StaticVar.solutionView.AddOnePage(iID, byClass, sName);
@@ -803,8 +802,7 @@ namespace ZenviTo.SystemPara
 					case "PropertyList":
 						foreach (XmlElement item in nodes)
 						{
-							byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-							switch (num)
+							switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
 							{
 								case 3:
 									newCtrl.宽度 = Convert.ToInt16(item.InnerText);
@@ -933,8 +931,7 @@ namespace ZenviTo.SystemPara
 					case "PropertyList":
 						foreach (XmlElement item in nodes)
 						{
-							byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-							switch (num)
+							switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
 							{
 								case 3:
 									newCtrl.宽度 = Convert.ToInt16(item.InnerText);
@@ -1068,8 +1065,7 @@ namespace ZenviTo.SystemPara
 					case "PropertyList":
 						foreach (XmlElement item in nodes)
 						{
-							byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-							switch (num)
+							switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
 							{
 								case 3:
 									newCtrl.宽度 = Convert.ToInt16(item.InnerText);
@@ -1174,8 +1170,7 @@ namespace ZenviTo.SystemPara
 					case "PropertyList":
 						foreach (XmlElement item in nodes)
 						{
-							byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-							switch (num)
+							switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
 							{
 								case 3:
 									newCtrl.宽度 = Convert.ToInt16(item.InnerText);
@@ -1263,8 +1258,7 @@ namespace ZenviTo.SystemPara
                     case "PropertyList":
                         foreach (XmlElement item in nodes)
                         {
-                            byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-                            switch (num)
+                            switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
                             {
                                 case 3:
                                     newCtrl.宽度 = Convert.ToInt16(item.InnerText);
@@ -1357,8 +1351,7 @@ namespace ZenviTo.SystemPara
                     case "PropertyList":
                         foreach (XmlElement item in nodes)
                         {
-                            byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-                            switch (num)
+                            switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
                             {
                                 case 3:
                                     newCtrl.宽度 = Convert.ToInt16(item.InnerText);
@@ -1586,8 +1579,7 @@ namespace ZenviTo.SystemPara
                     case "PropertyList":
                         foreach (XmlElement item in nodes)
                         {
-                            byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-                            switch (num)
+                            switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
                             {
                                 case 3:
                                     newCtrl.宽度 = Convert.ToInt16(item.InnerText);
@@ -1933,8 +1925,7 @@ namespace ZenviTo.SystemPara
                     case "PropertyList":
                         foreach (XmlElement item in nodes)
                         {
-                            byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-                            switch (num)
+                            switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
                             {
                                 case 3:
                                     newCtrl.宽度 = Convert.ToInt16(item.InnerText);
@@ -2018,8 +2009,7 @@ namespace ZenviTo.SystemPara
                     case "PropertyList":
                         foreach (XmlElement item in nodes)
                         {
-                            byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-                            switch (num)
+                            switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
                             {
                                 case 3:
                                     newCtrl.宽度 = Convert.ToInt16(item.InnerText);
@@ -2353,8 +2343,7 @@ namespace ZenviTo.SystemPara
 					case "PropertyList":
 						foreach (XmlElement item in nodes)
 						{
-							byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-							switch (num)
+							switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
 							{
 								case 3:
 									// ID 3 holds a count N, and the pictures are read from the
@@ -2431,8 +2420,7 @@ namespace ZenviTo.SystemPara
 					case "PropertyList":
 						foreach (XmlElement item in nodes)
 						{
-							byte num = Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText);
-							switch (num)
+							switch (Convert.ToByte(item.Attributes.GetNamedItem("PropertyID").InnerText))
 							{
 								case 3:
 									// The trigger is four fields separated by semicolons: date,
@@ -2494,7 +2482,7 @@ namespace ZenviTo.SystemPara
 			// The size is rounded to a whole point with banker's rounding, so 10.5 becomes 10,
 			// 11.5 becomes 12 and 8.25 becomes 8. float.Parse uses the current culture.
 			int size = Convert.ToInt32(float.Parse(stringTemp.Substring(0, stringTemp.IndexOf(","))));
-			Font newFont = new Font(stringName, (float)size);
+			Font newFont = new Font(stringName, size);
 			// Style words are searched anywhere after the first character, the font name included,
 			// so a name containing Bold or Italic also switches that style on. Each style found is
 			// added to the flags of the previous font.

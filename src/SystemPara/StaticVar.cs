@@ -42,8 +42,7 @@ namespace ZenviTo.SystemPara
                 // overwritten with byValue in the machine's byte order, so every other byte stays
                 // as the template has it.
                 byte[] AllByte = BitConverter.GetBytes(9223373179548680987UL);
-                byte[] ADDByte = new byte[2];
-                ADDByte = BitConverter.GetBytes(byValue);
+                byte[] ADDByte = BitConverter.GetBytes(byValue);
                 AllByte[5] = ADDByte[0];
                 AllByte[6] = ADDByte[1];
                 string Sprint = "";
@@ -51,7 +50,7 @@ namespace ZenviTo.SystemPara
                 // the final Trim drops only the last space.
                 foreach (byte each in AllByte)
                 {
-                    Sprint += Convert.ToString((int)each, 16).PadLeft(2, '0') + " ";
+                    Sprint += Convert.ToString(each, 16).PadLeft(2, '0') + " ";
                 }
                 // The feedback code carries the same two value bytes at positions 3 and 4. That
                 // lets a reply be matched to the command that was sent.
@@ -61,7 +60,7 @@ namespace ZenviTo.SystemPara
                 string FeedPrint = "";
                 foreach (byte each in FeedByte)
                 {
-                    FeedPrint += Convert.ToString((int)each, 16).PadLeft(2, '0') + " ";
+                    FeedPrint += Convert.ToString(each, 16).PadLeft(2, '0') + " ";
                 }
                 ResProperty feedBack = new ResProperty();
                 feedBack.name = FeedPrint.Trim();
@@ -90,15 +89,14 @@ namespace ZenviTo.SystemPara
             if (byValue > 0)
             {
                 string IP = creatorIP + ":" + creatorPort;
-                byte[] AllByte = BitConverter.GetBytes((long)1142693905179);
-                byte[] ADDByte = new byte[2];
-                ADDByte = BitConverter.GetBytes(byValue);
+                byte[] AllByte = BitConverter.GetBytes(1142693905179);
+                byte[] ADDByte = BitConverter.GetBytes(byValue);
                 AllByte[5] = ADDByte[0];
                 AllByte[6] = ADDByte[1];
                 string Sprint = "";
                 foreach (byte each in AllByte)
                 {
-                    Sprint += Convert.ToString((int)each, 16).PadLeft(2, '0') + " ";
+                    Sprint += Convert.ToString(each, 16).PadLeft(2, '0') + " ";
                 }
                 string val = "Page(\"通讯\").Control(\"常用\").Function(\"修改目标机IP\")(" + IP + ")\r\n" + "Page(\"通讯\").Control(\"常用\").Function(\"发送指令\")(" + Sprint.Trim() + ")\r\n";
                 return val;
