@@ -21,7 +21,7 @@ namespace ZenviTo.SystemPara
         public static List<string> listMessage;
         private XmlDocument xmlCompon = new XmlDocument();
         private XmlDocument xmlCommand = new XmlDocument();
-        private CPolanCode c = new ExpCheck.CPolanCode();
+        private CPolanCode polanCode = new ExpCheck.CPolanCode();
         private int CURRENTLINE = 0;
         public static string conName = "";
 
@@ -29,7 +29,7 @@ namespace ZenviTo.SystemPara
         /// Keys and values are always line indexes stored as strings. With an object key, a boxed
         /// int would not find a string key, and mixing the two key types makes the comparer throw.
         /// </summary>
-        private SortedList<object, string> pageList = new SortedList<object, string>();
+        private SortedList<object, string> braceList = new SortedList<object, string>();
         /// <summary>
         /// Maps the character index of each "(" in the current line to that of its ")", again as
         /// strings. It is rebuilt before each line is parsed, because getBrackContent reads it by
@@ -45,17 +45,17 @@ namespace ZenviTo.SystemPara
         /// and set to 1 by their catch blocks. Callers reset it before each pass and treat any
         /// non-zero value as unbalanced.
         /// </summary>
-        private int a;
+        private int brackBalance;
         private int tempLine;
         private bool brackBool = true;
         private int dowhileIndex;
         private int brackCount;
         private int brackToIndex;
-        private string ss = "";
+        private string unbracketed = "";
 
         public ActEditVal(string text)
         {
-            a = 0;
+            brackBalance = 0;
             xmlCompon.Load(Path.Combine(StaticVar.XmlFolder, "Components.xml"));
             xmlCommand.Load(Path.Combine(StaticVar.XmlFolder, "Commands.xml"));
             listMessage = new List<string>();
@@ -68,18 +68,18 @@ namespace ZenviTo.SystemPara
             UpdateActionString();
 
             // getline(-1) walks every line once and, for each line that is exactly "{", records
-            // its matching "}" in pageList. a comes back to 0 only when every "{" line met a "}"
-            // line, and only then is the statement check run. Example: lines "if(x>1)", "{",
-            // "y=1", "}" give pageList {"1":"3"} and a = 0.
+            // its matching "}" in braceList. brackBalance comes back to 0 only when every "{" line
+            // met a "}" line, and only then is the statement check run. Example: lines "if(x>1)",
+            // "{", "y=1", "}" give braceList {"1":"3"} and brackBalance = 0.
             getline(-1);
-            if (a == 0)
+            if (brackBalance == 0)
                 overall(0, actionString.Length);
             else
                 listMessage.Add(conName + conName + "第" + (CURRENTLINE + 1) + "行缺少对应的{或者}符号");
         }
 
         /// <summary>
-        /// 去除数组中的""空字符，使pageList中位置起点与根据pageList中取值函数相契合
+        /// 去除数组中的""空字符，使braceList中位置起点与根据braceList中取值函数相契合
         /// </summary>
         public void UpdateActionString()
         {
@@ -105,7 +105,7 @@ namespace ZenviTo.SystemPara
 
 
         /// <summary>
-        /// 通过getline和overall方法的配合使用，并使用静态变量a和列表pageList,
+        /// 通过getline和overall方法的配合使用，并使用静态变量brackBalance和列表braceList,
         /// overall函数利用getline计算出来的结果，解决if while语句中的匹配的问题
         /// </summary>
         /// <param name="start"></param>
@@ -122,16 +122,16 @@ namespace ZenviTo.SystemPara
                 if (actionString[start].Trim().Equals("{"))
                 {
                     end = getline(start);
-                    a++;
-                    pageList.Add(start.ToString(), end.ToString());
+                    brackBalance++;
+                    braceList.Add(start.ToString(), end.ToString());
                     Console.WriteLine(start + "--" + end);
                     // Scanning resumes after the matching "}" line, so a "}" at the outer level
-                    // makes a negative and ends the pass.
+                    // makes brackBalance negative and ends the pass.
                     return getline(end);
                 }
                 else if (actionString[start].Trim().Equals("}"))
                 {
-                    a--;
+                    brackBalance--;
                     return start;
                 }
                 else return getline(start);
@@ -140,7 +140,7 @@ namespace ZenviTo.SystemPara
             {
                 // Any exception while recording marks the text as unbalanced, and the failing line
                 // is kept for the message.
-                a = 1;
+                brackBalance = 1;
                 CURRENTLINE = start;
                 return 0;
             }
@@ -209,7 +209,7 @@ namespace ZenviTo.SystemPara
                                 first = false;
                                 l = j;
                                 // r is the line of the "}" that getline paired with this "{".
-                                r = Convert.ToInt32(pageList[l.ToString()]);
+                                r = Convert.ToInt32(braceList[l.ToString()]);
                                 if (actionString[i].Trim().IndexOf("do") == 0)
                                 {
                                     if (!SearchDoWhile(r))
@@ -255,17 +255,17 @@ namespace ZenviTo.SystemPara
                                 {
                                     /*  计算波兰表达式  */
                                     CPolanCode polan = new CPolanCode();
-                                    // a and stringList are reset so that the balance count and the
-                                    // parenthesis map belong to this line alone. getBrackContent
-                                    // depends on that map.
-                                    a = 0;
+                                    // brackBalance and stringList are reset so that the balance
+                                    // count and the parenthesis map belong to this line alone.
+                                    // getBrackContent depends on that map.
+                                    brackBalance = 0;
                                     stringList = new SortedList<object, string>();
                                     getString(actionString[i].Trim(), -1);
-                                    string t = getBrackContent(actionString[i].Trim());
+                                    string condition = getBrackContent(actionString[i].Trim());
                                     // "==" is turned into "=" before codeExp parses the condition.
-                                    t = XmlOperate.trimSign(t, "1", "2", "3").Replace("==", "=");
+                                    condition = XmlOperate.trimSign(condition, "1", "2", "3").Replace("==", "=");
 
-                                    if (actionString[i].Trim().IndexOf("//") == 0 || (a == 0 && polan.codeExp(t)))
+                                    if (actionString[i].Trim().IndexOf("//") == 0 || (brackBalance == 0 && polan.codeExp(condition)))
                                     {
                                         break;
                                     }
@@ -294,14 +294,14 @@ namespace ZenviTo.SystemPara
                                         stop = true;
                                         break;
                                     }
-                                    // A non-zero a left by getString means the parentheses of this
-                                    // line do not pair.
-                                    if (a != 0)
+                                    // A non-zero brackBalance left by getString means the
+                                    // parentheses of this line do not pair.
+                                    if (brackBalance != 0)
                                     {
                                         listMessage.Add(conName + "第" + CURRENTLINE + "行有错'('括号不匹配");
                                         break;
                                     }
-                                    if (polan.codeExp(t))
+                                    if (polan.codeExp(condition))
                                     {
                                         break;
                                     }
@@ -366,20 +366,20 @@ namespace ZenviTo.SystemPara
                         else
                         {
                             // With no "=", staD is -1: content becomes the whole line without ";"
-                            // and right stays empty. right holds the text before "=".
+                            // and left, the text before "=", stays empty.
                             int staD = str.IndexOf('=');
                             string content = XmlOperate.trimSign(str.Substring(staD + 1).Replace(";", ""), "1", "2", "3");
-                            string right = "";
+                            string left = "";
                             if (staD > 0)
                             {
-                                right = XmlOperate.trimSign(str.Substring(0, staD), "1", "2", "3");
+                                left = XmlOperate.trimSign(str.Substring(0, staD), "1", "2", "3");
                             }
                             // Apart from calls and the keywords above, only statements that
                             // mention Page are accepted. Everything else is reported as
                             // unrecognised.
-                            if (content.IndexOf("Page") >= 0 || right.IndexOf("Page") >= 0)
+                            if (content.IndexOf("Page") >= 0 || left.IndexOf("Page") >= 0)
                             {
-                                if (!c.codeExp(right))
+                                if (!polanCode.codeExp(left))
                                 {
                                     listMessage.Add(conName + "第" + CURRENTLINE + "行Page语句不正确");
                                     break;
@@ -388,7 +388,7 @@ namespace ZenviTo.SystemPara
                                 {
                                     if (content.IndexOf("Page") >= 0)
                                     {
-                                        if (!c.codeExp(content))
+                                        if (!polanCode.codeExp(content))
                                         {
                                             listMessage.Add(conName + "第" + CURRENTLINE + "行Page语句不正确");
                                             break;
@@ -418,28 +418,28 @@ namespace ZenviTo.SystemPara
             try
             {
                 // Same recursion as getline, over characters instead of lines. Example: for
-                // "if(a>(b))", stringList becomes {"2":"8","5":"7"} and a ends at 0.
+                // "if(a>(b))", stringList becomes {"2":"8","5":"7"} and brackBalance ends at 0.
                 start += 1;
                 if (start >= s.Length) return 0;
                 char ch = s[start];
                 if (ch.ToString().Equals("("))
                 {
                     end = getString(s, start);
-                    a++;
+                    brackBalance++;
                     stringList.Add(start.ToString(), end.ToString());
                     Console.WriteLine(start + "--" + end);
                     return getString(s, end);
                 }
                 else if (s[start].ToString().Equals(")"))
                 {
-                    a--;
+                    brackBalance--;
                     return start;
                 }
                 else return getString(s, start);
             }
             catch
             {
-                a = 1;
+                brackBalance = 1;
                 return 0;
             }
         }
@@ -661,7 +661,7 @@ namespace ZenviTo.SystemPara
                 if (text.IndexOf("while(") == 0)
                 {
                     dowhileIndex = i;
-                    a = 0;
+                    brackBalance = 0;
                     stringList = new SortedList<object, string>();
                     getString(text.Trim(), -1);
 
@@ -675,7 +675,7 @@ namespace ZenviTo.SystemPara
                         matter = matter.Substring(0, commentIndex);
                     }
 
-                    if (c.codeExp(matter))
+                    if (polanCode.codeExp(matter))
                     {
                         return true;
                     }
@@ -698,8 +698,8 @@ namespace ZenviTo.SystemPara
         public bool SearchFor(string s)
         {
             //首先判断第一个分号的格式是否正确
-            bool b = false;
-            string stra = "";
+            bool limitRead = false;
+            string limit = "";
             int index = 0;
             // Positive integer with an optional "+" and no leading zero. "10" matches. "0", "010"
             // and a variable name do not.
@@ -711,24 +711,24 @@ namespace ZenviTo.SystemPara
             {
                 if (s[i].ToString() == ";")
                 {
-                    b = true;
+                    limitRead = true;
                     index = i;
-                    if (rg.IsMatch(stra))
+                    if (rg.IsMatch(limit))
                     {
                         break;
                     }
                     else
                         return false;
                 }
-                if (!b)
+                if (!limitRead)
                 {
-                    stra += s[i].ToString();
+                    limit += s[i].ToString();
                 }
             }
             // The text from the second ";" up to the next-to-last character must be ";i++".
             // Example: "for(i=0;i<10;i++)" has length 17 and ";" at 12, and SubString(s, 12, 15)
             // is ";i++".
-            string stri = SubString(s, index, s.Length - 2);
+            string step = SubString(s, index, s.Length - 2);
             if (s.IndexOf("//") > 0)
             {
                 // With a trailing comment, exactly one character, the ")", may come between ";i++"
@@ -740,7 +740,7 @@ namespace ZenviTo.SystemPara
                 else
                     return false;
             }
-            if (stri.Equals(";i++"))
+            if (step.Equals(";i++"))
             {
                 return true;
             }
@@ -758,8 +758,8 @@ namespace ZenviTo.SystemPara
         public bool SearchElse(int end)
         {
             //对结束符}第一个括号进行判断，前面必须对应一个关键字if
-            int n = 0;
-            int m = 0;
+            int closeCount = 0;
+            int openCount = 0;
             bool blIf = false;
             // Walks backwards from the else line. It succeeds only at a line containing "if" when
             // exactly one "}" line and one "{" line have been passed. The counts only grow, so an
@@ -768,13 +768,13 @@ namespace ZenviTo.SystemPara
             {
                 if (actionString[i].Trim() == "}")
                 {
-                    n++;
+                    closeCount++;
                 }
                 else if (actionString[i].Trim() == "{")
                 {
-                    m++;
+                    openCount++;
                 }
-                else if (actionString[i].Trim().IndexOf("if") >= 0 && n == 1 && m == 1)
+                else if (actionString[i].Trim().IndexOf("if") >= 0 && closeCount == 1 && openCount == 1)
                 {
                     blIf = true;
                     break;
@@ -822,21 +822,21 @@ namespace ZenviTo.SystemPara
                 if (ch.ToString().Equals("("))
                 {
                     end = getString2(s, start);
-                    a++;
+                    brackBalance++;
                     stringList2.Add(start.ToString(), end.ToString());
                     Console.WriteLine(start + "--" + end);
                     return getString2(s, end);
                 }
                 else if (s[start].ToString().Equals(")"))
                 {
-                    a--;
+                    brackBalance--;
                     return start;
                 }
                 else return getString2(s, start);
             }
             catch
             {
-                a = 1;
+                brackBalance = 1;
                 return 0;
             }
 
@@ -849,8 +849,8 @@ namespace ZenviTo.SystemPara
         public void clearBrack(string s)
         {
             // Peels the outer pair while the "(" at index 0 closes at the last character. Example:
-            // "((a>b))" gives ss = "a>b" and brackCount 2, but "(a)+(b)" is left alone because its
-            // first "(" closes at 2.
+            // "((a>b))" gives unbracketed = "a>b" and brackCount 2, but "(a)+(b)" is left alone
+            // because its first "(" closes at 2.
             stringList2 = new SortedList<object, string>();
             getString2(s, -1);   //计算括号匹配
             if (stringList2.ContainsKey("0"))
@@ -869,7 +869,7 @@ namespace ZenviTo.SystemPara
             }
             else
             {
-                ss = s;
+                unbracketed = s;
             }
 
         }
@@ -881,27 +881,27 @@ namespace ZenviTo.SystemPara
         /// <returns></returns>
         public string getBarckValue(string s)
         {
-            // This local a hides the field. The method returns the text between the first "(" and
-            // the next ")", or the whole string when there is no "(".
-            string s2 = "";
-            int a = 0;
+            // Returns the text between the first "(" and the next ")", or the whole string when
+            // there is no "(".
+            string value = "";
+            int leftCount = 0;
             for (int i = 0; i < s.Length; i++)
             {
-                if (a == 1)
+                if (leftCount == 1)
                 {
                     if (s[i].ToString() == ")")
                     {
-                        return s2;
+                        return value;
                     }
                     else
                     {
-                        s2 += s[i].ToString();
+                        value += s[i].ToString();
                     }
                 }
 
                 if (s[i].ToString() == "(")
                 {
-                    a++;
+                    leftCount++;
                 }
 
             }
@@ -948,7 +948,7 @@ namespace ZenviTo.SystemPara
         public bool SearchFunctPara(string s1, int index)
         {
             #region Earth
-            bool b = false;
+            bool leftFound = false;
             int leftBarkCount = 0;
             int rightBarkCount = 0;
             // Scans left from index. When the second "(" is met with exactly one ")" counted since
@@ -957,12 +957,12 @@ namespace ZenviTo.SystemPara
             {
                 if (s1[i].ToString() == "(")
                 {
-                    b = true;
+                    leftFound = true;
                     leftBarkCount++;
                 }
                 if (s1[i].ToString() == ")")
                 {
-                    if (b)
+                    if (leftFound)
                     {
                         rightBarkCount++;
                     }
@@ -1103,11 +1103,11 @@ namespace ZenviTo.SystemPara
                     {
                         return page.OperArea._Class;
                     }
-                    foreach (ControlBase ccc in page.ControlList)
+                    foreach (ControlBase con in page.ControlList)
                     {
-                        if (ccc._Name == cname || ccc._ID.ToString() == cname)
+                        if (con._Name == cname || con._ID.ToString() == cname)
                         {
-                            return ccc._Class;
+                            return con._Class;
                         }
                     }
                     break;
@@ -1183,10 +1183,10 @@ namespace ZenviTo.SystemPara
 
                     if (!rg.IsMatch(conid))//如果conid不是数字，就转化为数字
                     {
-                        XmlElement xmlgg = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pid + "']/Group[@Name='" + conid + "']") as XmlElement;
-                        if (xmlgg != null)
+                        XmlElement group = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pid + "']/Group[@Name='" + conid + "']") as XmlElement;
+                        if (group != null)
                         {
-                            conid = xmlgg.GetAttribute("eID");
+                            conid = group.GetAttribute("eID");
                         }
                     }
                     XmlElement xml = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pid + "']/Group[@eID='" + conid + "']") as XmlElement;
@@ -1225,11 +1225,11 @@ namespace ZenviTo.SystemPara
             {
                 #region
                 List<ResProperty> myActionList = new List<ResProperty>();
-                XmlElement xml3 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@Name='" + pid + "']") as XmlElement;
+                XmlElement commandSet = xmlCommand.SelectSingleNode("/CommandsList/Commads[@Name='" + pid + "']") as XmlElement;
                 int id_temp = 0;
-                if (xml3 != null)
+                if (commandSet != null)
                 {
-                    id_temp = Convert.ToInt32(xml3.GetAttribute("ID"));
+                    id_temp = Convert.ToInt32(commandSet.GetAttribute("ID"));
                 }
                 if (id_temp >= 250 && id_temp <= 255)
                 {

@@ -14,7 +14,7 @@ namespace ZenviTo.SystemPara
         private XmlDocument xmlDoc = new XmlDocument();//工程文件
         private XmlDocument xmlCommand = new XmlDocument();//命令集
         private XmlDocument xmlCompon = new XmlDocument();//组件集
-        private SortedList<object, string> pageList = new SortedList<object, string>();//存储页面循环路径，Key为大括号前一行,Value为大括号后一行
+        private SortedList<object, string> braceList = new SortedList<object, string>();//存储页面循环路径，Key为大括号前一行,Value为大括号后一行
         /// <summary>
         /// A single coder is shared by every expression. codeStack holds the result of the most
         /// recent codeExp only, so GetOutputResult has to be read before the next codeExp call.
@@ -231,7 +231,7 @@ namespace ZenviTo.SystemPara
             // This is reached only when every step above finished without throwing.
             StaticVar.valCount++;
         }       
-        //提取大括号的首尾行关系到pageList,如{},{{}{},{}},{{{}{}}}
+        //提取大括号的首尾行关系到braceList,如{},{{}{},{}},{{{}{}}}
         public int getline(int start)
         {
             try
@@ -243,7 +243,7 @@ namespace ZenviTo.SystemPara
                     int end = getline(start);
                     // Keys and values are row numbers stored as strings, so lookups must also use
                     // ToString(). A "{" that is never closed is mapped to "0".
-                    pageList.Add(start.ToString(), end.ToString());
+                    braceList.Add(start.ToString(), end.ToString());
                     System.Console.WriteLine(start + "--" + end);
                     return getline(end);//从end子行继续向下查找
                 }
@@ -269,10 +269,10 @@ namespace ZenviTo.SystemPara
             nodeText = nodeText.Replace("\t", "");
             nodeText = nodeText.Replace("==", "=");
             // The split is on '\r' and '\n' separately, so "a\r\nb" gives three rows: "a", "" and
-            // "b". Every row index stored in pageList and used below counts these empty rows.
+            // "b". Every row index stored in braceList and used below counts these empty rows.
             actionString = nodeText.Trim().Split("\r\n".ToCharArray());
             //((\"*\"))提取文本里的主要内容,不带引号,如int i=Page("Page1").Control("Control2").Property("Background")=0;,分组后的某一行
-            pageList = new SortedList<object, string>();//存储页面循环路径，Key为大括号前一行,Value为大括号后一行
+            braceList = new SortedList<object, string>();//存储页面循环路径，Key为大括号前一行,Value为大括号后一行
             //清空页面循环路径
             getline(-1);
             XmlElement node1 = null;
@@ -368,11 +368,11 @@ namespace ZenviTo.SystemPara
 
                         XmlElement node1 = xmlDoc.CreateElement("exptrue");
                         xmlStatement.AppendChild(node1);
-                        // getBrackPos returns 0 when no "{" row lies in the range. The pageList
+                        // getBrackPos returns 0 when no "{" row lies in the range. The braceList
                         // lookup then needs a key "0", so every for, if and while row must be
                         // followed by its own "{" row.
                         int brackBeg = getBrackPos(i, end);
-                        int brackEnd = System.Convert.ToInt32(pageList[brackBeg.ToString()]);
+                        int brackEnd = System.Convert.ToInt32(braceList[brackBeg.ToString()]);
                         xmlTask.AppendChild(xmlStatement);
                         CreateActionXmlNode(xmlDoc, node1, xmlStatement, brackBeg, brackEnd);
                         // i lands on the "}" row, and the loop's i++ moves past it.
@@ -383,7 +383,7 @@ namespace ZenviTo.SystemPara
                         //查找 if 对应的 { 和 } 括号
                         int Beg = 0;
                         for (int j = i; j < end; j++) { if (actionString[j].Trim() == "{") { Beg = j; break; } }
-                        int End = System.Convert.ToInt32(pageList[Beg.ToString()]); //循环终止于最大行
+                        int End = System.Convert.ToInt32(braceList[Beg.ToString()]); //循环终止于最大行
 
                         //查找if后对应的else对应的 { 和 } 括号
                         int elBeg = 0;
@@ -400,7 +400,7 @@ namespace ZenviTo.SystemPara
                                     if (actionString[n].Trim() == "{")
                                     {
                                         elBeg = n;
-                                        elEnd = System.Convert.ToInt32(pageList[elBeg.ToString()]);
+                                        elEnd = System.Convert.ToInt32(braceList[elBeg.ToString()]);
                                         break;
                                     }
                                 }
@@ -431,7 +431,7 @@ namespace ZenviTo.SystemPara
                         XmlElement node1 = xmlDoc.CreateElement("exptrue");
                         xmlStatement.AppendChild(node1);
                         int brackBeg = getBrackPos(i, end);
-                        int brackEnd = System.Convert.ToInt32(pageList[brackBeg.ToString()]);//动作执行行
+                        int brackEnd = System.Convert.ToInt32(braceList[brackBeg.ToString()]);//动作执行行
                         xmlTask.AppendChild(xmlStatement);
                         CreateActionXmlNode(xmlDoc, node1, xmlStatement, brackBeg, brackEnd);
                         // expfalse is added even when empty, so every if statement carries both
@@ -467,7 +467,7 @@ namespace ZenviTo.SystemPara
                             XmlElement node1 = xmlDoc.CreateElement("exptrue");
                             xmlStatement.AppendChild(node1);
                             int brackBeg = getBrackPos(i, end);
-                            int brackEnd = System.Convert.ToInt32(pageList[brackBeg.ToString()]);
+                            int brackEnd = System.Convert.ToInt32(braceList[brackBeg.ToString()]);
                             xmlTask.AppendChild(xmlStatement);
                             CreateActionXmlNode(xmlDoc, node1, xmlStatement, brackBeg, brackEnd);
                             i = brackEnd;
@@ -481,7 +481,7 @@ namespace ZenviTo.SystemPara
                         {
                             if (actionString[j].Trim() == "{") { Beg = j; break; }//匹配大括号，找到行号
                         }
-                        int End = System.Convert.ToInt32(pageList[Beg.ToString()]); //找出大括号结尾对应的行号
+                        int End = System.Convert.ToInt32(braceList[Beg.ToString()]); //找出大括号结尾对应的行号
                         string exp = "";
                         for (int j = End; j < end; j++)
                         {
