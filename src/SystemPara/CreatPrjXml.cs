@@ -47,25 +47,25 @@ namespace ZenviTo.SystemPara
                 Directory.Delete(path + "\\comp", true);
             }
             Directory.CreateDirectory(path + "\\comp");//创建comp
-            string str1 = path + "\\Prjoect.ECT";//工程文件路径
-            string str2 = path + "\\comp\\Prjoect.ect";//编译工程文件路径
+            string prjFile = path + "\\Prjoect.ECT";//工程文件路径
+            string compFile = path + "\\comp\\Prjoect.ect";//编译工程文件路径
             xmlCompon.Load(StaticVar.XmlFolder + "Components.xml");//组件集
             xmlCommand.Load(StaticVar.XmlFolder + "Commands.xml");//命令集
             // Only the copy in comp is changed and saved. The project file itself is read but
             // never written.
-            File.Copy(str1, str2, true);//把工程文件拷贝到Comp目录
-            xmlDoc.Load(str2);//加载编译后的工程文件
+            File.Copy(prjFile, compFile, true);//把工程文件拷贝到Comp目录
+            xmlDoc.Load(compFile);//加载编译后的工程文件
             int maxID = XmlOperate.getMaxPid(xmlDoc);//获取最大的pid
             // 创建 XmlElement
-            XmlElement root1 = xmlDoc.SelectSingleNode("/Project/PageList") as XmlElement;//页面列表
-            XmlElement root2 = xmlDoc.SelectSingleNode("/Project") as XmlElement;//
+            XmlElement pageListNode = xmlDoc.SelectSingleNode("/Project/PageList") as XmlElement;//页面列表
+            XmlElement projectNode = xmlDoc.SelectSingleNode("/Project") as XmlElement;//
             // Every getCode call appends one task under this node, and createTaskLibFile later
             // exports it.
-            XmlElement root3 = xmlDoc.CreateElement("tasklib");
-            root2.AppendChild(root3);
-            root2.SetAttribute("maxPid", maxID.ToString());
+            XmlElement taskLibNode = xmlDoc.CreateElement("tasklib");
+            projectNode.AppendChild(taskLibNode);
+            projectNode.SetAttribute("maxPid", maxID.ToString());
 
-            foreach (XmlElement xmlE in root1.ChildNodes) //读取每个页面
+            foreach (XmlElement xmlE in pageListNode.ChildNodes) //读取每个页面
             {
                 XmlElement eleEvent = xmlE.ChildNodes[1] as XmlElement;
                 int pageID = System.Convert.ToInt32(xmlE.GetAttribute("ID"));
@@ -92,7 +92,7 @@ namespace ZenviTo.SystemPara
                         if (e.InnerText != "")
                         {
                             string actName = e.GetAttribute("Name");//动作名称
-                            getCode(xmlDoc, root2, e.InnerText, pID, "", actName, root3, ""); //生成命令页面事件                            
+                            getCode(xmlDoc, projectNode, e.InnerText, pID, "", actName, taskLibNode, ""); //生成命令页面事件                            
                         }
                     }
                 }
@@ -199,7 +199,7 @@ namespace ZenviTo.SystemPara
                             }
                             if (actValue != "")
                             {
-                                getCode(xmlDoc, root2, actValue, pID, cID, actName, root3, contName); //生成命令页面事件                            
+                                getCode(xmlDoc, projectNode, actValue, pID, cID, actName, taskLibNode, contName); //生成命令页面事件                            
                             }
                         }
                     }
@@ -209,7 +209,7 @@ namespace ZenviTo.SystemPara
 
             //反馈事件处理开始，需要在所有页面事件加载完成后进行
             XmlOperate.addCreatorFeedBack(xmlDoc);//进行反馈事件处理
-            foreach (XmlElement node in root2.ChildNodes)
+            foreach (XmlElement node in projectNode.ChildNodes)
             {
                 if (node.Name != "FeedBacks") continue;
                 foreach (XmlElement nodeChild in node.ChildNodes)
@@ -218,11 +218,11 @@ namespace ZenviTo.SystemPara
                     string tName = nodeChild.GetAttribute("taskname");
                     // Feedback tasks are named "_" + taskname, since page and control are passed
                     // empty.
-                    getCode(xmlDoc, root2, nodeText, "", "", "_" + tName, root3, "");
+                    getCode(xmlDoc, projectNode, nodeText, "", "", "_" + tName, taskLibNode, "");
                 }
             }
             //反馈事件处理完毕
-            xmlDoc.Save(str2);
+            xmlDoc.Save(compFile);
             StaticVar.lbxInfo.Items.Add("生成任务文件......");
             createTaskLibFile();
             //加入编译系统声音
@@ -275,29 +275,26 @@ namespace ZenviTo.SystemPara
             braceList = new SortedList<object, string>();//存储页面循环路径，Key为大括号前一行,Value为大括号后一行
             //清空页面循环路径
             getline(-1);
-            XmlElement node1 = null;
-            XmlElement node2 = null;
-            XmlElement node3 = null;
             XmlElement tempNode = null;
             //添加任务节点
-            node1 = xmlDoc.CreateElement("task");
-            xmlTaskLib.AppendChild(node1);
-            node2 = xmlDoc.CreateElement("name");
+            XmlElement taskNode = xmlDoc.CreateElement("task");
+            xmlTaskLib.AppendChild(taskNode);
+            XmlElement nameNode = xmlDoc.CreateElement("name");
             // "00" is page ID 0 in hex, and those tasks are named after the component. Other tasks
             // are named page + control + event. Example: page 10, control 26 and 按下 gives
             // "0a1a按下".
             if (pName == "00")
             {
-                node2.InnerText = compoName;//组件名称
+                nameNode.InnerText = compoName;//组件名称
             }
             else
             {
-                node2.InnerText = pName + conName + actName;
+                nameNode.InnerText = pName + conName + actName;
             }
-            node1.AppendChild(node2);
-            node3 = xmlDoc.CreateElement("graphics");
-            node1.AppendChild(node3);
-            CreateActionXmlNode(xmlDoc, node3, tempNode, 0, actionString.Length);
+            taskNode.AppendChild(nameNode);
+            XmlElement graphicsNode = xmlDoc.CreateElement("graphics");
+            taskNode.AppendChild(graphicsNode);
+            CreateActionXmlNode(xmlDoc, graphicsNode, tempNode, 0, actionString.Length);
         }
         //将Page、Control、Property括号内的名称转为ID,返回属性或功能ID
         public string replaceID(string txt)
@@ -1318,21 +1315,21 @@ namespace ZenviTo.SystemPara
         //生成taskLib.xml 任务文件
         public void createTaskLibFile()
         {
-            XmlDocument xmlDoc1 = new XmlDocument();
-            XmlDeclaration xmldecl = xmlDoc1.CreateXmlDeclaration("1.0", "utf-8", null);
-            xmlDoc1.AppendChild(xmldecl);
-            XmlElement node1 = xmlDoc1.CreateElement("Project");
-            xmlDoc1.AppendChild(node1);
-            XmlElement root4 = xmlDoc.SelectSingleNode("/Project") as XmlElement;//
-            foreach (XmlElement xmlN in root4.ChildNodes)
+            XmlDocument taskLibDoc = new XmlDocument();
+            XmlDeclaration xmldecl = taskLibDoc.CreateXmlDeclaration("1.0", "utf-8", null);
+            taskLibDoc.AppendChild(xmldecl);
+            XmlElement taskLibProject = taskLibDoc.CreateElement("Project");
+            taskLibDoc.AppendChild(taskLibProject);
+            XmlElement projectNode = xmlDoc.SelectSingleNode("/Project") as XmlElement;//
+            foreach (XmlElement xmlN in projectNode.ChildNodes)
             {
                 if (xmlN.Name == "tasklib")
                 {
-                    XmlNode xmlNn = xmlDoc1.ImportNode(xmlN, true);
-                    node1.AppendChild(xmlNn);
+                    XmlNode xmlNn = taskLibDoc.ImportNode(xmlN, true);
+                    taskLibProject.AppendChild(xmlNn);
                 }
             }
-            xmlDoc1.Save(path + "\\comp\\Tasklib.xml");
+            taskLibDoc.Save(path + "\\comp\\Tasklib.xml");
         }
     }
 }
