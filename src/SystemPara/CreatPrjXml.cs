@@ -363,15 +363,15 @@ namespace ZenviTo.SystemPara
                         PolanCode.codeExp(exp);
                         xmlStatement.AppendChild(xmlDoc.CreateCDataSection(PolanCode.codeStack.GetOutputResult()));
 
-                        XmlElement node1 = xmlDoc.CreateElement("exptrue");
-                        xmlStatement.AppendChild(node1);
+                        XmlElement trueNode = xmlDoc.CreateElement("exptrue");
+                        xmlStatement.AppendChild(trueNode);
                         // getBrackPos returns 0 when no "{" row lies in the range. The braceList
                         // lookup then needs a key "0", so every for, if and while row must be
                         // followed by its own "{" row.
                         int brackBeg = getBrackPos(i, end);
                         int brackEnd = System.Convert.ToInt32(braceList[brackBeg.ToString()]);
                         xmlTask.AppendChild(xmlStatement);
-                        CreateActionXmlNode(xmlDoc, node1, xmlStatement, brackBeg, brackEnd);
+                        CreateActionXmlNode(xmlDoc, trueNode, xmlStatement, brackBeg, brackEnd);
                         // i lands on the "}" row, and the loop's i++ moves past it.
                         i = brackEnd;
                     }
@@ -425,25 +425,25 @@ namespace ZenviTo.SystemPara
                         xmlStatement.SetAttribute("cid", "1");
                         xmlStatement.AppendChild(xmlDoc.CreateCDataSection(PolanCode.codeStack.GetOutputResult()));
 
-                        XmlElement node1 = xmlDoc.CreateElement("exptrue");
-                        xmlStatement.AppendChild(node1);
+                        XmlElement trueNode = xmlDoc.CreateElement("exptrue");
+                        xmlStatement.AppendChild(trueNode);
                         int brackBeg = getBrackPos(i, end);
                         int brackEnd = System.Convert.ToInt32(braceList[brackBeg.ToString()]);//动作执行行
                         xmlTask.AppendChild(xmlStatement);
-                        CreateActionXmlNode(xmlDoc, node1, xmlStatement, brackBeg, brackEnd);
+                        CreateActionXmlNode(xmlDoc, trueNode, xmlStatement, brackBeg, brackEnd);
                         // expfalse is added even when empty, so every if statement carries both
                         // branches.
                         if (elEnd > 0)
                         {
-                            XmlElement node2 = xmlDoc.CreateElement("expfalse");
-                            xmlStatement.AppendChild(node2);
-                            CreateActionXmlNode(xmlDoc, node2, xmlStatement, elBeg, elEnd);
+                            XmlElement falseNode = xmlDoc.CreateElement("expfalse");
+                            xmlStatement.AppendChild(falseNode);
+                            CreateActionXmlNode(xmlDoc, falseNode, xmlStatement, elBeg, elEnd);
                             i = elEnd;
                         }
                         else
                         {
-                            XmlElement node2 = xmlDoc.CreateElement("expfalse");
-                            xmlStatement.AppendChild(node2);
+                            XmlElement falseNode = xmlDoc.CreateElement("expfalse");
+                            xmlStatement.AppendChild(falseNode);
                             i = End;
                         }
                     }
@@ -461,12 +461,12 @@ namespace ZenviTo.SystemPara
                             xmlStatement.SetAttribute("cid", "3");
                             xmlStatement.AppendChild(xmlDoc.CreateCDataSection(PolanCode.codeStack.GetOutputResult()));
 
-                            XmlElement node1 = xmlDoc.CreateElement("exptrue");
-                            xmlStatement.AppendChild(node1);
+                            XmlElement trueNode = xmlDoc.CreateElement("exptrue");
+                            xmlStatement.AppendChild(trueNode);
                             int brackBeg = getBrackPos(i, end);
                             int brackEnd = System.Convert.ToInt32(braceList[brackBeg.ToString()]);
                             xmlTask.AppendChild(xmlStatement);
-                            CreateActionXmlNode(xmlDoc, node1, xmlStatement, brackBeg, brackEnd);
+                            CreateActionXmlNode(xmlDoc, trueNode, xmlStatement, brackBeg, brackEnd);
                             i = brackEnd;
                         }
                     }
@@ -504,10 +504,10 @@ namespace ZenviTo.SystemPara
                             xmlStatement.SetAttribute("cid", "4");
                             xmlStatement.AppendChild(xmlDoc.CreateCDataSection(PolanCode.codeStack.GetOutputResult()));
 
-                            XmlElement node1 = xmlDoc.CreateElement("exptrue");
-                            xmlStatement.AppendChild(node1);
+                            XmlElement trueNode = xmlDoc.CreateElement("exptrue");
+                            xmlStatement.AppendChild(trueNode);
                             xmlTask.AppendChild(xmlStatement);
-                            CreateActionXmlNode(xmlDoc, node1, xmlStatement, Beg, End);
+                            CreateActionXmlNode(xmlDoc, trueNode, xmlStatement, Beg, End);
                         }
 
                     }
@@ -1058,18 +1058,18 @@ namespace ZenviTo.SystemPara
         public string getPageID(string pname)
         {
             // The lookup tries the page name first, then the page ID, then the command set by
-            // name. If none of them matches, root1 is null and reading its ID throws.
+            // name. If none of them matches, page is null and reading its ID throws.
             pname = pname.Replace("\"", "");
-            XmlElement root1 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@名称='" + pname + "']") as XmlElement;
-            if (root1 == null)
+            XmlElement page = xmlDoc.SelectSingleNode("/Project/PageList/Page[@名称='" + pname + "']") as XmlElement;
+            if (page == null)
             {
-                root1 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']") as XmlElement;//如果页面名称与ID编号一样,则用ID编号查找
-                if (root1 == null)//包括命令集0,200-207
+                page = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']") as XmlElement;//如果页面名称与ID编号一样,则用ID编号查找
+                if (page == null)//包括命令集0,200-207
                 {
-                    root1 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@Name='" + pname + "']") as XmlElement;
+                    page = xmlCommand.SelectSingleNode("/CommandsList/Commads[@Name='" + pname + "']") as XmlElement;
                 }
             }
-            return root1.GetAttribute("ID").ToString();
+            return page.GetAttribute("ID").ToString();
         }
         //根据控件名字查找ID
         public string getControlID(string pname, string controlName)
@@ -1080,41 +1080,41 @@ namespace ZenviTo.SystemPara
             // becomes the page's 类别.
             if (classId >= 0 && classId <= 3)//若为Page
             {
-                XmlElement root1 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@名称='" + pname + "']") as XmlElement;//选择节点为页面节点
-                if (root1 == null)
+                XmlElement page = xmlDoc.SelectSingleNode("/Project/PageList/Page[@名称='" + pname + "']") as XmlElement;//选择节点为页面节点
+                if (page == null)
                 {
-                    root1 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']") as XmlElement;//如果页面名称与ID编号一样,则用ID编号查找
+                    page = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']") as XmlElement;//如果页面名称与ID编号一样,则用ID编号查找
                 }
-                tid = root1.GetAttribute("类别").ToString();
+                tid = page.GetAttribute("类别").ToString();
                 return "0";//页面ID为0
             }
             else
             {
-                XmlElement root2 = xmlDoc.SelectSingleNode(
+                XmlElement component = xmlDoc.SelectSingleNode(
                     "/Project/PageList/Page[@ID='" + pname +
                     "']/ComponentList/Compoenent[@名称='" + controlName + "']")
                     as XmlElement;
-                if (root2 == null && classId >= 0)
+                if (component == null && classId >= 0)
                 {
                     //如果页面名称与ID编号一样,则用ID编号查找
-                    root2 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']/ComponentList/Compoenent[@ID='" + controlName + "']") as XmlElement;
-                    tid = root2.GetAttribute("类别").ToString();
-                    return root2.GetAttribute("ID").ToString();
+                    component = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']/ComponentList/Compoenent[@ID='" + controlName + "']") as XmlElement;
+                    tid = component.GetAttribute("类别").ToString();
+                    return component.GetAttribute("ID").ToString();
                 }
-                else if (root2 == null && controlName != "0")
+                else if (component == null && controlName != "0")
                 {
                     //为命令系统组时
-                    root2 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname +
+                    component = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname +
                          "']/Group[@Name='" + controlName + "'] ") as XmlElement;
                     // A command group returns its eID and leaves tid unchanged from before.
-                    return root2.GetAttribute("eID").ToString();
+                    return component.GetAttribute("eID").ToString();
                 }
-                else if (root2 != null && controlName != "0")
+                else if (component != null && controlName != "0")
                 {
-                    tid = root2.GetAttribute("类别").ToString();
-                    return root2.GetAttribute("ID").ToString();
+                    tid = component.GetAttribute("类别").ToString();
+                    return component.GetAttribute("ID").ToString();
                 }
-                tid = root2.GetAttribute("类别").ToString();
+                tid = component.GetAttribute("类别").ToString();
                 return "0";
             }
         }
@@ -1127,39 +1127,39 @@ namespace ZenviTo.SystemPara
                 properName = properName.Replace("\"", "");
                 // The component class comes from tid. If the name is not found there, Commands.xml
                 // is searched, and there the ID is in cID.
-                XmlElement root1 = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
+                XmlElement item = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
                     "']/PropertyList/Item[@Name='" + properName + "']") as XmlElement;
-                if (root1 == null)
+                if (item == null)
                 {
-                    root1 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
-                    return root1.GetAttribute("cID").ToString();//这里为cID,不为ID
+                    item = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
+                    return item.GetAttribute("cID").ToString();//这里为cID,不为ID
                 }
-                return root1.GetAttribute("PropertyID").ToString();
+                return item.GetAttribute("PropertyID").ToString();
             }
             else
             {
                 properName = properName.Replace("\"", "");
-                XmlElement root1 = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
+                XmlElement item = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
                     "']/FunctionList/Item[@Name='" + properName + "']") as XmlElement;
-                if (root1 == null)
+                if (item == null)
                 {
-                    root1 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
-                    return root1.GetAttribute("cID").ToString();
+                    item = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
+                    return item.GetAttribute("cID").ToString();
                 }
-                return root1.GetAttribute("FunctionID").ToString();
+                return item.GetAttribute("FunctionID").ToString();
             }
         }
         //转化控件功能命令的ID 默认为COMMAND.XML
         public string getCFunctID(string pname, string controlName, string properName)
         {
-            XmlElement root1 = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
+            XmlElement item = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
                 "']/FunctionList/Item[@Name='" + properName + "']") as XmlElement;
-            if (root1 == null)
+            if (item == null)
             {
-                root1 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
-                return root1.GetAttribute("cID").ToString();
+                item = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
+                return item.GetAttribute("cID").ToString();
             }
-            return root1.GetAttribute("FunctionID").ToString();
+            return item.GetAttribute("FunctionID").ToString();
         }
 
         //将表达式转为字符,并存到list对象里
