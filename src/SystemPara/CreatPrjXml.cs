@@ -14,7 +14,7 @@ namespace ZenviTo.SystemPara
         private XmlDocument xmlDoc = new XmlDocument();//工程文件
         private XmlDocument xmlCommand = new XmlDocument();//命令集
         private XmlDocument xmlCompon = new XmlDocument();//组件集
-        private SortedList<object, string> pageList = new SortedList<object, string>();//存储页面循环路径，Key为大括号前一行,Value为大括号后一行
+        private SortedList<object, string> braceList = new SortedList<object, string>();//存储页面循环路径，Key为大括号前一行,Value为大括号后一行
         /// <summary>
         /// A single coder is shared by every expression. codeStack holds the result of the most
         /// recent codeExp only, so GetOutputResult has to be read before the next codeExp call.
@@ -47,25 +47,25 @@ namespace ZenviTo.SystemPara
                 Directory.Delete(path + "\\comp", true);
             }
             Directory.CreateDirectory(path + "\\comp");//创建comp
-            string str1 = path + "\\Prjoect.ECT";//工程文件路径
-            string str2 = path + "\\comp\\Prjoect.ect";//编译工程文件路径
+            string prjFile = path + "\\Prjoect.ECT";//工程文件路径
+            string compFile = path + "\\comp\\Prjoect.ect";//编译工程文件路径
             xmlCompon.Load(StaticVar.XmlFolder + "Components.xml");//组件集
             xmlCommand.Load(StaticVar.XmlFolder + "Commands.xml");//命令集
             // Only the copy in comp is changed and saved. The project file itself is read but
             // never written.
-            File.Copy(str1, str2, true);//把工程文件拷贝到Comp目录
-            xmlDoc.Load(str2);//加载编译后的工程文件
+            File.Copy(prjFile, compFile, true);//把工程文件拷贝到Comp目录
+            xmlDoc.Load(compFile);//加载编译后的工程文件
             int maxID = XmlOperate.getMaxPid(xmlDoc);//获取最大的pid
             // 创建 XmlElement
-            XmlElement root1 = xmlDoc.SelectSingleNode("/Project/PageList") as XmlElement;//页面列表
-            XmlElement root2 = xmlDoc.SelectSingleNode("/Project") as XmlElement;//
+            XmlElement pageListNode = xmlDoc.SelectSingleNode("/Project/PageList") as XmlElement;//页面列表
+            XmlElement projectNode = xmlDoc.SelectSingleNode("/Project") as XmlElement;//
             // Every getCode call appends one task under this node, and createTaskLibFile later
             // exports it.
-            XmlElement root3 = xmlDoc.CreateElement("tasklib");
-            root2.AppendChild(root3);
-            root2.SetAttribute("maxPid", maxID.ToString());
+            XmlElement taskLibNode = xmlDoc.CreateElement("tasklib");
+            projectNode.AppendChild(taskLibNode);
+            projectNode.SetAttribute("maxPid", maxID.ToString());
 
-            foreach (XmlElement xmlE in root1.ChildNodes) //读取每个页面
+            foreach (XmlElement xmlE in pageListNode.ChildNodes) //读取每个页面
             {
                 XmlElement eleEvent = xmlE.ChildNodes[1] as XmlElement;
                 int pageID = System.Convert.ToInt32(xmlE.GetAttribute("ID"));
@@ -92,7 +92,7 @@ namespace ZenviTo.SystemPara
                         if (e.InnerText != "")
                         {
                             string actName = e.GetAttribute("Name");//动作名称
-                            getCode(xmlDoc, root2, e.InnerText, pID, "", actName, root3, ""); //生成命令页面事件                            
+                            getCode(xmlDoc, projectNode, e.InnerText, pID, "", actName, taskLibNode, ""); //生成命令页面事件                            
                         }
                     }
                 }
@@ -199,7 +199,7 @@ namespace ZenviTo.SystemPara
                             }
                             if (actValue != "")
                             {
-                                getCode(xmlDoc, root2, actValue, pID, cID, actName, root3, contName); //生成命令页面事件                            
+                                getCode(xmlDoc, projectNode, actValue, pID, cID, actName, taskLibNode, contName); //生成命令页面事件                            
                             }
                         }
                     }
@@ -209,7 +209,7 @@ namespace ZenviTo.SystemPara
 
             //反馈事件处理开始，需要在所有页面事件加载完成后进行
             XmlOperate.addCreatorFeedBack(xmlDoc);//进行反馈事件处理
-            foreach (XmlElement node in root2.ChildNodes)
+            foreach (XmlElement node in projectNode.ChildNodes)
             {
                 if (node.Name != "FeedBacks") continue;
                 foreach (XmlElement nodeChild in node.ChildNodes)
@@ -218,11 +218,11 @@ namespace ZenviTo.SystemPara
                     string tName = nodeChild.GetAttribute("taskname");
                     // Feedback tasks are named "_" + taskname, since page and control are passed
                     // empty.
-                    getCode(xmlDoc, root2, nodeText, "", "", "_" + tName, root3, "");
+                    getCode(xmlDoc, projectNode, nodeText, "", "", "_" + tName, taskLibNode, "");
                 }
             }
             //反馈事件处理完毕
-            xmlDoc.Save(str2);
+            xmlDoc.Save(compFile);
             StaticVar.lbxInfo.Items.Add("生成任务文件......");
             createTaskLibFile();
             //加入编译系统声音
@@ -231,7 +231,7 @@ namespace ZenviTo.SystemPara
             // This is reached only when every step above finished without throwing.
             StaticVar.valCount++;
         }       
-        //提取大括号的首尾行关系到pageList,如{},{{}{},{}},{{{}{}}}
+        //提取大括号的首尾行关系到braceList,如{},{{}{},{}},{{{}{}}}
         public int getline(int start)
         {
             try
@@ -243,7 +243,7 @@ namespace ZenviTo.SystemPara
                     int end = getline(start);
                     // Keys and values are row numbers stored as strings, so lookups must also use
                     // ToString(). A "{" that is never closed is mapped to "0".
-                    pageList.Add(start.ToString(), end.ToString());
+                    braceList.Add(start.ToString(), end.ToString());
                     System.Console.WriteLine(start + "--" + end);
                     return getline(end);//从end子行继续向下查找
                 }
@@ -269,35 +269,32 @@ namespace ZenviTo.SystemPara
             nodeText = nodeText.Replace("\t", "");
             nodeText = nodeText.Replace("==", "=");
             // The split is on '\r' and '\n' separately, so "a\r\nb" gives three rows: "a", "" and
-            // "b". Every row index stored in pageList and used below counts these empty rows.
+            // "b". Every row index stored in braceList and used below counts these empty rows.
             actionString = nodeText.Trim().Split("\r\n".ToCharArray());
             //((\"*\"))提取文本里的主要内容,不带引号,如int i=Page("Page1").Control("Control2").Property("Background")=0;,分组后的某一行
-            pageList = new SortedList<object, string>();//存储页面循环路径，Key为大括号前一行,Value为大括号后一行
+            braceList = new SortedList<object, string>();//存储页面循环路径，Key为大括号前一行,Value为大括号后一行
             //清空页面循环路径
             getline(-1);
-            XmlElement node1 = null;
-            XmlElement node2 = null;
-            XmlElement node3 = null;
             XmlElement tempNode = null;
             //添加任务节点
-            node1 = xmlDoc.CreateElement("task");
-            xmlTaskLib.AppendChild(node1);
-            node2 = xmlDoc.CreateElement("name");
+            XmlElement taskNode = xmlDoc.CreateElement("task");
+            xmlTaskLib.AppendChild(taskNode);
+            XmlElement nameNode = xmlDoc.CreateElement("name");
             // "00" is page ID 0 in hex, and those tasks are named after the component. Other tasks
             // are named page + control + event. Example: page 10, control 26 and 按下 gives
             // "0a1a按下".
             if (pName == "00")
             {
-                node2.InnerText = compoName;//组件名称
+                nameNode.InnerText = compoName;//组件名称
             }
             else
             {
-                node2.InnerText = pName + conName + actName;
+                nameNode.InnerText = pName + conName + actName;
             }
-            node1.AppendChild(node2);
-            node3 = xmlDoc.CreateElement("graphics");
-            node1.AppendChild(node3);
-            CreateActionXmlNode(xmlDoc, node3, tempNode, 0, actionString.Length);
+            taskNode.AppendChild(nameNode);
+            XmlElement graphicsNode = xmlDoc.CreateElement("graphics");
+            taskNode.AppendChild(graphicsNode);
+            CreateActionXmlNode(xmlDoc, graphicsNode, tempNode, 0, actionString.Length);
         }
         //将Page、Control、Property括号内的名称转为ID,返回属性或功能ID
         public string replaceID(string txt)
@@ -366,15 +363,15 @@ namespace ZenviTo.SystemPara
                         PolanCode.codeExp(exp);
                         xmlStatement.AppendChild(xmlDoc.CreateCDataSection(PolanCode.codeStack.GetOutputResult()));
 
-                        XmlElement node1 = xmlDoc.CreateElement("exptrue");
-                        xmlStatement.AppendChild(node1);
-                        // getBrackPos returns 0 when no "{" row lies in the range. The pageList
+                        XmlElement trueNode = xmlDoc.CreateElement("exptrue");
+                        xmlStatement.AppendChild(trueNode);
+                        // getBrackPos returns 0 when no "{" row lies in the range. The braceList
                         // lookup then needs a key "0", so every for, if and while row must be
                         // followed by its own "{" row.
                         int brackBeg = getBrackPos(i, end);
-                        int brackEnd = System.Convert.ToInt32(pageList[brackBeg.ToString()]);
+                        int brackEnd = System.Convert.ToInt32(braceList[brackBeg.ToString()]);
                         xmlTask.AppendChild(xmlStatement);
-                        CreateActionXmlNode(xmlDoc, node1, xmlStatement, brackBeg, brackEnd);
+                        CreateActionXmlNode(xmlDoc, trueNode, xmlStatement, brackBeg, brackEnd);
                         // i lands on the "}" row, and the loop's i++ moves past it.
                         i = brackEnd;
                     }
@@ -383,7 +380,7 @@ namespace ZenviTo.SystemPara
                         //查找 if 对应的 { 和 } 括号
                         int Beg = 0;
                         for (int j = i; j < end; j++) { if (actionString[j].Trim() == "{") { Beg = j; break; } }
-                        int End = System.Convert.ToInt32(pageList[Beg.ToString()]); //循环终止于最大行
+                        int End = System.Convert.ToInt32(braceList[Beg.ToString()]); //循环终止于最大行
 
                         //查找if后对应的else对应的 { 和 } 括号
                         int elBeg = 0;
@@ -400,7 +397,7 @@ namespace ZenviTo.SystemPara
                                     if (actionString[n].Trim() == "{")
                                     {
                                         elBeg = n;
-                                        elEnd = System.Convert.ToInt32(pageList[elBeg.ToString()]);
+                                        elEnd = System.Convert.ToInt32(braceList[elBeg.ToString()]);
                                         break;
                                     }
                                 }
@@ -428,25 +425,25 @@ namespace ZenviTo.SystemPara
                         xmlStatement.SetAttribute("cid", "1");
                         xmlStatement.AppendChild(xmlDoc.CreateCDataSection(PolanCode.codeStack.GetOutputResult()));
 
-                        XmlElement node1 = xmlDoc.CreateElement("exptrue");
-                        xmlStatement.AppendChild(node1);
+                        XmlElement trueNode = xmlDoc.CreateElement("exptrue");
+                        xmlStatement.AppendChild(trueNode);
                         int brackBeg = getBrackPos(i, end);
-                        int brackEnd = System.Convert.ToInt32(pageList[brackBeg.ToString()]);//动作执行行
+                        int brackEnd = System.Convert.ToInt32(braceList[brackBeg.ToString()]);//动作执行行
                         xmlTask.AppendChild(xmlStatement);
-                        CreateActionXmlNode(xmlDoc, node1, xmlStatement, brackBeg, brackEnd);
+                        CreateActionXmlNode(xmlDoc, trueNode, xmlStatement, brackBeg, brackEnd);
                         // expfalse is added even when empty, so every if statement carries both
                         // branches.
                         if (elEnd > 0)
                         {
-                            XmlElement node2 = xmlDoc.CreateElement("expfalse");
-                            xmlStatement.AppendChild(node2);
-                            CreateActionXmlNode(xmlDoc, node2, xmlStatement, elBeg, elEnd);
+                            XmlElement falseNode = xmlDoc.CreateElement("expfalse");
+                            xmlStatement.AppendChild(falseNode);
+                            CreateActionXmlNode(xmlDoc, falseNode, xmlStatement, elBeg, elEnd);
                             i = elEnd;
                         }
                         else
                         {
-                            XmlElement node2 = xmlDoc.CreateElement("expfalse");
-                            xmlStatement.AppendChild(node2);
+                            XmlElement falseNode = xmlDoc.CreateElement("expfalse");
+                            xmlStatement.AppendChild(falseNode);
                             i = End;
                         }
                     }
@@ -464,12 +461,12 @@ namespace ZenviTo.SystemPara
                             xmlStatement.SetAttribute("cid", "3");
                             xmlStatement.AppendChild(xmlDoc.CreateCDataSection(PolanCode.codeStack.GetOutputResult()));
 
-                            XmlElement node1 = xmlDoc.CreateElement("exptrue");
-                            xmlStatement.AppendChild(node1);
+                            XmlElement trueNode = xmlDoc.CreateElement("exptrue");
+                            xmlStatement.AppendChild(trueNode);
                             int brackBeg = getBrackPos(i, end);
-                            int brackEnd = System.Convert.ToInt32(pageList[brackBeg.ToString()]);
+                            int brackEnd = System.Convert.ToInt32(braceList[brackBeg.ToString()]);
                             xmlTask.AppendChild(xmlStatement);
-                            CreateActionXmlNode(xmlDoc, node1, xmlStatement, brackBeg, brackEnd);
+                            CreateActionXmlNode(xmlDoc, trueNode, xmlStatement, brackBeg, brackEnd);
                             i = brackEnd;
                         }
                     }
@@ -481,7 +478,7 @@ namespace ZenviTo.SystemPara
                         {
                             if (actionString[j].Trim() == "{") { Beg = j; break; }//匹配大括号，找到行号
                         }
-                        int End = System.Convert.ToInt32(pageList[Beg.ToString()]); //找出大括号结尾对应的行号
+                        int End = System.Convert.ToInt32(braceList[Beg.ToString()]); //找出大括号结尾对应的行号
                         string exp = "";
                         for (int j = End; j < end; j++)
                         {
@@ -507,10 +504,10 @@ namespace ZenviTo.SystemPara
                             xmlStatement.SetAttribute("cid", "4");
                             xmlStatement.AppendChild(xmlDoc.CreateCDataSection(PolanCode.codeStack.GetOutputResult()));
 
-                            XmlElement node1 = xmlDoc.CreateElement("exptrue");
-                            xmlStatement.AppendChild(node1);
+                            XmlElement trueNode = xmlDoc.CreateElement("exptrue");
+                            xmlStatement.AppendChild(trueNode);
                             xmlTask.AppendChild(xmlStatement);
-                            CreateActionXmlNode(xmlDoc, node1, xmlStatement, Beg, End);
+                            CreateActionXmlNode(xmlDoc, trueNode, xmlStatement, Beg, End);
                         }
 
                     }
@@ -1061,18 +1058,18 @@ namespace ZenviTo.SystemPara
         public string getPageID(string pname)
         {
             // The lookup tries the page name first, then the page ID, then the command set by
-            // name. If none of them matches, root1 is null and reading its ID throws.
+            // name. If none of them matches, page is null and reading its ID throws.
             pname = pname.Replace("\"", "");
-            XmlElement root1 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@名称='" + pname + "']") as XmlElement;
-            if (root1 == null)
+            XmlElement page = xmlDoc.SelectSingleNode("/Project/PageList/Page[@名称='" + pname + "']") as XmlElement;
+            if (page == null)
             {
-                root1 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']") as XmlElement;//如果页面名称与ID编号一样,则用ID编号查找
-                if (root1 == null)//包括命令集0,200-207
+                page = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']") as XmlElement;//如果页面名称与ID编号一样,则用ID编号查找
+                if (page == null)//包括命令集0,200-207
                 {
-                    root1 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@Name='" + pname + "']") as XmlElement;
+                    page = xmlCommand.SelectSingleNode("/CommandsList/Commads[@Name='" + pname + "']") as XmlElement;
                 }
             }
-            return root1.GetAttribute("ID").ToString();
+            return page.GetAttribute("ID").ToString();
         }
         //根据控件名字查找ID
         public string getControlID(string pname, string controlName)
@@ -1083,41 +1080,41 @@ namespace ZenviTo.SystemPara
             // becomes the page's 类别.
             if (classId >= 0 && classId <= 3)//若为Page
             {
-                XmlElement root1 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@名称='" + pname + "']") as XmlElement;//选择节点为页面节点
-                if (root1 == null)
+                XmlElement page = xmlDoc.SelectSingleNode("/Project/PageList/Page[@名称='" + pname + "']") as XmlElement;//选择节点为页面节点
+                if (page == null)
                 {
-                    root1 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']") as XmlElement;//如果页面名称与ID编号一样,则用ID编号查找
+                    page = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']") as XmlElement;//如果页面名称与ID编号一样,则用ID编号查找
                 }
-                tid = root1.GetAttribute("类别").ToString();
+                tid = page.GetAttribute("类别").ToString();
                 return "0";//页面ID为0
             }
             else
             {
-                XmlElement root2 = xmlDoc.SelectSingleNode(
+                XmlElement component = xmlDoc.SelectSingleNode(
                     "/Project/PageList/Page[@ID='" + pname +
                     "']/ComponentList/Compoenent[@名称='" + controlName + "']")
                     as XmlElement;
-                if (root2 == null && classId >= 0)
+                if (component == null && classId >= 0)
                 {
                     //如果页面名称与ID编号一样,则用ID编号查找
-                    root2 = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']/ComponentList/Compoenent[@ID='" + controlName + "']") as XmlElement;
-                    tid = root2.GetAttribute("类别").ToString();
-                    return root2.GetAttribute("ID").ToString();
+                    component = xmlDoc.SelectSingleNode("/Project/PageList/Page[@ID='" + pname + "']/ComponentList/Compoenent[@ID='" + controlName + "']") as XmlElement;
+                    tid = component.GetAttribute("类别").ToString();
+                    return component.GetAttribute("ID").ToString();
                 }
-                else if (root2 == null && controlName != "0")
+                else if (component == null && controlName != "0")
                 {
                     //为命令系统组时
-                    root2 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname +
+                    component = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname +
                          "']/Group[@Name='" + controlName + "'] ") as XmlElement;
                     // A command group returns its eID and leaves tid unchanged from before.
-                    return root2.GetAttribute("eID").ToString();
+                    return component.GetAttribute("eID").ToString();
                 }
-                else if (root2 != null && controlName != "0")
+                else if (component != null && controlName != "0")
                 {
-                    tid = root2.GetAttribute("类别").ToString();
-                    return root2.GetAttribute("ID").ToString();
+                    tid = component.GetAttribute("类别").ToString();
+                    return component.GetAttribute("ID").ToString();
                 }
-                tid = root2.GetAttribute("类别").ToString();
+                tid = component.GetAttribute("类别").ToString();
                 return "0";
             }
         }
@@ -1130,39 +1127,39 @@ namespace ZenviTo.SystemPara
                 properName = properName.Replace("\"", "");
                 // The component class comes from tid. If the name is not found there, Commands.xml
                 // is searched, and there the ID is in cID.
-                XmlElement root1 = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
+                XmlElement item = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
                     "']/PropertyList/Item[@Name='" + properName + "']") as XmlElement;
-                if (root1 == null)
+                if (item == null)
                 {
-                    root1 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
-                    return root1.GetAttribute("cID").ToString();//这里为cID,不为ID
+                    item = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
+                    return item.GetAttribute("cID").ToString();//这里为cID,不为ID
                 }
-                return root1.GetAttribute("PropertyID").ToString();
+                return item.GetAttribute("PropertyID").ToString();
             }
             else
             {
                 properName = properName.Replace("\"", "");
-                XmlElement root1 = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
+                XmlElement item = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
                     "']/FunctionList/Item[@Name='" + properName + "']") as XmlElement;
-                if (root1 == null)
+                if (item == null)
                 {
-                    root1 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
-                    return root1.GetAttribute("cID").ToString();
+                    item = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
+                    return item.GetAttribute("cID").ToString();
                 }
-                return root1.GetAttribute("FunctionID").ToString();
+                return item.GetAttribute("FunctionID").ToString();
             }
         }
         //转化控件功能命令的ID 默认为COMMAND.XML
         public string getCFunctID(string pname, string controlName, string properName)
         {
-            XmlElement root1 = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
+            XmlElement item = xmlCompon.SelectSingleNode("/ComponentList/Component[@ClassID='" + tid +
                 "']/FunctionList/Item[@Name='" + properName + "']") as XmlElement;
-            if (root1 == null)
+            if (item == null)
             {
-                root1 = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
-                return root1.GetAttribute("cID").ToString();
+                item = xmlCommand.SelectSingleNode("/CommandsList/Commads[@ID='" + pname + "']/Group[@eID='" + controlName + "']/Item[@Name='" + properName + "']") as XmlElement;
+                return item.GetAttribute("cID").ToString();
             }
-            return root1.GetAttribute("FunctionID").ToString();
+            return item.GetAttribute("FunctionID").ToString();
         }
 
         //将表达式转为字符,并存到list对象里
@@ -1261,10 +1258,9 @@ namespace ZenviTo.SystemPara
         //验证是否为数字
         public bool isNum(string s)
         {
-            string s1 = s;
             string pat = "^\\+?[0-9][0-9]*$";
             Regex r = new Regex(pat);
-            if (r.IsMatch(s1))
+            if (r.IsMatch(s))
             {
                 return true;
             }
@@ -1319,21 +1315,21 @@ namespace ZenviTo.SystemPara
         //生成taskLib.xml 任务文件
         public void createTaskLibFile()
         {
-            XmlDocument xmlDoc1 = new XmlDocument();
-            XmlDeclaration xmldecl = xmlDoc1.CreateXmlDeclaration("1.0", "utf-8", null);
-            xmlDoc1.AppendChild(xmldecl);
-            XmlElement node1 = xmlDoc1.CreateElement("Project");
-            xmlDoc1.AppendChild(node1);
-            XmlElement root4 = xmlDoc.SelectSingleNode("/Project") as XmlElement;//
-            foreach (XmlElement xmlN in root4.ChildNodes)
+            XmlDocument taskLibDoc = new XmlDocument();
+            XmlDeclaration xmldecl = taskLibDoc.CreateXmlDeclaration("1.0", "utf-8", null);
+            taskLibDoc.AppendChild(xmldecl);
+            XmlElement taskLibProject = taskLibDoc.CreateElement("Project");
+            taskLibDoc.AppendChild(taskLibProject);
+            XmlElement projectNode = xmlDoc.SelectSingleNode("/Project") as XmlElement;//
+            foreach (XmlElement xmlN in projectNode.ChildNodes)
             {
                 if (xmlN.Name == "tasklib")
                 {
-                    XmlNode xmlNn = xmlDoc1.ImportNode(xmlN, true);
-                    node1.AppendChild(xmlNn);
+                    XmlNode xmlNn = taskLibDoc.ImportNode(xmlN, true);
+                    taskLibProject.AppendChild(xmlNn);
                 }
             }
-            xmlDoc1.Save(path + "\\comp\\Tasklib.xml");
+            taskLibDoc.Save(path + "\\comp\\Tasklib.xml");
         }
     }
 }
